@@ -1,0 +1,10 @@
+using ValdaLor.Code.Classes;
+using static ValdaLor.Code.Utils;
+
+namespace ValdaLor.Classes
+{
+    public class Language
+    {
+
+    }
+}
