@@ -10,7 +10,7 @@ namespace InvoicePrinting
 	/// Builds invoice markup on top of ReceiptPrinter; every literal piece of text comes from the
 	/// shared string table through Text, so a key here must match an entry there.
 	/// </summary>
-	class InvoiceTextBuilder : ReceiptPrinter
+	partial class InvoiceTextBuilder : ReceiptPrinter
 	{
 		/// <summary>
 		/// Thin wrapper so every markup fragment is looked up by integer key; the key expressions

@@ -8,7 +8,7 @@ using Strings;
 
 namespace InvoicePrinting
 {
-	internal class InvoiceTextBuilder : ReceiptPrinting.ReceiptPrinter
+	internal partial class InvoiceTextBuilder : ReceiptPrinting.ReceiptPrinter
 	{
 		/// <summary>
 		/// Returns the invoice as one markup string. c is the title text and is also tested to

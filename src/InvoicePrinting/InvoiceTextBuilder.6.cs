@@ -13,7 +13,7 @@ namespace InvoicePrinting
     /// Builds receipt markup from shop display settings. A setting equal to 2 turns its column or
     /// line on, and any other value leaves it out.
     /// </summary>
-    internal class InvoiceTextBuilder : ReceiptPrinter {
+    internal partial class InvoiceTextBuilder : ReceiptPrinter {
 
         /// <summary>
         /// title names the table columns, and value holds one string array per item row in that

@@ -5,7 +5,7 @@ namespace InvoicePrinting {
     using Persistence;
     using ReceiptPrinting;
 
-    internal class InvoiceTextBuilder : ReceiptPrinter
+    internal partial class InvoiceTextBuilder : ReceiptPrinter
     {
         /// <summary>
         /// Builds the listing for print record c; e picks the source table: 1 pending, 2 done, 3

@@ -13,7 +13,7 @@ namespace InvoicePrinting
 {
 
 
-    class InvoiceTextBuilder : ReceiptPrinting.ReceiptPrinter
+    partial class InvoiceTextBuilder : ReceiptPrinting.ReceiptPrinter
     {
 
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using AssetManager.Setup;
 using CommonHelpers;
 using EasyAsset;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using kMCiFTblhR7fYEgIE3i;

@@ -1,5 +1,5 @@
 using ValdaLor.Classes;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.SettingsUC;
 using System.Drawing;

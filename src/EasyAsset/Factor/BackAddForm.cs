@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using AssetManager.Setup;
 using ValdaLor.Classes;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using Persistence;

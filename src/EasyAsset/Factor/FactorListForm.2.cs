@@ -1,6 +1,3 @@
-using EasyAsset.Classes;
-using EasyAsset.Compat;
-using EasyAsset.DynamicReports;
 using System;
 
 namespace EasyAsset.Factor

@@ -1,19 +1,9 @@
 using System.Windows.Forms;
-using EasyAsset.Services;
 using ValdaLor.Classes;
 using ValdaLor.Code;
-using ValdaLor.EasyExcel;
-using ValdaLor.ErrorHandler;
 using ValdaLor.Forms;
-using ValdaLor.Tools;
-using EasyAsset.DAL;
 using System.Data.Odbc;
-using EasyAsset.Classes;
-using Sadad.PcPos.Core.Repository;
-using SSP1126.PcPos.Net2;
-using ValdaLor.Properties;
 using PosInterface;
-using Sadad.PcPos.Core.Models;
 using Persistence;
 
 

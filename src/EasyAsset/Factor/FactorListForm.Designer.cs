@@ -1,23 +1,5 @@
 using System.Windows.Forms;
-using EasyAsset.Code;
-using EasyAsset.Code.Helper;
-using EasyAsset.Code.Logic;
-using EasyGL;
-using EasyGL.Data;
-using EasyGL.Utils;
-using EasyReport.ReportExporter;
-using EasyReport.ReportRender;
 using ValdaLor.Forms;
-using ValdaLor.Report;
-using ValdaLor.Reports;
-using ValdaLor.Reports.Printing.PrintConfig;
-using ValdaLor.Win;
-using ValdaLor.Win.MessageBox;
-using ValdaLor.Win.MessageBox.Abstract;
-using ValdaLor.Win.MessageBox.Enums;
-using ValdaLor.Win.Windows.Helpers;
-using Report.ReportBuilder;
-using Report.ReportBuilder.Configuration;
 
 namespace EasyAsset.Factor
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using ValdaLor;
 using ValdaLor.Code;
 using ValdaLor.Forms;
-using ValdaLor.EasyExcel;
 
 using EasyAsset.Properties;
 

@@ -13,7 +13,7 @@ namespace EasyAsset.Factor
   using System.Resources;
   using System.Text;
   using System.Windows.Forms;
-  using DisplayData = ValdaLor.Code.Utils.DisplayData;
+  using static ValdaLor.Code.Utils;
 
   /// <summary>PostPrintFrom form.</summary>
   public class PostPrintFrom : LocalForm

@@ -1,4 +1,4 @@
-using System.Linq;using System.Collections.Generic;using System.Windows.Forms;using System; using ValdaLor.Forms; using ValdaLor.Win32; using ValdaLor.DB.SqlClient; using System.Data; using System.Reflection; using System.Diagnostics; using System.Drawing; using ValdaLor;
+using System.Linq;using System.Collections.Generic;using System.Windows.Forms;using System; using ValdaLor.Forms; using System.Data; using System.Reflection; using System.Diagnostics; using System.Drawing; using ValdaLor;
 
 namespace EasyAsset.Products
 {

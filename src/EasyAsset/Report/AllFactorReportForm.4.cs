@@ -1,13 +1,5 @@
-using EasyAsset.Classes;
-using EasyAsset.DataSet;
 using EasyAsset.Properties;
-using EasyAsset.Reports;
 using ValdaLor.Forms;
-using ValdaLor.Printing;
-using ValdaLor.Report.Toolbar;
-using ValdaLor.Report.Utility;
-using ValdaLor.UserControls;
-using ValdaLor.UserControls.TreeGridControl;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using ValdaLor.Code;
 using ValdaLor.Classes;
-using ValdaLor.UiTools;
 using SubjectData;
 using lQIYTCJeCS9LErDEs6j;
 

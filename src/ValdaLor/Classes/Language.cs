@@ -1,4 +1,3 @@
-using ValdaLor.Code.Classes;
 using static ValdaLor.Code.Utils;
 
 namespace ValdaLor.Classes

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
-using EasyDateTime;
 using ValdaLor.Controls;
 using PersianCalendarUtils;
 using Persistence;

@@ -1,6 +1,5 @@
 using AssetManager.Setup;
 using EasyAsset.About;
-using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
