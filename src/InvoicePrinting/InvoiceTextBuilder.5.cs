@@ -723,7 +723,7 @@ namespace InvoicePrinting
 			stringBuilder.Append(StringTable.DecodeString(-1158572094 ^ -1158597904));
 			// The receipt footer from the app settings is inserted without any font or number
 			// conversion.
-			stringBuilder.Append(StringTable.DecodeString(unchecked(110300923 - -662660890) ^ 772987827) + AssetManager.Setup.AppSettings.ReceiptFooter + StringTable.DecodeString(-1570727199 ^ -1570752113));
+			stringBuilder.Append(StringTable.DecodeString(unchecked(110300923 - -662660890) ^ 772987827) + AssetManager.Setup.AppSettings.FooterText + StringTable.DecodeString(-1570727199 ^ -1570752113));
 			stringBuilder.Append(StringTable.DecodeString(491680501 >> 1 ^ 245865520));
 			stringBuilder.Append(StringTable.DecodeString(unchecked(-891517596 + 1937254322) ^ 1045694578));
 			stringBuilder.Append(StringTable.DecodeString(1889313092 ^ 1889280618));

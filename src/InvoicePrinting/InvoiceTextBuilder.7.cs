@@ -9,7 +9,7 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using L6bpfOMQY2e6iHOM0IEk;
+using Strings;
 
 namespace InvoicePrinting
 {

@@ -54,6 +54,12 @@ namespace ReceiptPrinting
 			return ret;
 		}
 		/// <summary>
+		/// Other names the builders use for FormatText.
+		/// </summary>
+		public static string ApplyFont(System.Drawing.Font font,string text) => FormatText(font,text);
+		public static string FormatWithFont(System.Drawing.Font font,string text) => FormatText(font,text);
+		public static string WrapInFont(System.Drawing.Font font,string text) => FormatText(font,text);
+		/// <summary>
 		/// Writes only the font family, size and bold or italic flags, with no text, so it can be
 		/// used as a style description.
 		/// </summary>
@@ -242,6 +248,10 @@ namespace ReceiptPrinting
 			// The unit is always Point. The unit text read above has no effect on the result.
 			return new Font(fontName,fontSize,style,graphicsUnit);
 		}
+		/// <summary>
+		/// The name DisplayInfo uses for StringToFont.
+		/// </summary>
+		public static System.Drawing.Font ParseFont(string str) => StringToFont(str);
 
 		/// <summary>
 		/// Builds the table style block. fonts gets Fonts[0..4] when the logo design is on and

@@ -16,7 +16,8 @@ namespace AssetManager.Setup
         /// </summary>
         public static string AppDirectory, DataDirectory, SettingsFileName, BackupFileName, LogFileName, UpdateFileName
             , DatabaseName, ServerName, UserName, CompanyName, DefaultLanguage, CurrencyCode, DateFormat
-            , ReportTemplatePath, ExportFolder, ImportFolder, SupportEmail, SupportPhone, WebsiteUrl, ThemeName, CultureName, TimeZoneId;
+            , ReportTemplatePath, ExportFolder, ImportFolder, SupportEmail, SupportPhone, WebsiteUrl, ThemeName, CultureName, TimeZoneId
+            , HeaderImagePath, FooterText, PersonPicturesFolder, ContentDirectory;
         public static bool IsFirstRun, IsRegistered;
         public static Bitmap AppIcon;
         public static Softwares SelectedSoftware;
@@ -35,6 +36,10 @@ namespace AssetManager.Setup
             // running executable.
             AppDirectory = Path.GetDirectoryName(Application.ExecutablePath);
             DataDirectory = Path.GetDirectoryName(Application.ExecutablePath);
+            // The print pages put these three inside the same hidden text, as they put AppDirectory
+            // for the logo and signature images, so they hold the program folder.
+            HeaderImagePath = FooterText = ContentDirectory = AppDirectory;
+            PersonPicturesFolder = "PersonPics";
             SelectedSoftwareGroup = SoftwareGroups.Accounting;
             SelectedSoftware = Softwares.Asset;
             SettingsFileName = Strings.StringTable.DecodeString(335220256 >> 3 ^ 41801520);

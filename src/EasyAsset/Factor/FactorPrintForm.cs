@@ -208,7 +208,7 @@ namespace EasyAsset.Factor
             }
             else
             {
-                ValdaLor.Controls.MessageBoxFa.Show("ابتدا دکمه نمایش را بزنید", "خطا", Controls.MessageBoxFaButtons.OK, Controls.MessageBoxFaIcon.Error);//Error
+                ValdaLor.Controls.MessageBoxFa.Show("ابتدا دکمه نمایش را بزنید", "خطا", ValdaLor.Controls.MessageBoxFaButtons.OK, ValdaLor.Controls.MessageBoxFaIcon.Error);//Error
             }
         }
         #endregion
@@ -686,7 +686,7 @@ namespace EasyAsset.Factor
             {
                 if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 2 || ValdaLor.Code.Utils.DisplayData.FactorRoll == 3 || ValdaLor.Code.Utils.DisplayData.FactorRoll == 4)
                 {
-                    return InvoicePrinting.InvoiceTextBuilder.BuildRollInvoiceText(DetailStoreFieldName, ColNames, ColValues, ColSellerNames, ColExternals, strExternalRoll);
+                    return InvoicePrinting.InvoiceTextBuilder.BuildReceiptText(DetailStoreFieldName, ColNames, ColValues, ColSellerNames, ColExternals, strExternalRoll);
                 }
                 else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5 || ValdaLor.Code.Utils.DisplayData.FactorRoll == 6 || ValdaLor.Code.Utils.DisplayData.FactorRoll == 7)
                 {
@@ -697,7 +697,7 @@ namespace EasyAsset.Factor
             {
                 if (ValdaLor.Code.Utils.DisplayData.FactorRasmi == 2 || ValdaLor.Code.Utils.DisplayData.FactorRasmi == 3 || ValdaLor.Code.Utils.DisplayData.FactorRasmi == 4)
                 {
-                    return InvoicePrinting.InvoiceTextBuilder.BuildOfficialReceipt(SellerField, ColNames, ColValues, A4, ColSellerNames, ColExternals, strExternalRoll);
+                    return InvoicePrinting.InvoiceTextBuilder.BuildInvoiceText(SellerField, ColNames, ColValues, A4, ColSellerNames, ColExternals, strExternalRoll);
                 }
                 else if (ValdaLor.Code.Utils.DisplayData.FactorRasmi == 5 || ValdaLor.Code.Utils.DisplayData.FactorRasmi == 6 || ValdaLor.Code.Utils.DisplayData.FactorRasmi == 7)
                 {

@@ -8,6 +8,7 @@ using ValdaLor.Code;
 using ValdaLor.Forms;
 using Persistence;
 using Strings;
+using grott8CMIfayie0ij7M;
 
 namespace EasyAsset.Factor
 {

@@ -106,6 +106,8 @@ namespace EasyAsset.Report
 
             public double Variance;
 
+            public double OldCost;
+
             public double Weight;
 
             public string Tag;

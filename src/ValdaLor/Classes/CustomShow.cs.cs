@@ -71,6 +71,8 @@ namespace ValdaLor.Classes
             set { userID = value; }
         }
 
+        public int ColumnIndex { get; set; }
+
         public CustomShow()
         {
         }

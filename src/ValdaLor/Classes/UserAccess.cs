@@ -287,6 +287,11 @@ namespace ValdaLor.Classes
 
         #region Inside Methods
 
+        public bool HasAccess(AccessRules rule)
+        {
+            return HasAccess(rule, false);
+        }
+
         public bool HasAccess(AccessRules rule, bool displayError)
         {
             // Any stored value of exactly 1 passes every rule. Otherwise the rule's flag bit must

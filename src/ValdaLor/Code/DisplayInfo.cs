@@ -74,6 +74,7 @@ namespace ValdaLor.Code
         public int FormatMoney = 0x3e8;
         public int FormatValue = 0x3e8;
         public string Currency = "";
+        public string ProductCode = "";
         public string Line = "";
         public string BackColorTitle = StringTable.DecodeString(95996887 ^ -978285244 ^ -1072994855);
         public string BackColorHeader = StringTable.DecodeString(1889313092 ^ 1889501720);

@@ -1,0 +1,378 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+
+namespace EasyAsset.Report
+{
+    public partial class AllFactorReportForm
+    {
+        private DocTypes docType;
+        private WebBrowser reportBrowser;
+        private CheckedListBox columnChecklist;
+        private CheckedListBox ColumnCheckList;
+        private ValdaLor.ToolStripEasyDateTime StartDatePicker;
+        private ValdaLor.ToolStripEasyDateTime EndDatePicker;
+        private ComboBox FirstFilterBox;
+        private ComboBox SecondFilterBox;
+        private ComboBox ThirdFilterBox;
+        private ComboBox FourthFilterBox;
+        private ComboBox FifthFilterBox;
+        private ComboBox SixthFilterBox;
+        private ComboBox SeventhFilterBox;
+        private ComboBox PeriodBox;
+        private ComboBox TargetTypeBox;
+        private ComboBox ViewModeBox;
+        private ComboBox periodCombo;
+        private ComboBox sortLevel1Combo;
+        private ComboBox sortLevel2Combo;
+        private TextBox KeywordTextBox;
+        private TextBox fromAccountBox;
+        private TextBox toAccountBox;
+        private Label detailLabel;
+        private Label valueLabel;
+        private SaveFileDialog exportSaveDialog;
+        private SplitContainer mainSplitter;
+        private ToolStripButton togglePanelButton;
+        private ToolStripButton toolbarToggleButton;
+        private GroupBox columnGroup;
+        private GroupBox customGroup;
+        private ToolStrip topToolStrip;
+        private ToolStrip filterToolStrip;
+        private FlowLayoutPanel filterPanel;
+
+        /// <summary>
+        /// Settings key for every mode but 0.
+        /// </summary>
+        private string alternateFormName;
+
+        private bool Asc1 = true;
+        private bool Asc2 = true;
+        private bool Asc1Detail = true;
+        private bool Asc2Detail = true;
+
+        /// <summary>
+        /// Headers of the checked columns of the last report run.
+        /// </summary>
+        private List<string> cols = new List<string>();
+
+        /// <summary>
+        /// The same list as cols.
+        /// </summary>
+        private List<string> ljIstujE0P
+        {
+            get { return cols; }
+            set { cols = value; }
+        }
+
+        /// <summary>
+        /// The same list as cols.
+        /// </summary>
+        private List<string> Header
+        {
+            get { return cols; }
+            set { cols = value; }
+        }
+
+        private List<string[]> ReportRows = new List<string[]>();
+        private List<FactorRecord> factorRecords = new List<FactorRecord>();
+
+        public AllFactorReportForm(DocTypes docType)
+        {
+            InitializeComponent();
+            this.docType = docType;
+            this.Text = "گزارش " + GetWeeklyName();
+            this.alternateFormName = this.Text + " - گروهی";
+        }
+
+        private void AllFactorReportForm_Load(object sender, EventArgs e)
+        {
+            this.ViewModeBox.SelectedIndex = 0;
+            this.TargetTypeBox.SelectedIndex = 0;
+            this.periodCombo.SelectedIndex = 0;
+            this.PeriodBox.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Column title to a field name: a title offered in the column lists is used as the
+        /// bracketed field name; any other text gives an empty string.
+        /// </summary>
+        private string getEntityName(string title)
+        {
+            if (title == "" || (!this.columnChecklist.Items.Contains(title) && !this.ColumnCheckList.Items.Contains(title)))
+            {
+                return "";
+            }
+            return "[" + title + "]";
+        }
+
+        /// <summary>
+        /// ORDER BY from the two sort levels; empty when neither names a column.
+        /// </summary>
+        private string getOrderBy()
+        {
+            string level1 = this.getEntityName(this.sortLevel1Combo.Text);
+            string level2 = this.getEntityName(this.sortLevel2Combo.Text);
+            if (level1 == "" && level2 == "")
+            {
+                return "";
+            }
+            string order = " ORDER BY ";
+            if (level1 != "")
+            {
+                order += level1 + (this.Asc1 ? "" : " DESC");
+            }
+            if (level1 != "" && level2 != "")
+            {
+                order += " , ";
+            }
+            if (level2 != "")
+            {
+                order += level2 + (this.Asc2 ? "" : " DESC");
+            }
+            return order;
+        }
+
+        /// <summary>
+        /// The conditions from the two account boxes that end the query.
+        /// </summary>
+        private string getQuerySuffix()
+        {
+            return this.BuildAccountRange();
+        }
+
+        /// <summary>
+        /// Saves the detail sort and the hidden columns of ColumnCheckList under formName, the
+        /// key that ApplyCustomShow reads outside mode 0.
+        /// </summary>
+        private void SaveSort(string formName)
+        {
+            CustomSort sort = CustomSort.Get(formName);
+            CustomSort cs = new CustomSort(0, formName)
+            {
+                Level1Name = fromAccountBox.Text,
+                Level1Asc = Asc1Detail,
+                Level2Name = toAccountBox.Text,
+                Level2Asc = Asc2Detail,
+                UseCustomShow = true
+            };
+            if (sort == null)
+            {
+                cs.ID = CustomSort.Insert(cs);
+            }
+            else
+            {
+                cs.ID = sort.ID;
+                CustomSort.Update(cs);
+            }
+
+            List<CustomShow> list = new List<CustomShow>();
+            for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+            {
+                if (!ColumnCheckList.GetItemChecked(i))
+                {
+                    list.Add(new CustomShow() { FormName = formName, ColumnNameFa = (string)ColumnCheckList.Items[i] });
+                }
+            }
+            CustomShow.InsertGroup(formName, list);
+
+            MessageBoxFa.Show("تنظیمات با موفقیت انجام شد", "", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+        }
+
+        private Label AddLabel(Control parent, string text)
+        {
+            Label label = new Label();
+            label.AutoSize = true;
+            label.Margin = new Padding(3, 6, 3, 0);
+            label.Text = text;
+            parent.Controls.Add(label);
+            return label;
+        }
+
+        private ComboBox AddCombo(Control parent, string label, int width, params object[] items)
+        {
+            this.AddLabel(parent, label);
+            ComboBox combo = new ComboBox();
+            combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            combo.Size = new Size(width, 21);
+            combo.Items.AddRange(items);
+            parent.Controls.Add(combo);
+            return combo;
+        }
+
+        private TextBox AddTextBox(Control parent, string label)
+        {
+            this.AddLabel(parent, label);
+            TextBox box = new TextBox();
+            box.Size = new Size(150, 21);
+            parent.Controls.Add(box);
+            return box;
+        }
+
+        private Button AddButton(Control parent, string text, EventHandler click)
+        {
+            Button button = new Button();
+            button.AutoSize = true;
+            button.Text = text;
+            button.UseVisualStyleBackColor = true;
+            button.Click += click;
+            parent.Controls.Add(button);
+            return button;
+        }
+
+        private ToolStripButton AddToolButton(ToolStrip strip, string text, EventHandler click)
+        {
+            ToolStripButton button = new ToolStripButton(text);
+            button.Click += click;
+            strip.Items.Add(button);
+            return button;
+        }
+
+        private void InitializeComponent()
+        {
+            this.reportBrowser = new WebBrowser();
+            this.exportSaveDialog = new SaveFileDialog();
+            this.mainSplitter = new SplitContainer();
+            this.topToolStrip = new ToolStrip();
+            this.filterToolStrip = new ToolStrip();
+            this.filterPanel = new FlowLayoutPanel();
+            this.columnGroup = new GroupBox();
+            this.customGroup = new GroupBox();
+            this.columnChecklist = new CheckedListBox();
+            this.ColumnCheckList = new CheckedListBox();
+            this.StartDatePicker = new ValdaLor.ToolStripEasyDateTime();
+            this.EndDatePicker = new ValdaLor.ToolStripEasyDateTime();
+            ((System.ComponentModel.ISupportInitialize)this.mainSplitter).BeginInit();
+            this.mainSplitter.Panel1.SuspendLayout();
+            this.mainSplitter.Panel2.SuspendLayout();
+            this.mainSplitter.SuspendLayout();
+            this.SuspendLayout();
+
+            this.AddToolButton(this.topToolStrip, "اجرای گزارش", this.OnRunReport);
+            this.AddToolButton(this.topToolStrip, "چاپ", this.PrintReport);
+            this.AddToolButton(this.topToolStrip, "پیش نمایش", this.PrintPreviewReport);
+            this.AddToolButton(this.topToolStrip, "تنظیم صفحه", this.ShowPageSetup);
+            this.AddToolButton(this.topToolStrip, "اکسل", this.ExportExcelClick);
+            this.AddToolButton(this.topToolStrip, "PDF", this.ExportPdfClick);
+            this.togglePanelButton = this.AddToolButton(this.topToolStrip, "", this.OnTogglePanelClick);
+            this.togglePanelButton.Alignment = ToolStripItemAlignment.Right;
+            this.togglePanelButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            this.togglePanelButton.Image = EasyAsset.Properties.Resources.Right_1_16;
+            this.topToolStrip.Dock = DockStyle.Top;
+
+            this.StartDatePicker.CalendarRightToLeft = RightToLeft.Yes;
+            this.StartDatePicker.UsePersianFormat = true;
+            this.EndDatePicker.CalendarRightToLeft = RightToLeft.Yes;
+            this.EndDatePicker.UsePersianFormat = true;
+            this.filterToolStrip.Items.Add(new ToolStripLabel("از تاریخ"));
+            this.filterToolStrip.Items.Add(this.StartDatePicker);
+            this.filterToolStrip.Items.Add(new ToolStripLabel("تا تاریخ"));
+            this.filterToolStrip.Items.Add(this.EndDatePicker);
+            this.filterToolStrip.Dock = DockStyle.Top;
+
+            this.toolbarToggleButton = new ToolStripButton();
+            this.toolbarToggleButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            this.toolbarToggleButton.Image = EasyAsset.Properties.Resources.up_1_16;
+            this.toolbarToggleButton.Click += this.ToggleToolbar;
+            ToolStrip toggleStrip = new ToolStrip(this.toolbarToggleButton);
+            toggleStrip.Dock = DockStyle.Top;
+
+            this.filterPanel.AutoScroll = true;
+            this.filterPanel.Dock = DockStyle.Fill;
+            this.filterPanel.FlowDirection = FlowDirection.TopDown;
+            this.filterPanel.WrapContents = false;
+            this.periodCombo = this.AddCombo(this.filterPanel, "دوره", 180, "دلخواه", "امروز", "هفته جاری", "ماه جاری", "سال جاری", "از تاریخ", "تا تاریخ", "همه تاریخ ها");
+            this.periodCombo.SelectedIndexChanged += this.OnPeriodChanged;
+            this.PeriodBox = this.AddCombo(this.filterPanel, "نوع گزارش", 180, "فهرست فاکتورها", "همه", "دارای ترتیب", "بدون ترتیب");
+            this.PeriodBox.SelectedIndexChanged += this.OnModeChanged;
+            this.ViewModeBox = this.AddCombo(this.filterPanel, "نمایش", 180, "کامل", "خلاصه");
+            this.FirstFilterBox = this.AddCombo(this.filterPanel, "گروه طرف حساب", 180, "همه");
+            this.FirstFilterBox.SelectedIndexChanged += this.LoadPartnerOptions;
+            this.SecondFilterBox = this.AddCombo(this.filterPanel, "طرف حساب", 180, "همه");
+            this.ThirdFilterBox = this.AddCombo(this.filterPanel, "طرف حساب سوم", 180, "همه");
+            this.detailLabel = this.AddLabel(this.filterPanel, "شخص");
+            this.FifthFilterBox = new ComboBox();
+            this.FifthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.FifthFilterBox.Items.Add("همه");
+            this.FifthFilterBox.Size = new Size(180, 21);
+            this.FifthFilterBox.SelectedIndexChanged += this.LoadValueOptions;
+            this.filterPanel.Controls.Add(this.FifthFilterBox);
+            this.valueLabel = this.AddLabel(this.filterPanel, "سند");
+            this.FourthFilterBox = new ComboBox();
+            this.FourthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.FourthFilterBox.Items.Add("همه");
+            this.FourthFilterBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.FourthFilterBox);
+            this.TargetTypeBox = this.AddCombo(this.filterPanel, "فیلتر بر اساس", 180, "کالا", "شرح", "عبارت");
+            this.TargetTypeBox.SelectedIndexChanged += this.OnFilterModeChanged;
+            this.SixthFilterBox = new ComboBox();
+            this.SixthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.SixthFilterBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.SixthFilterBox);
+            this.SeventhFilterBox = new ComboBox();
+            this.SeventhFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.SeventhFilterBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.SeventhFilterBox);
+            this.KeywordTextBox = new TextBox();
+            this.KeywordTextBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.KeywordTextBox);
+
+            this.columnChecklist.CheckOnClick = true;
+            this.columnChecklist.Dock = DockStyle.Fill;
+            this.columnGroup.Controls.Add(this.columnChecklist);
+            this.columnGroup.Size = new Size(190, 160);
+            this.columnGroup.Text = "ستون ها";
+            this.filterPanel.Controls.Add(this.columnGroup);
+            this.ColumnCheckList.CheckOnClick = true;
+            this.ColumnCheckList.Dock = DockStyle.Fill;
+            this.customGroup.Controls.Add(this.ColumnCheckList);
+            this.customGroup.Size = new Size(190, 160);
+            this.customGroup.Text = "ستون ها";
+            this.customGroup.Visible = false;
+            this.filterPanel.Controls.Add(this.customGroup);
+            this.AddButton(this.filterPanel, "انتخاب همه", this.CheckAllItems);
+            this.AddButton(this.filterPanel, "حذف انتخاب ها", this.UncheckAllItems);
+            this.AddButton(this.filterPanel, "ستون های ذخیره شده", this.ApplyCustomShow);
+
+            this.sortLevel1Combo = this.AddCombo(this.filterPanel, "مرتب سازی اول", 180);
+            this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1AscClick);
+            this.sortLevel2Combo = this.AddCombo(this.filterPanel, "مرتب سازی دوم", 180);
+            this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2AscClick);
+            this.fromAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی اول (گروهی)");
+            this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1DetailAscClick);
+            this.toAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی دوم (گروهی)");
+            this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2DetailAscClick);
+            this.AddButton(this.filterPanel, "ذخیره تنظیمات", this.OnSaveSortClick);
+
+            this.reportBrowser.Dock = DockStyle.Fill;
+            this.reportBrowser.DocumentText = "";
+
+            this.exportSaveDialog.Filter = "Excel (*.xlsx)|*.xlsx";
+
+            this.mainSplitter.Dock = DockStyle.Fill;
+            this.mainSplitter.Panel1.Controls.Add(this.filterPanel);
+            this.mainSplitter.Panel2.Controls.Add(this.reportBrowser);
+            this.mainSplitter.SplitterDistance = 230;
+
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(1000, 600);
+            this.Controls.Add(this.mainSplitter);
+            this.Controls.Add(toggleStrip);
+            this.Controls.Add(this.filterToolStrip);
+            this.Controls.Add(this.topToolStrip);
+            this.KeyPreview = true;
+            this.KeyDown += this.OnKeyDown;
+            this.Load += this.AllFactorReportForm_Load;
+            this.mainSplitter.Panel1.ResumeLayout(false);
+            this.mainSplitter.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)this.mainSplitter).EndInit();
+            this.mainSplitter.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Licensing
+{
+    public enum ActivationType
+    {
+        Extension
+    }
+}

@@ -1,0 +1,106 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using Persistence;
+
+namespace grott8CMIfayie0ij7M
+{
+    /// <summary>
+    /// Item names for invoices, and the balance and stock figures that invoices and SMS texts show.
+    /// </summary>
+    public static class ItemNameBuilder
+    {
+        /// <summary>
+        /// The stock that the last CalculateStock call found.
+        /// </summary>
+        public static double CalculatedStock;
+
+        /// <summary>
+        /// Joins the non-empty parts, trimmed, with a space between them.
+        /// </summary>
+        public static string BuildItemName(string part1, string part2, string part3, string part4, string part5)
+        {
+            string result = "";
+            foreach (string part in new string[] { part1, part2, part3, part4, part5 })
+            {
+                if (!string.IsNullOrWhiteSpace(part))
+                    result += (result == "" ? "" : " ") + part.Trim();
+            }
+            return result;
+        }
+
+        public static string CJnC5aofES(string part1, string part2, string part3, string part4, string part5)
+        {
+            return BuildItemName(part1, part2, part3, part4, part5);
+        }
+
+        /// <summary>
+        /// What the person has paid less what their invoices come to: below zero the person owes.
+        /// </summary>
+        public static double GetCustomerBalance(int personId)
+        {
+            return ReadDouble("SELECT SUM(GottenPay - FactorSum) FROM Factor WHERE PersonID = ?", personId);
+        }
+
+        /// <summary>
+        /// What was paid on the sell invoice less its total: below zero the buyer still owes.
+        /// </summary>
+        public static double CalculateSellDocMali(int docNumber)
+        {
+            return ReadDouble("SELECT GottenPay - FactorSum FROM Factor WHERE DocNumber = ?", docNumber);
+        }
+
+        /// <summary>
+        /// Sets CalculatedStock to the product's stock in the given store (0: all stores) plus
+        /// the given quantity.
+        /// </summary>
+        public static void CalculateStock(int productId, int storeId, double quantity)
+        {
+            CalculatedStock = Stock(productId, storeId) + quantity;
+        }
+
+        /// <summary>
+        /// The product's stock in all stores.
+        /// </summary>
+        public static double GetStock(int productId)
+        {
+            return Stock(productId, 0);
+        }
+
+        /// <summary>
+        /// Bought and returned by buyers, less sold and returned to sellers.
+        /// </summary>
+        static double Stock(int productId, int storeId)
+        {
+            return SumQuantity("BuyFactorDetail", "StoreID", productId, storeId)
+                + SumQuantity("ReturnFactorDetail", "StoreID", productId, storeId)
+                - SumQuantity("DocDetail", "DetailStoreID", productId, storeId)
+                - SumQuantity("BackFactorDetail", "StoreID", productId, storeId);
+        }
+
+        static double SumQuantity(string table, string storeField, int productId, int storeId)
+        {
+            if (storeId > 0)
+                return ReadDouble("SELECT SUM(ItemQuantity) FROM " + table + " WHERE ItemID = ? AND " + storeField + " = ?", productId, storeId);
+            return ReadDouble("SELECT SUM(ItemQuantity) FROM " + table + " WHERE ItemID = ?", productId);
+        }
+
+        /// <summary>
+        /// The first value of the first row, 0 when there is none. The values bind to the ? marks
+        /// in order. The connection is left open or closed as it was found.
+        /// </summary>
+        static double ReadDouble(string query, params int[] values)
+        {
+            bool opened = DatabaseHelper.Connection.State != ConnectionState.Open;
+            if (opened)
+                DatabaseHelper.Connection.Open();
+            OleDbCommand command = new OleDbCommand(query, DatabaseHelper.Connection);
+            for (int i = 0; i < values.Length; i++)
+                command.Parameters.AddWithValue("@p" + i, values[i]);
+            object result = command.ExecuteScalar();
+            if (opened)
+                DatabaseHelper.Connection.Close();
+            return result == null || result == DBNull.Value ? 0d : Convert.ToDouble(result);
+        }
+    }
+}

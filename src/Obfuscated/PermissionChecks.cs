@@ -1,0 +1,26 @@
+using ValdaLor.Classes;
+
+namespace lQIYTCJeCS9LErDEs6j
+{
+    /// <summary>
+    /// Bit tests on an access value (see AccessRules).
+    /// </summary>
+    public static class PermissionChecks
+    {
+        /// <summary>
+        /// True when the View bit is set.
+        /// </summary>
+        public static bool t67Jg4bQSw(int value)
+        {
+            return (value & (int)AccessRules.View) != 0;
+        }
+
+        /// <summary>
+        /// True when the Edit bit is set.
+        /// </summary>
+        public static bool GgeJhl0kj2(int value)
+        {
+            return (value & (int)AccessRules.Edit) != 0;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ValdaLor.Entities
+{
+    /// <summary>
+    /// Marks a class that is stored as a database row.
+    /// </summary>
+    public interface IEntity
+    {
+    }
+}

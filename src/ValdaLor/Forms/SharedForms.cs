@@ -1,0 +1,46 @@
+// Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
+using System.Collections.Generic;
+using ValdaLor.Code;
+
+namespace ValdaLor.Forms
+{
+    public class ShowSettingsForm : LocalForm
+    {
+        public ShowSettingsForm(string formText, object data)
+        {
+            this.Text = "تنظیمات نمایش ستون‌ها";
+        }
+    }
+
+    public class PdfForm : LocalForm
+    {
+        public PdfForm(string file, string title)
+        {
+            this.Text = title;
+        }
+    }
+
+    public class PdfPrinterForm : LocalForm
+    {
+        public PdfPrinterForm()
+        {
+            this.Text = "نصب چاپگر PDF";
+        }
+    }
+
+    public class SMSSendingForm : LocalForm
+    {
+        public SMSSendingForm(List<SMSMessage> messages)
+        {
+            this.Text = "ارسال پیامک";
+        }
+    }
+
+    public class SMSGroupSendForm : LocalForm
+    {
+        public SMSGroupSendForm()
+        {
+            this.Text = "ارسال گروهی پیامک";
+        }
+    }
+}
