@@ -68,7 +68,7 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem stockMenu;
         System.Windows.Forms.ToolStripMenuItem ledgerMenu;
         System.Windows.Forms.ToolStripMenuItem invoiceMenu;
-        System.Windows.Forms.ToolStripMenuItem securityMenu;
+        System.Windows.Forms.ToolStripMenuItem securityMenu = new System.Windows.Forms.ToolStripMenuItem();
         System.Windows.Forms.ToolStripMenuItem rolesMenu;
         System.Windows.Forms.ToolStripMenuItem permissionsMenu;
         System.Windows.Forms.ToolStripMenuItem adminToolsMenu;
@@ -103,7 +103,7 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem adminImportMenu;
         System.Windows.Forms.ToolStripMenuItem adminMaintenanceMenu;
         System.Windows.Forms.ToolStripMenuItem adminLogsMenu;
-        System.Windows.Forms.ToolStripMenuItem adminToolsShortcutMenu;
+        System.Windows.Forms.ToolStripMenuItem adminToolsShortcutMenu = new System.Windows.Forms.ToolStripMenuItem();
         System.Windows.Forms.ContextMenuStrip treeContextMenu;
         System.Windows.Forms.ToolStripMenuItem treeExpandMenu;
         System.Windows.Forms.ToolStripMenuItem treeCollapseMenu;
@@ -223,7 +223,9 @@ namespace EasyAsset
             if (Persistence.DatabaseHelper.CheckVersionAndRecord())
                 new EasyAsset.About.HistoryForm() { MdiParent = this }.Show();
             bool hasReminders = false;
-            OleDbDataReader reader = new OleDbCommand("SELECT Note1 FROM Reminder WHERE NextDate <= @Date", Persistence.DatabaseHelper.Connection).ExecuteReader();
+            OleDbCommand reminderCommand = new OleDbCommand("SELECT Note1 FROM Reminder WHERE NextDate <= @Date", Persistence.DatabaseHelper.Connection);
+            reminderCommand.Parameters.AddWithValue("@Date", System.DateTime.Today);
+            OleDbDataReader reader = reminderCommand.ExecuteReader();
             if (reader.HasRows)
                 hasReminders = true;
             reader.Close();
@@ -402,7 +404,7 @@ namespace EasyAsset
                 adminDeviceMenu.Visible = adminDeviceMenu.Enabled = false;
                 adminUsersMenu.Visible = adminUsersMenu.Enabled = false;
                 adminSettingsMenu.Visible = adminSettingsMenu.Enabled = false;
-                // For each access entry whose first flag is true, matching items are hidden and
+                // For each access entry without the view flag, matching items are hidden and
                 // disabled by Tag. The casts require every drop-down item in the scanned menus,
                 // every toolbar item and every empty-area menu item to be of the cast type.
                 // Toolbar and context items need a non-null Tag, or ToString throws.
@@ -420,7 +422,7 @@ namespace EasyAsset
                                 // empty FormTag.
                                 if ((!ctlsToolBar.Tag.ToString().Equals("")) && (ctlsToolBar.Tag.ToString() == Access.FormTag))
                                 {
-                                    if (Access.TypesEnable[0] == true)
+                                    if (Access.TypesEnable[0] == false)
                                     {
                                         ctlsToolBar.Visible = false;
                                         ctlsToolBar.Enabled = false;
@@ -434,7 +436,7 @@ namespace EasyAsset
                         System.Windows.Forms.ToolStripButton snCtrl = (System.Windows.Forms.ToolStripButton)mainToolBar.Items[z];
                         if (snCtrl.Tag.ToString() == Access.FormTag)
                         {
-                            if (Access.TypesEnable[0] == true)
+                            if (Access.TypesEnable[0] == false)
                             {
 
                                 snCtrl.Visible = false;
@@ -449,7 +451,7 @@ namespace EasyAsset
                         System.Windows.Forms.ToolStripMenuItem uxCtrl = (System.Windows.Forms.ToolStripMenuItem)emptyAreaMenu.Items[x];
                         if (uxCtrl.Tag.ToString() == Access.FormTag)
                         {
-                            if (Access.TypesEnable[0] == true)
+                            if (Access.TypesEnable[0] == false)
                             {
                                 uxCtrl.Visible = false;
                                 uxCtrl.Enabled = false;

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AssetManager.Setup;
+using Launcher;
+using Persistence;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EasyAsset.Tests
+{
+    /// <summary>
+    /// Starts the program as Launcher.Startup does, on a data folder of its own, and answers the
+    /// program's message boxes.
+    /// </summary>
+    static class TestApp
+    {
+        /// <summary>
+        /// Loads the settings through Startup (whose static constructor builds the licence
+        /// checker), points the data folder at a new empty one and runs the database check, so
+        /// that the data and system files are created from the schema.
+        /// </summary>
+        public static string NewDataFolder()
+        {
+            var license = Startup.License;
+            string folder = Path.Combine(Path.GetTempPath(), "easyasset-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(TestApp).Assembly.Location), "Schema.sql"), Path.Combine(folder, "Schema.sql"));
+            AppSettings.AppDirectory = folder;
+            AppSettings.DataDirectory = folder;
+            Assert.True(DatabaseHelper.CheckDatabaseFile());
+            return folder;
+        }
+
+        /// <summary>
+        /// Runs the action; every message box that it shows is closed with its first button, any
+        /// other dialog is closed, and their texts (a dialog's type name) are returned.
+        /// </summary>
+        public static List<string> AnswerMessages(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxFaDialog")
+                    {
+                        texts.Add(string.Join(" ", AllControls(form).OfType<Label>().Select(l => l.Text)));
+                        AllControls(form).OfType<Button>().First().PerformClick();
+                    }
+                    else if (form.Modal)
+                    {
+                        texts.Add(form.GetType().Name);
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        /// <summary>
+        /// Logs in through the login form, as the start does: types the pair and presses the
+        /// login button. Returns the form, whose DialogResult is OK on success.
+        /// </summary>
+        public static LoginForm LogIn(string userName, string password, List<string> messages)
+        {
+            var form = new LoginForm();
+            form.Show();
+            var boxes = AllControls(form).OfType<TextBox>().ToList();
+            boxes.Single(b => !b.UseSystemPasswordChar && b.PasswordChar == '\0').Text = userName;
+            boxes.Single(b => b.UseSystemPasswordChar || b.PasswordChar != '\0').Text = password;
+            messages.AddRange(AnswerMessages(() => AllControls(form).OfType<Button>().Single(b => b.Text == "ورود").PerformClick()));
+            return form;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in AllControls(c))
+                    yield return child;
+            }
+        }
+    }
+}
