@@ -51,37 +51,25 @@ namespace grott8CMIfayie0ij7M
         }
 
         /// <summary>
-        /// Sets CalculatedStock to the product's stock in the given store (0: all stores) plus
-        /// the given quantity.
+        /// Sets CalculatedStock to the product's stock plus the given quantity. The store is not
+        /// kept with the invoice rows, so the stock is the product's in all stores.
         /// </summary>
         public static void CalculateStock(int productId, int storeId, double quantity)
         {
-            CalculatedStock = Stock(productId, storeId) + quantity;
-        }
-
-        /// <summary>
-        /// The product's stock in all stores.
-        /// </summary>
-        public static double GetStock(int productId)
-        {
-            return Stock(productId, 0);
+            CalculatedStock = GetStock(productId) + quantity;
         }
 
         /// <summary>
         /// Bought and returned by buyers, less sold and returned to sellers.
         /// </summary>
-        static double Stock(int productId, int storeId)
+        public static double GetStock(int productId)
         {
-            return SumQuantity("BuyFactorDetail", "StoreID", productId, storeId)
-                + SumQuantity("ReturnFactorDetail", "StoreID", productId, storeId)
-                - SumQuantity("DocDetail", "DetailStoreID", productId, storeId)
-                - SumQuantity("BackFactorDetail", "StoreID", productId, storeId);
+            return SumQuantity("BuyFactorDetail", productId) + SumQuantity("ReturnFactorDetail", productId)
+                - SumQuantity("DocDetail", productId) - SumQuantity("BackFactorDetail", productId);
         }
 
-        static double SumQuantity(string table, string storeField, int productId, int storeId)
+        static double SumQuantity(string table, int productId)
         {
-            if (storeId > 0)
-                return ReadDouble("SELECT SUM(ItemQuantity) FROM " + table + " WHERE ItemID = ? AND " + storeField + " = ?", productId, storeId);
             return ReadDouble("SELECT SUM(ItemQuantity) FROM " + table + " WHERE ItemID = ?", productId);
         }
 
