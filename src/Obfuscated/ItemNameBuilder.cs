@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.OleDb;
 using Persistence;
 
@@ -79,15 +78,12 @@ namespace grott8CMIfayie0ij7M
         /// </summary>
         static double ReadDouble(string query, params int[] values)
         {
-            bool opened = DatabaseHelper.Connection.State != ConnectionState.Open;
-            if (opened)
-                DatabaseHelper.Connection.Open();
+            bool opened = DatabaseHelper.OpenIfClosed();
             OleDbCommand command = new OleDbCommand(query, DatabaseHelper.Connection);
             for (int i = 0; i < values.Length; i++)
                 command.Parameters.AddWithValue("@p" + i, values[i]);
             object result = command.ExecuteScalar();
-            if (opened)
-                DatabaseHelper.Connection.Close();
+            DatabaseHelper.CloseIfOpened(opened);
             return result == null || result == DBNull.Value ? 0d : Convert.ToDouble(result);
         }
     }
