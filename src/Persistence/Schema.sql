@@ -22,6 +22,8 @@ CREATE TABLE Factor (
     TaxCode INTEGER DEFAULT 0,
     GDSTax INTEGER DEFAULT 0,
     AmountType TEXT,
+    DocType INTEGER DEFAULT 0,
+    PersonID INTEGER DEFAULT 0,
     ModelConverted TEXT DEFAULT '0'
 );
 CREATE TABLE frmBuy (Id INTEGER PRIMARY KEY, LockRetFactor INTEGER DEFAULT 0);
@@ -36,10 +38,10 @@ CREATE TABLE frmRSellDetails (FactorId INTEGER);
 CREATE TABLE frmPreSellDetails (FactorId INTEGER);
 CREATE TABLE SellFactorPercent (FactorId INTEGER);
 CREATE TABLE BackFactorPercent (FactorId INTEGER);
-CREATE TABLE DocDetail (ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
-CREATE TABLE BuyFactorDetail (ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
-CREATE TABLE ReturnFactorDetail (ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
-CREATE TABLE BackFactorDetail (ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
+CREATE TABLE DocDetail (DocNumber INTEGER, ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
+CREATE TABLE BuyFactorDetail (DocNumber INTEGER, ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
+CREATE TABLE ReturnFactorDetail (DocNumber INTEGER, ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
+CREATE TABLE BackFactorDetail (DocNumber INTEGER, ItemID INTEGER, WareCode TEXT, DetailCode TEXT, ItemCode TEXT, ItemName TEXT, ItemModel TEXT, ItemMark TEXT, Comment TEXT, ItemQuantity MONEY DEFAULT 0, ItemSellPrice MONEY DEFAULT 0, Takhfif MONEY DEFAULT 0, Ezafat MONEY DEFAULT 0, External TEXT);
 CREATE TABLE tb_PriceSell (id INTEGER PRIMARY KEY, pricetypename TEXT, ProductID TEXT, OriginalPrice MONEY DEFAULT 0);
 
 -- Stock and prices
@@ -54,7 +56,7 @@ CREATE TABLE tb_PrintUp (PrintID INTEGER, AssetName TEXT, AssetQuantity MONEY DE
 CREATE TABLE tb_contpart (printidinstall INTEGER, sName TEXT, AssetQuantity MONEY DEFAULT 0, AssetBranchName TEXT);
 
 -- Assets
-CREATE TABLE sj_Assets (id INTEGER PRIMARY KEY, number INTEGER, type INTEGER, category INTEGER, dep_id INTEGER, curr_id INTEGER, status INTEGER, in_date DATETIME, value MONEY DEFAULT 0, out_value MONEY DEFAULT 0, description TEXT);
+CREATE TABLE sj_Assets (id INTEGER PRIMARY KEY, number INTEGER, type INTEGER, category INTEGER, dep_id INTEGER, curr_id INTEGER, status INTEGER, in_date DATETIME, value MONEY DEFAULT 0, out_value MONEY DEFAULT 0, out_date DATETIME, description TEXT);
 CREATE TABLE sj_Assets_Types (id INTEGER PRIMARY KEY, in_value MONEY DEFAULT 0);
 CREATE TABLE pr_Categories (id INTEGER PRIMARY KEY);
 CREATE TABLE pr_Departments (id INTEGER PRIMARY KEY, name TEXT);
@@ -63,13 +65,14 @@ CREATE TABLE sj_Assets_Status (id INTEGER PRIMARY KEY, name TEXT);
 
 -- Reports
 CREATE TABLE Persons (SerialNo INTEGER PRIMARY KEY, Name TEXT, Mobil TEXT, P4 BIT DEFAULT 0, BondType INTEGER DEFAULT 0);
+CREATE TABLE PersonGroups (ID INTEGER PRIMARY KEY, Name TEXT);
 CREATE TABLE FloorDoc (SerialNo INTEGER PRIMARY KEY, PersonSerNo_FK INTEGER, DocNumber TEXT);
 CREATE TABLE subtitle (subtitleID INTEGER PRIMARY KEY);
 
 -- Products
 CREATE TABLE ModelClasses (ID INTEGER PRIMARY KEY, ModelClass TEXT);
 CREATE TABLE ModelStyles (ID INTEGER PRIMARY KEY, ModelStyle TEXT, ModelStyleClass INTEGER);
-CREATE TABLE Products (ID INTEGER PRIMARY KEY, ProductId TEXT UNIQUE, ProductName TEXT, Brand TEXT, ProductClassName TEXT);
+CREATE TABLE Products (ID INTEGER PRIMARY KEY, ProductId TEXT UNIQUE, ProductName TEXT, Brand TEXT, ProductClassName TEXT, IsService BIT DEFAULT 0);
 
 -- Settings and infrastructure
 CREATE TABLE DisplayInfo (ID INTEGER PRIMARY KEY, ColumnWidth TEXT, LvManageFactor TEXT, LastCheckUpdate DATETIME, TitleSymbol TEXT);
@@ -77,8 +80,8 @@ CREATE TABLE Setting (Name TEXT, Value TEXT, Value2 TEXT);
 CREATE TABLE Properties (SMSPanel MEMO, SMSData MEMO, SMSEnable TEXT, SMSCount TEXT, SMSSections MEMO);
 CREATE TABLE LocalConnect (ID INTEGER PRIMARY KEY, ServerName MEMO);
 CREATE TABLE tblOption (Name TEXT, ValueDate TEXT);
-CREATE TABLE Reminder (Note1 TEXT, NextDate DATETIME);
-CREATE TABLE Note (Note1 TEXT, NextDate DATETIME);
+CREATE TABLE Reminder (ID INTEGER PRIMARY KEY, Note1 TEXT, NextDate DATETIME);
+CREATE TABLE Note (ID INTEGER PRIMARY KEY, Note1 TEXT, NextDate DATETIME);
 CREATE TABLE Pos (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER DEFAULT 0, ConType INTEGER DEFAULT 0, DeviceID INTEGER DEFAULT 0, PSPID INTEGER DEFAULT 0, BankID INTEGER DEFAULT 0, Terminal TEXT, Com TEXT, IP TEXT, [Default] INTEGER DEFAULT 0, [Status] BIT DEFAULT 1);
 CREATE TABLE Tbl060AccessControl (ID INTEGER PRIMARY KEY, UserID INTEGER, FormID INTEGER, FormTag TEXT, Value INTEGER DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')));
 CREATE TABLE CustomShow (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
@@ -88,8 +91,8 @@ CREATE TABLE Users (ID INTEGER PRIMARY KEY, UserName TEXT UNIQUE, FullName TEXT,
 
 -- Seed rows. One DisplayInfo row with the 16 column widths (-1: fit to content); TransferAmount
 -- marks the LvManageFactor migration as done; Properties holds 4 rows read one after another;
--- LocalConnect row 29 holds the barcode patterns; user 1 is the administrator (his access rows
--- are added by CheckDatabaseFile from UserAccess.AccessForms).
+-- LocalConnect row 29 holds the barcode patterns; person group 1 is the default group; user 1 is
+-- the administrator (his access rows are added by CheckDatabaseFile from UserAccess.AccessForms).
 INSERT INTO DisplayInfo (ID, ColumnWidth, LvManageFactor, LastCheckUpdate, TitleSymbol) VALUES (1, '-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1', '', '2017-01-01 00:00:00', 'قفسه');
 INSERT INTO Setting (Name, Value) VALUES ('TransferAmount', 'True');
 INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
@@ -98,6 +101,7 @@ INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VAL
 INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
 INSERT INTO LocalConnect (ID, ServerName) VALUES (29, '');
 INSERT INTO tblOption (Name, ValueDate) VALUES ('SendLog', 'False');
+INSERT INTO PersonGroups (ID, Name) VALUES (1, 'عمومی');
 INSERT INTO Users (ID, UserName, FullName, FirstName, LastName, Password) VALUES (1, 'admin', 'مدیر سیستم', 'مدیر', 'سیستم', 'admin');
 
 -- [System]

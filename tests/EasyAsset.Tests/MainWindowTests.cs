@@ -23,15 +23,7 @@ namespace EasyAsset.Tests
 
         void OpenMainWindow(string userName, string password)
         {
-            TestApp.LogIn(userName, password, messages).Dispose();
-            // Utils.InitValues stops at DisplayInfo.Read, whose SQL and column names are in the
-            // hidden string table; the window opens with the display settings' defaults, and the
-            // connection that the failed read left open is closed.
-            Assert.NotNull(Record.Exception(Utils.InitValues));
-            DatabaseHelper.Connection.Close();
-            SystemHash.RunningTask = true;
-            window = new MainForm();
-            messages.AddRange(TestApp.AnswerMessages(window.Show));
+            window = TestApp.OpenMainWindow(userName, password, messages);
         }
 
         public void Dispose()

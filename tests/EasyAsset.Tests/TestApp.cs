@@ -6,7 +6,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using AssetManager.Setup;
 using Launcher;
+using Legacy.AccessMaintenance;
 using Persistence;
+using ValdaLor.Classes;
+using ValdaLor.Code;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -86,6 +89,38 @@ namespace EasyAsset.Tests
             boxes.Single(b => b.UseSystemPasswordChar || b.PasswordChar != '\0').Text = password;
             messages.AddRange(AnswerMessages(() => AllControls(form).OfType<Button>().Single(b => b.Text == "ورود").PerformClick()));
             return form;
+        }
+
+        /// <summary>
+        /// What the start does after the licence, up to the settings read: Utils.InitValues stops
+        /// at DisplayInfo.Read, whose SQL and column names are in the hidden string table, so the
+        /// connection that it left open is closed and its remaining steps are run here. The display
+        /// settings keep the code's defaults but for the rounding, which is set as a read would
+        /// give it (whole numbers; the defaults of 1000 print "NaN").
+        /// </summary>
+        public static void InitValuesBehindTheSettingsRead()
+        {
+            Assert.NotNull(Record.Exception(Utils.InitValues));
+            DatabaseHelper.Connection.Close();
+            SMS.ReadDB();
+            Pattern.ReadDB();
+            SchemaUpgrader.RunStartupChecks();
+            Utils.DisplayData.FormatMoney = Utils.DisplayData.FormatValue = -1;
+        }
+
+        /// <summary>
+        /// Logs in and opens the main window behind the licence and the settings read. The test
+        /// holds SystemHash.RunningTask set, so that the hardware-hash licence check that
+        /// MainForm_Load starts waits. The dialogs that Load opens are answered into messages.
+        /// </summary>
+        public static MainForm OpenMainWindow(string userName, string password, List<string> messages)
+        {
+            LogIn(userName, password, messages).Dispose();
+            InitValuesBehindTheSettingsRead();
+            SystemHash.RunningTask = true;
+            var window = new MainForm();
+            messages.AddRange(AnswerMessages(window.Show));
+            return window;
         }
 
         public static T Field<T>(object owner, string name)

@@ -42,12 +42,4 @@ namespace EasyAsset.Factor
             this.Text = "فروش سریع";
         }
     }
-
-    public class PosPriceForm : LocalForm
-    {
-        public PosPriceForm()
-        {
-            this.Text = "دریافت با کارتخوان";
-        }
-    }
 }

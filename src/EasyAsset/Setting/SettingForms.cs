@@ -18,12 +18,4 @@ namespace EasyAsset.Setting
             this.Text = "مشخصات فروشگاه";
         }
     }
-
-    public class PosListForm : LocalForm
-    {
-        public PosListForm()
-        {
-            this.Text = "دستگاه‌های کارتخوان";
-        }
-    }
 }

@@ -3,30 +3,6 @@ using ValdaLor.Forms;
 
 namespace EasyAsset.Tools
 {
-    public class ReminderForm : LocalForm
-    {
-        public ReminderForm()
-        {
-            this.Text = "یادآور";
-        }
-    }
-
-    public class ReminderListForm : LocalForm
-    {
-        public ReminderListForm()
-        {
-            this.Text = "فهرست یادآورها";
-        }
-    }
-
-    public class CommentListForm : LocalForm
-    {
-        public CommentListForm()
-        {
-            this.Text = "یادداشت‌ها";
-        }
-    }
-
     public class GameToolsForm : LocalForm
     {
         public GameToolsForm()
@@ -40,30 +16,6 @@ namespace EasyAsset.Tools
         public MainToolsForm()
         {
             this.Text = "ابزارها";
-        }
-    }
-
-    public class NewYearForm : LocalForm
-    {
-        public NewYearForm()
-        {
-            this.Text = "شروع سال مالی جدید";
-        }
-    }
-
-    public class DatabaseResetForm : LocalForm
-    {
-        public DatabaseResetForm()
-        {
-            this.Text = "پاک کردن اطلاعات";
-        }
-    }
-
-    public class DatabaseOptimiseForm : LocalForm
-    {
-        public DatabaseOptimiseForm()
-        {
-            this.Text = "بهینه‌سازی پایگاه داده";
         }
     }
 }

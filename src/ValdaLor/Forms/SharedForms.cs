@@ -1,6 +1,4 @@
 // Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
-using System.Collections.Generic;
-using ValdaLor.Code;
 
 namespace ValdaLor.Forms
 {
@@ -25,22 +23,6 @@ namespace ValdaLor.Forms
         public PdfPrinterForm()
         {
             this.Text = "نصب چاپگر PDF";
-        }
-    }
-
-    public class SMSSendingForm : LocalForm
-    {
-        public SMSSendingForm(List<SMSMessage> messages)
-        {
-            this.Text = "ارسال پیامک";
-        }
-    }
-
-    public class SMSGroupSendForm : LocalForm
-    {
-        public SMSGroupSendForm()
-        {
-            this.Text = "ارسال گروهی پیامک";
         }
     }
 }
