@@ -76,6 +76,13 @@ namespace ValdaLor
             this.ShowText();
         }
 
+        /// <summary>The day in the Solar Hijri calendar, yyyy/MM/dd.</summary>
+        public static string FormatPersian(DateTime date)
+        {
+            PersianCalendar pc = new PersianCalendar();
+            return pc.GetYear(date) + "/" + pc.GetMonth(date).ToString("00") + "/" + pc.GetDayOfMonth(date).ToString("00");
+        }
+
         private void ShowText()
         {
             if (!this.hasValue)
@@ -84,9 +91,7 @@ namespace ValdaLor
             }
             else if (this.usePersianFormat)
             {
-                PersianCalendar pc = new PersianCalendar();
-                DateTime date = this.Picker.Value;
-                this.Picker.CustomFormat = "'" + pc.GetYear(date) + "/" + pc.GetMonth(date).ToString("00") + "/" + pc.GetDayOfMonth(date).ToString("00") + "'";
+                this.Picker.CustomFormat = "'" + FormatPersian(this.Picker.Value) + "'";
             }
             else
             {
