@@ -1,8 +1,10 @@
-// Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
+using System.Windows.Forms;
 using ValdaLor.Forms;
+using ValdaLor.ToolsUC;
 
 namespace EasyAsset.Tools
 {
+    // Not yet joined: a placeholder with its caller's constructor; no first-commit file says what it holds.
     public class GameToolsForm : LocalForm
     {
         public GameToolsForm()
@@ -11,11 +13,58 @@ namespace EasyAsset.Tools
         }
     }
 
+    /// <summary>
+    /// The tools tab: the date and time tools and the IBAN check, each on a page of its own,
+    /// hosted as MainSettingsForm hosts its pages.
+    /// </summary>
     public class MainToolsForm : LocalForm
     {
+        TabControl tabTools;
+
         public MainToolsForm()
         {
-            this.Text = "ابزارها";
+            InitializeComponent();
+        }
+
+        void InitializeComponent()
+        {
+            tabTools = new TabControl();
+            SuspendLayout();
+
+            tabTools.Dock = DockStyle.Fill;
+            tabTools.RightToLeftLayout = true;
+            tabTools.TabPages.Add(NewPage("تاریخ و ساعت", NewZamanTools()));
+            tabTools.TabPages.Add(NewPage("بررسی شماره شبا", NewShabaTools()));
+
+            ClientSize = new System.Drawing.Size(480, 260);
+            Controls.Add(tabTools);
+            Name = Strings.StringTable.DecodeString(30674122 ^ 758958238 ^ 753432076);
+            Text = "ابزارها";
+            ResumeLayout(false);
+        }
+
+        static Control NewZamanTools()
+        {
+            ZamanTools tools = new ZamanTools();
+            tools.Init();
+            return tools;
+        }
+
+        static Control NewShabaTools()
+        {
+            ShabaValidateTools tools = new ShabaValidateTools();
+            tools.Init();
+            return tools;
+        }
+
+        static TabPage NewPage(string text, Control tools)
+        {
+            TabPage page = new TabPage(text);
+            page.Padding = new Padding(3);
+            page.UseVisualStyleBackColor = true;
+            tools.Dock = DockStyle.Fill;
+            page.Controls.Add(tools);
+            return page;
         }
     }
 }
