@@ -24,7 +24,8 @@ namespace Persistence
     {
         public enum BackupKind
         {
-            Automatic = 1
+            Automatic = 1,
+            Manual = 2
         }
 
         public static OleDbConnection Connection;
