@@ -268,7 +268,7 @@ namespace EasyAsset.Backup
         {
             InitializeComponent();
             chkAuto.Checked = Utils.DisplayData.BackupAuto;
-            numDays.Value = Math.Max(1, Math.Min(365, Utils.DisplayData.BackupDays));
+            numDays.Value = Utils.DisplayData.BackupDays;
         }
 
         void InitializeComponent()
@@ -361,7 +361,7 @@ namespace EasyAsset.Backup
             txtSender.Text = data.BackupWebMailSender;
             txtReceiver.Text = data.BackupWebMailReceiver;
             chkAuto.Checked = data.BackupWebAuto;
-            numDays.Value = Math.Max(1, Math.Min(365, data.BackupWebDays));
+            numDays.Value = data.BackupWebDays;
         }
 
         TextBox AddBox(string label, bool password)
