@@ -9,7 +9,7 @@ namespace CardTerminals
         {
             LAN,
             SERIAL,
-            RS232
+            RS232 = SERIAL
         }
     }
 }

@@ -284,7 +284,7 @@ namespace ValdaLor.Code
         public static void UpdateSMSCount()
         {
             bool status = ConnectionGuard.IsDbOpen();
-            string text = SMSCount.ToString() + "/" + LastCountDate.ToShortDateString();
+            string text = SMSCount.ToString() + Utils.SepCols[0] + LastCountDate.ToShortDateString();
             DatabaseHelper.ExecuteCommand("update Properties set SMSCount = '" + text +"'");
             ConnectionGuard.OpenCloseDb(status);
         }

@@ -1,22 +1,89 @@
-// Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
+using System;
 using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using Persistence;
 using ValdaLor.Code;
+using ValdaLor.Controls;
 
 namespace ValdaLor.Forms
 {
-    public class SMSSendingForm : LocalForm
+    /// <summary>
+    /// One row per message; «ارسال» sends each through SMS.SendSMS and shows its result in the row.
+    /// </summary>
+    public class SMSSendingForm : ListViewForm
     {
+        readonly List<SMSMessage> messages;
+
         public SMSSendingForm(List<SMSMessage> messages)
+            : base("ارسال پیامک", "نام", "موبایل", "متن", "نتیجه")
         {
-            this.Text = "ارسال پیامک";
+            this.messages = messages;
+            AddButton("ارسال", btnSend_Click);
+            AddButton("بستن", delegate { Close(); });
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            foreach (SMSMessage message in messages)
+                AddRow(message, message.Name, message.Mobile, message.Text, "");
+        }
+
+        void btnSend_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listView.Items)
+            {
+                SMSMessage message = (SMSMessage)item.Tag;
+                string result;
+                SMS.SendSMS(message.Mobile ?? "", message.Text ?? "", out result);
+                item.SubItems[3].Text = result;
+            }
         }
     }
 
-    public class SMSGroupSendForm : LocalForm
+    /// <summary>
+    /// The persons that have a mobile, to be checked, and the text sent to each of them.
+    /// </summary>
+    public class SMSGroupSendForm : ListViewForm
     {
+        readonly ToolStripTextBox txtText;
+
         public SMSGroupSendForm()
+            : base("ارسال گروهی پیامک", "نام", "موبایل")
         {
-            this.Text = "ارسال گروهی پیامک";
+            listView.CheckBoxes = true;
+            txtText = AddTextBox("متن پیامک", 300);
+            AddButton("ارسال", btnSend_Click);
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            bool opened = DatabaseHelper.OpenIfClosed();
+            OleDbDataReader dr = new OleDbCommand("SELECT SerialNo, Name, Mobil FROM Persons WHERE TRIM(Mobil) <> '' ORDER BY Name", DatabaseHelper.Connection).ExecuteReader();
+            while (dr.Read())
+                AddRow(dr["SerialNo"], dr["Name"].ToString(), dr["Mobil"].ToString().Trim());
+            dr.Close();
+            DatabaseHelper.CloseIfOpened(opened);
+        }
+
+        void btnSend_Click(object sender, EventArgs e)
+        {
+            if (listView.CheckedItems.Count == 0)
+            {
+                MessageBoxFa.Show("هیچ شخصی انتخاب نشده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            if (txtText.Text.Trim() == "")
+            {
+                MessageBoxFa.Show("متن پیامک وارد نشده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            List<SMSMessage> messages = new List<SMSMessage>();
+            foreach (ListViewItem item in listView.CheckedItems)
+                messages.Add(new SMSMessage(item.SubItems[1].Text, item.SubItems[0].Text, txtText.Text.Trim()));
+            new SMSSendingForm(messages).ShowDialog();
         }
     }
 }
