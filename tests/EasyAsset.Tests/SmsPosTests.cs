@@ -38,6 +38,7 @@ namespace EasyAsset.Tests
             AddPerson(1, "رضا", "09121234567");
             AddPerson(2, "مریم", null);
             AddPerson(3, "سارا", "");
+            // Behind the licence and the settings read (OpenMainWindow's summary says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
             SMS.Enable = false;
 
@@ -48,7 +49,7 @@ namespace EasyAsset.Tests
                 ListView persons = List(group);
                 listed = persons.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 persons.Items[0].Checked = true;
-                Strip(group).Items.OfType<ToolStripTextBox>().Single().Text = "سلام";
+                TestApp.Field<TextBox>(group, "txtText").Text = "سلام";
                 Inside<SMSSendingForm>(() => Button(group, "ارسال").PerformClick(), sending =>
                 {
                     Button(sending, "ارسال").PerformClick();
@@ -169,6 +170,7 @@ namespace EasyAsset.Tests
         public void PosList_AddsATerminal_RefusesADuplicateName_TogglesDefaultAndStatus()
         {
             TestApp.NewDataFolder();
+            // Behind the licence and the settings read (OpenMainWindow's summary says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
             var menu = TestApp.Field<ToolStripMenuItem>(window, "treeRenameMenu");
             menu.PerformClick();
@@ -200,6 +202,7 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             int id = Pos.Insert(new Pos { Name = "پوز ۱", DeviceID = 2, ConType = 1, IP = "127.0.0.1", Com = "", Terminal = "", Status = true });
             Pos.SetDefault(id);
+            // Behind the licence and the settings read (OpenMainWindow's summary says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
             Pos.CurrentPos = null;
 

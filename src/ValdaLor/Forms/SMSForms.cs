@@ -47,13 +47,22 @@ namespace ValdaLor.Forms
     /// </summary>
     public class SMSGroupSendForm : ListViewForm
     {
-        readonly ToolStripTextBox txtText;
+        readonly TextBox txtText;
 
         public SMSGroupSendForm()
             : base("ارسال گروهی پیامک", "نام", "موبایل")
         {
             listView.CheckBoxes = true;
-            txtText = AddTextBox("متن پیامک", 300);
+            // The text under the list (Mono gives a ToolStripTextBox no width).
+            txtText = new TextBox();
+            txtText.Multiline = true;
+            txtText.Dock = DockStyle.Fill;
+            GroupBox grpText = new GroupBox();
+            grpText.Text = "متن پیامک";
+            grpText.Dock = DockStyle.Bottom;
+            grpText.Height = 90;
+            grpText.Controls.Add(txtText);
+            Controls.Add(grpText);
             AddButton("ارسال", btnSend_Click);
         }
 
