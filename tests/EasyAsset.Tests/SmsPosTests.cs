@@ -26,9 +26,20 @@ namespace EasyAsset.Tests
         MainForm window;
         readonly List<string> messages = new List<string>();
 
+        /// <summary>
+        /// Disposes the window and puts back the program's static SMS, terminal and currency
+        /// settings that a test changed, as a new start would have them.
+        /// </summary>
         public void Dispose()
         {
             window?.Dispose();
+            SMS.Enable = false;
+            SMS.Panels.Clear();
+            SMS.PanelID = -1;
+            SMS.SMSCount = 0;
+            Pos.CurrentPos = null;
+            if (Utils.DisplayData != null)
+                Utils.DisplayData.Currency = "";
         }
 
         [Fact]
@@ -40,7 +51,6 @@ namespace EasyAsset.Tests
             AddPerson(3, "سارا", "");
             // Behind the licence and the settings read (OpenMainWindow's summary says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
-            SMS.Enable = false;
 
             string[] listed = null;
             string[][] sendingRows = null;
@@ -159,7 +169,6 @@ namespace EasyAsset.Tests
                 SMS.PanelID = 5;
                 unknownPanel = Send(sending);
             });
-            SMS.Enable = false;
 
             Assert.Equal(Enumerable.Repeat("خدمات پيامک غيرفعال مي باشد", 3), off);
             Assert.Equal(new[] { "شماره گيرنده پيامک وارد نشده است", "متن پيامک وارد نشده است", "پنل ارسال پيامک مشخص نشده است" }, noPanel);
@@ -208,29 +217,22 @@ namespace EasyAsset.Tests
 
             List<string> refused = null;
             string noCurrency = null, egp = null;
-            try
+            Inside<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "treeNewMenu").PerformClick(), form =>
             {
-                Inside<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "treeNewMenu").PerformClick(), form =>
-                {
-                    var amount = TestApp.AllControls(form).OfType<TextBox>().Single();
-                    var send = TestApp.AllControls(form).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "ارسال به کارتخوان");
-                    amount.Text = "abc";
-                    refused = Answer(send.PerformClick);
-                    amount.Text = "۱۰۰۰";
-                    // PosSend takes only its two currency codes; the code's default ("") is refused
-                    // before any device is asked, which the form shows as no answer.
-                    Utils.DisplayData.Currency = "";
-                    noCurrency = Answer(form, send);
-                    // With the currency a settings read gives for such a terminal, the device
-                    // stand-in answers that the terminal is not connected.
-                    Utils.DisplayData.Currency = "EGP";
-                    egp = Answer(form, send);
-                });
-            }
-            finally
-            {
+                var amount = TestApp.AllControls(form).OfType<TextBox>().Single();
+                var send = TestApp.AllControls(form).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "ارسال به کارتخوان");
+                amount.Text = "abc";
+                refused = Answer(send.PerformClick);
+                amount.Text = "۱۰۰۰";
+                // PosSend takes only its two currency codes; the code's default ("") is refused
+                // before any device is asked, which the form shows as no answer.
                 Utils.DisplayData.Currency = "";
-            }
+                noCurrency = Answer(form, send);
+                // With the currency a settings read gives for such a terminal, the device
+                // stand-in answers that the terminal is not connected.
+                Utils.DisplayData.Currency = "EGP";
+                egp = Answer(form, send);
+            });
 
             Assert.Equal(new[] { "مبلغ باید عددی بزرگتر از صفر باشد" }, refused);
             Assert.Equal("پاسخی از کارتخوان دریافت نشد", noCurrency);
