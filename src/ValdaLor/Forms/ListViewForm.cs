@@ -77,8 +77,7 @@ namespace ValdaLor.Forms
         protected ToolStripTextBox AddTextBox(string label, int width)
         {
             AddLabel(label);
-            ToolStripTextBox box = new ToolStripTextBox();
-            box.Size = new Size(width, 25);
+            ToolStripTextBox box = new WideTextBox(width);
             toolStrip.Items.Add(box);
             return box;
         }
@@ -176,6 +175,25 @@ namespace ValdaLor.Forms
         protected static string Date(object value)
         {
             return value == DBNull.Value ? "" : ToolStripEasyDateTime.FormatPersian((DateTime)value);
+        }
+
+        /// <summary>
+        /// A tool-strip text box of a set width: Mono's ToolStripTextBox asks its layout for no
+        /// width, whatever Size says, and cannot be typed in.
+        /// </summary>
+        class WideTextBox : ToolStripTextBox
+        {
+            readonly int width;
+
+            public WideTextBox(int width)
+            {
+                this.width = width;
+            }
+
+            public override Size GetPreferredSize(Size constrainingSize)
+            {
+                return new Size(width, base.GetPreferredSize(constrainingSize).Height);
+            }
         }
 
         void ExportExcel(object sender, EventArgs e)
