@@ -1,6 +1,7 @@
 using System;
 using System.Data.OleDb;
 using Persistence;
+using ValdaLor.Code;
 
 namespace grott8CMIfayie0ij7M
 {
@@ -34,11 +35,15 @@ namespace grott8CMIfayie0ij7M
         }
 
         /// <summary>
-        /// What the person has paid less what their invoices come to: below zero the person owes.
+        /// What the person has paid less what he owes: a sale or a purchase return puts him in debt
+        /// by its sum, a purchase or a sales return in credit, and the payment counts the other
+        /// way; pre-sell invoices don't count. Below zero the person owes.
         /// </summary>
         public static double GetCustomerBalance(int personId)
         {
-            return ReadDouble("SELECT SUM(GottenPay - FactorSum) FROM Factor WHERE PersonID = ?", personId);
+            string query = "SELECT SUM(GottenPay - FactorSum) FROM Factor WHERE PersonID = ? AND (DocType = ? OR DocType = ?)";
+            return ReadDouble(query, personId, (int)DocTypes.SellFactor, (int)DocTypes.BackFactor)
+                - ReadDouble(query, personId, (int)DocTypes.BuyFactor, (int)DocTypes.ReturnFactor);
         }
 
         /// <summary>
@@ -59,12 +64,14 @@ namespace grott8CMIfayie0ij7M
         }
 
         /// <summary>
-        /// Bought and returned by buyers, less sold and returned to sellers.
+        /// Bought and returned by buyers, less sold and returned to sellers. The lines of pre-sell
+        /// invoices, kept in DocDetail with the sales, move no stock.
         /// </summary>
         public static double GetStock(int productId)
         {
             return SumQuantity("BuyFactorDetail", productId) + SumQuantity("ReturnFactorDetail", productId)
-                - SumQuantity("DocDetail", productId) - SumQuantity("BackFactorDetail", productId);
+                - ReadDouble("SELECT SUM(ItemQuantity) FROM DocDetail WHERE ItemID = ? AND DocNumber NOT IN (SELECT DocNumber FROM Factor WHERE DocType = ?)", productId, (int)DocTypes.PreSellFactor)
+                - SumQuantity("BackFactorDetail", productId);
         }
 
         static double SumQuantity(string table, int productId)
