@@ -14,9 +14,9 @@ namespace EasyAsset.Report
     /// What the reports share: the rows of a query, the invoice kinds as FactorPrintForm titles
     /// them, and the date range of the reports whose running figures count the earlier rows too.
     /// </summary>
-    public class ReportForm : ListViewForm
+    public class ListReportForm : ListViewForm
     {
-        protected ReportForm(string text, params string[] columns)
+        protected ListReportForm(string text, params string[] columns)
             : base(text, columns)
         {
         }
@@ -100,7 +100,7 @@ namespace EasyAsset.Report
     /// A product's lines by date then invoice, with the stock after each; the lines before the
     /// range count in the stock but are not shown.
     /// </summary>
-    public class KardeksReportForm : ReportForm
+    public class KardeksReportForm : ListReportForm
     {
         readonly List<int> productIds = new List<int>();
         readonly ToolStripComboBox productBox;
@@ -145,7 +145,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// Per invoice kind in the date range: the count, the sums, the payments and what remains.
     /// </summary>
-    public class FullReportForm : ReportForm
+    public class FullReportForm : ListReportForm
     {
         public FullReportForm()
             : base("گزارش جامع", "نوع فاکتور", "تعداد", "جمع فاکتورها", "دریافتی", "مانده")
@@ -170,7 +170,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// Per service sold in the date range: the quantity and the amount, and their total.
     /// </summary>
-    public class ServiceReportForm : ReportForm
+    public class ServiceReportForm : ListReportForm
     {
         public ServiceReportForm()
             : base("گزارش خدمات", "کد خدمت", "نام خدمت", "تعداد", "مبلغ")
@@ -204,7 +204,7 @@ namespace EasyAsset.Report
     /// Per sell invoice in the date range (only the given one when id is not 0): the sale, its
     /// cost at the products' buy prices (0 without a price row) and the profit, and their total.
     /// </summary>
-    public class ProfitFactorReportForm : ReportForm
+    public class ProfitFactorReportForm : ListReportForm
     {
         readonly int factorId;
 
@@ -240,7 +240,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// Every product with its buy and sell price and their difference; empty without a price row.
     /// </summary>
-    public class ProductPriceReportForm : ReportForm
+    public class ProductPriceReportForm : ListReportForm
     {
         public ProductPriceReportForm()
             : base("گزارش قیمت کالاها", "کد کالا", "نام کالا", "قیمت خرید", "قیمت فروش", "تفاوت")
@@ -260,7 +260,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// Every product that is not a service, with its stock.
     /// </summary>
-    public class ProductReportForm : ReportForm
+    public class ProductReportForm : ListReportForm
     {
         public ProductReportForm()
             : base("گزارش کالاها", "کد کالا", "نام کالا", "گروه", "موجودی")
@@ -279,7 +279,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// Every person by name, with his balance (below zero he owes).
     /// </summary>
-    public class PersonReportForm : ReportForm
+    public class PersonReportForm : ListReportForm
     {
         public PersonReportForm()
             : base("گزارش اشخاص", "نام", "موبایل", "مانده حساب")
@@ -298,7 +298,7 @@ namespace EasyAsset.Report
     /// <summary>
     /// The users' actions, newest first, with the user's first and last name.
     /// </summary>
-    public class UserLogReportForm : ReportForm
+    public class UserLogReportForm : ListReportForm
     {
         public UserLogReportForm()
             : base("گزارش فعالیت کاربران", "تاریخ", "ساعت", "کاربر", "عملیات", "توضیحات")
@@ -323,7 +323,7 @@ namespace EasyAsset.Report
     /// ItemNameBuilder.GetCustomerBalance counts it; the invoices before the range count in the
     /// balance but are not shown.
     /// </summary>
-    public class GardeshReportForm : ReportForm
+    public class GardeshReportForm : ListReportForm
     {
         readonly List<int> personIds = new List<int>();
         readonly ToolStripComboBox personBox;
