@@ -299,22 +299,20 @@ namespace EasyAsset.Tests
             var form = Show(new AssetUnallocReportForm());
             string file = Path.Combine(folder, "report.xlsx");
 
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            bool saved = false;
+            // Utils.ExportExcel then opens the saved file, which no program here does; its
+            // message is answered, and the save dialog is left to the tick below.
+            var excel = TestApp.Field<ToolStrip>(form, "toolStrip").Items.OfType<ToolStripButton>().Single(b => b.Text == "اکسل");
+            TestApp.WhileRunning(() => TestApp.AnswerMessages(excel.PerformClick, false, null), () =>
             {
                 // Mono's SaveFileDialog is a form of its own: type the file name and save.
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
-                if (dialog == null)
+                if (dialog == null || saved)
                     return;
-                timer.Stop();
+                saved = true;
                 TestApp.AllControls(dialog).OfType<ComboBox>().Single(c => c.Text == "").Text = file;
                 TestApp.AllControls(dialog).OfType<Button>().Single(b => b.Text == "Save").PerformClick();
-            };
-            timer.Start();
-            // Utils.ExportExcel then opens the saved file, which no program here does; its
-            // message is answered.
-            Click(form, "اکسل");
-            timer.Dispose();
+            });
 
             using (var package = new ExcelPackage(new FileInfo(file)))
             {

@@ -50,32 +50,7 @@ namespace EasyAsset.Tests
         /// </summary>
         static List<string> AnswerBoxes(Action action, Form owner = null)
         {
-            var texts = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name == "MessageBoxFaDialog")
-                    {
-                        texts.Add(string.Join(" ", TestApp.AllControls(form).OfType<Label>().Select(l => l.Text)));
-                        TestApp.AllControls(form).OfType<Button>().First().PerformClick();
-                    }
-                    else if (form.Modal && form != owner && !texts.Contains(form.GetType().Name))
-                        texts.Add(form.GetType().Name);
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
+            return TestApp.AnswerMessages(action, false, owner);
         }
 
         /// <summary>
@@ -86,30 +61,7 @@ namespace EasyAsset.Tests
         static List<string> OnDialog<T>(Action open, Action<T> act) where T : Form
         {
             var texts = new List<string>();
-            bool seen = false;
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (form == null || seen)
-                    return;
-                seen = true;
-                timer.Stop();
-                texts.AddRange(AnswerBoxes(() => act(form), form));
-                if (!form.IsDisposed && form.Visible)
-                    form.Close();
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            Assert.True(seen, typeof(T).Name + " did not open");
+            TestApp.OnDialog<T>(open, form => texts = AnswerBoxes(() => act(form), form));
             return texts;
         }
 

@@ -54,13 +54,13 @@ namespace EasyAsset.Tests
 
             string[] listed = null;
             string[][] sendingRows = null;
-            Inside<SMSGroupSendForm>(() => TestApp.Field<ToolStripMenuItem>(window, "databaseMenu").PerformClick(), group =>
+            TestApp.OnDialog<SMSGroupSendForm>(() => TestApp.Field<ToolStripMenuItem>(window, "databaseMenu").PerformClick(), group =>
             {
                 ListView persons = List(group);
                 listed = persons.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
                 persons.Items[0].Checked = true;
                 TestApp.Field<TextBox>(group, "txtText").Text = "سلام";
-                Inside<SMSSendingForm>(() => Button(group, "ارسال").PerformClick(), sending =>
+                TestApp.OnDialog<SMSSendingForm>(() => Button(group, "ارسال").PerformClick(), sending =>
                 {
                     Button(sending, "ارسال").PerformClick();
                     sendingRows = Rows(List(sending));
@@ -77,11 +77,11 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             AddPerson(1, "رضا", "09121234567");
             List<string> shown = null;
-            Inside<SMSGroupSendForm>(() => new SMSGroupSendForm().ShowDialog(), group =>
+            TestApp.OnDialog<SMSGroupSendForm>(() => new SMSGroupSendForm().ShowDialog(), group =>
             {
-                shown = Answer(() => Button(group, "ارسال").PerformClick());
+                shown = Answer(() => Button(group, "ارسال").PerformClick(), group);
                 List(group).Items[0].Checked = true;
-                shown.AddRange(Answer(() => Button(group, "ارسال").PerformClick()));
+                shown.AddRange(Answer(() => Button(group, "ارسال").PerformClick(), group));
             });
 
             Assert.Equal(new[] { "هیچ شخصی انتخاب نشده است", "متن پیامک وارد نشده است" }, shown);
@@ -130,7 +130,7 @@ namespace EasyAsset.Tests
                 });
                 serve.Start();
                 var messages = new List<SMSMessage> { new SMSMessage("09121234567", "رضا", "سلام") };
-                Inside<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
+                TestApp.OnDialog<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
                 {
                     Button(sending, "ارسال").PerformClick();
                     rows = Rows(List(sending));
@@ -158,7 +158,7 @@ namespace EasyAsset.Tests
                 new SMSMessage("09121234567", "رضا", "سلام")
             };
             string[] off = null, noPanel = null, unknownPanel = null;
-            Inside<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
+            TestApp.OnDialog<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
             {
                 SMS.Enable = false;
                 off = Send(sending);
@@ -217,12 +217,12 @@ namespace EasyAsset.Tests
 
             List<string> refused = null;
             string noCurrency = null, egp = null;
-            Inside<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "treeNewMenu").PerformClick(), form =>
+            TestApp.OnDialog<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "treeNewMenu").PerformClick(), form =>
             {
                 var amount = TestApp.AllControls(form).OfType<TextBox>().Single();
                 var send = TestApp.AllControls(form).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "ارسال به کارتخوان");
                 amount.Text = "abc";
-                refused = Answer(send.PerformClick);
+                refused = Answer(send.PerformClick, form);
                 amount.Text = "۱۰۰۰";
                 // PosSend takes only its two currency codes; the code's default ("") is refused
                 // before any device is asked, which the form shows as no answer.
@@ -305,73 +305,12 @@ namespace EasyAsset.Tests
         }
 
         /// <summary>
-        /// Runs open, which shows a modal T; once T shows, runs act on it and closes it. A failure
-        /// inside act is thrown here, after the dialog has closed.
-        /// </summary>
-        static void Inside<T>(Action open, Action<T> act) where T : Form
-        {
-            Exception failure = null;
-            bool reached = false;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null)
-                    return;
-                timer.Stop();
-                reached = true;
-                try
-                {
-                    act(form);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-                form.Close();
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            if (failure != null)
-                throw new Exception("Inside " + typeof(T).Name, failure);
-            Assert.True(reached);
-        }
-
-        /// <summary>
         /// As TestApp.AnswerMessages, but answers only message boxes, so that the dialog they come
         /// from stays open.
         /// </summary>
-        static List<string> Answer(Action action)
+        static List<string> Answer(Action action, Form owner = null)
         {
-            var texts = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxFaDialog").ToList())
-                {
-                    texts.Add(string.Join(" ", TestApp.AllControls(form).OfType<Label>().Select(l => l.Text)));
-                    TestApp.AllControls(form).OfType<System.Windows.Forms.Button>().First().PerformClick();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return texts;
+            return TestApp.AnswerMessages(action, false, owner);
         }
     }
 }

@@ -40,29 +40,13 @@ namespace EasyAsset.Tests
         }
 
         /// <summary>
-        /// Runs the action; every message box that it shows is closed with its first button, any
-        /// other dialog is closed, and their texts (a dialog's type name) are returned.
+        /// Runs the action while a timer calls tick every 100 ms, so that tick can answer what
+        /// the action shows, modal dialogs included.
         /// </summary>
-        public static List<string> AnswerMessages(Action action)
+        public static void WhileRunning(Action action, Action tick)
         {
-            var texts = new List<string>();
             var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.GetType().Name == "MessageBoxFaDialog")
-                    {
-                        texts.Add(string.Join(" ", AllControls(form).OfType<Label>().Select(l => l.Text)));
-                        AllControls(form).OfType<Button>().First().PerformClick();
-                    }
-                    else if (form.Modal)
-                    {
-                        texts.Add(form.GetType().Name);
-                        form.Close();
-                    }
-                }
-            };
+            timer.Tick += (s, e) => tick();
             timer.Start();
             try
             {
@@ -73,7 +57,73 @@ namespace EasyAsset.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Runs the action; every message box that it shows is closed with its first button, any
+        /// other dialog is closed, and their texts (a dialog's type name) are returned.
+        /// </summary>
+        public static List<string> AnswerMessages(Action action)
+        {
+            return AnswerMessages(action, true, null);
+        }
+
+        /// <summary>
+        /// As AnswerMessages; with closeDialogs false the other dialogs are left open, each type
+        /// name kept once. The owner, the dialog in which the action runs, is left alone.
+        /// </summary>
+        public static List<string> AnswerMessages(Action action, bool closeDialogs, Form owner)
+        {
+            var texts = new List<string>();
+            WhileRunning(action, () =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxFaDialog")
+                    {
+                        texts.Add(string.Join(" ", AllControls(form).OfType<Label>().Select(l => l.Text)));
+                        AllControls(form).OfType<Button>().First().PerformClick();
+                    }
+                    else if (form.Modal && form != owner && (closeDialogs || !texts.Contains(form.GetType().Name)))
+                    {
+                        texts.Add(form.GetType().Name);
+                        if (closeDialogs)
+                            form.Close();
+                    }
+                }
+            });
             return texts;
+        }
+
+        /// <summary>
+        /// Runs open, which shows a T as a dialog; once it is up, act runs on it and the dialog is
+        /// closed afterwards if still open. A failure inside act is thrown here, after the dialog
+        /// has closed.
+        /// </summary>
+        public static void OnDialog<T>(Action open, Action<T> act) where T : Form
+        {
+            Exception failure = null;
+            T shown = null;
+            WhileRunning(open, () =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null || shown != null)
+                    return;
+                shown = form;
+                try
+                {
+                    act(form);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+                if (!form.IsDisposed && form.Visible)
+                    form.Close();
+            });
+            if (failure != null)
+                throw new Exception("On " + typeof(T).Name, failure);
+            Assert.True(shown != null, typeof(T).Name + " did not open");
         }
 
         /// <summary>

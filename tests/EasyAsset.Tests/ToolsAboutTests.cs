@@ -48,25 +48,7 @@ namespace EasyAsset.Tests
         static List<string> ReadDialog<T>(Action action) where T : Form
         {
             var texts = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (T form in Application.OpenForms.OfType<T>().ToList())
-                {
-                    texts.AddRange(TestApp.AllControls(form).Where(c => c is Label || c is TextBox).Select(c => c.Text));
-                    form.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
+            TestApp.OnDialog<T>(action, form => texts.AddRange(TestApp.AllControls(form).Where(c => c is Label || c is TextBox).Select(c => c.Text)));
             return texts;
         }
 
