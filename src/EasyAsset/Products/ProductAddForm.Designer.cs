@@ -50,6 +50,12 @@ namespace EasyAsset.Products
             InitializeComponent();
         }
 
+        public ProductAddForm(int id)
+            : this()
+        {
+            CurrentUserId = id;
+        }
+
         private int nextRow;
 
         private T AddField<T>(T control, string name, string label) where T : Control, new()
@@ -73,30 +79,52 @@ namespace EasyAsset.Products
             this.components = new Container();
             this.validator = new ValidatorExtender(this.components);
             this.SuspendLayout();
-            this.OrderComboBox = this.AddField(new ComboBox(), "mcboModelClassName", "گروه");
+            // Off the form and not required: the model, tonnage, power, quantity, count and price
+            // boxes have no column in Products, and their checks throw (ProductAddForm.cs:81, 136).
+            this.OrderComboBox = new ComboBox();
             this.OrderComboBox.SelectedIndexChanged += this.LoadItems;
-            this.ItemComboBox = this.AddField(new ComboBox(), "mcboModelBrand", "برند");
-            this.NameBox = this.AddField(new TextBox(), "txtModelName", "مدل");
-            this.AmountBox = this.AddField(new TextBox(), "txtTonnageMin", "حداقل ظرفیت");
-            this.MaxPriceBox = this.AddField(new TextBox(), "txtTonnageMax", "حداکثر ظرفیت");
-            this.CeilingBox = this.AddField(new TextBox(), "txtTonnageDefault", "ظرفیت پیش فرض");
-            this.MinPriceBox = this.AddField(new TextBox(), "txtPowerMin", "حداقل توان");
-            this.LowerBoundBox = this.AddField(new TextBox(), "txtPowerMax", "حداکثر توان");
-            this.UpperBoundBox = this.AddField(new TextBox(), "txtPowerDefault", "توان پیش فرض");
-            this.QuantityBox = this.AddField(new TextBox(), "txtQuantity", "مقدار");
-            this.CategoryComboBox = this.AddField(new ComboBox(), "cboProductBrand", "برند کالا");
+            this.ItemComboBox = new ComboBox();
+            this.NameBox = new TextBox();
+            this.AmountBox = new TextBox();
+            this.MaxPriceBox = new TextBox();
+            this.CeilingBox = new TextBox();
+            this.MinPriceBox = new TextBox();
+            this.LowerBoundBox = new TextBox();
+            this.UpperBoundBox = new TextBox();
+            this.QuantityBox = new TextBox();
+            this.CountBox = new TextBox();
+            this.WeightBox = new TextBox();
+            this.ExtraBox = new TextBox();
+            this.CategoryComboBox = this.AddField(new ComboBox(), "cboProductBrand", "گروه");
+            this.CategoryComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.txtProductId = this.AddField(new TextBox(), "txtProductId", "کد کالا");
             this.SerialNumberBox = this.AddField(new TextBox(), "txtProductName", "نام کالا");
             this.ConfirmSerialNumberBox = this.AddField(new TextBox(), "txtProductClassName", "دسته کالا");
-            this.CountBox = this.AddField(new TextBox(), "txtWorkingHour", "تعداد");
-            this.WeightBox = this.AddField(new TextBox(), "txtPrice", "قیمت خرید");
-            this.ExtraBox = this.AddField(new TextBox(), "txtPriceModel", "قیمت فروش");
+            Button btnOk = new Button();
+            btnOk.Location = new Point(204, 12 + nextRow * 28);
+            btnOk.Size = new Size(75, 28);
+            btnOk.Text = "ثبت";
+            btnOk.Click += new EventHandler(this.btnOk_Click);
+            Button btnCancel = new Button();
+            btnCancel.Location = new Point(285, 12 + nextRow * 28);
+            btnCancel.Size = new Size(75, 28);
+            btnCancel.Text = "انصراف";
+            btnCancel.DialogResult = DialogResult.Cancel;
+            this.Controls.Add(btnOk);
+            this.Controls.Add(btnCancel);
+            this.AcceptButton = btnOk;
+            this.CancelButton = btnCancel;
+            nextRow++;
             this.validator.ValidatePro += new EventHandler<ValidateProEventArgs>(this.ValidateControl);
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(380, 24 + nextRow * 28);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "مشخصات کالا";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

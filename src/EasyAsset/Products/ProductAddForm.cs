@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using AssetManager.Setup;
@@ -360,6 +361,60 @@ namespace EasyAsset.Products
 			if (ItemComboBox.Items.Count > 0) {
 				ItemComboBox.SelectedIndex = 0;
 			}
+		}
+		/// <summary>
+		/// Fills the groups from ModelClasses and, for an edit, the product's row (its group is
+		/// the Brand text).
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			bool opened = DatabaseHelper.OpenIfClosed();
+			OleDbDataReader reader = new OleDbCommand("SELECT ID, ModelClass FROM ModelClasses ORDER BY ModelClass", DatabaseHelper.Connection).ExecuteReader();
+			while (reader.Read())
+				CategoryComboBox.Items.Add(new ProductItem { Id = (int)reader["ID"], Name = reader["ModelClass"].ToString() });
+			reader.Close();
+			if (CurrentUserId != 0) {
+				OleDbCommand cmd = new OleDbCommand("SELECT ProductId, ProductName, Brand, ProductClassName FROM Products WHERE ID = ?", DatabaseHelper.Connection);
+				cmd.Parameters.AddWithValue("@ID", CurrentUserId);
+				reader = cmd.ExecuteReader();
+				if (reader.Read()) {
+					txtProductId.Text = reader["ProductId"].ToString();
+					SerialNumberBox.Text = reader["ProductName"].ToString();
+					ConfirmSerialNumberBox.Text = reader["ProductClassName"].ToString();
+					CategoryComboBox.SelectedIndex = CategoryComboBox.FindStringExact(reader["Brand"].ToString());
+				}
+				reader.Close();
+			}
+			DatabaseHelper.CloseIfOpened(opened);
+		}
+		/// <summary>
+		/// Saves group, code, name and class once the form's checks pass; an empty code is stored
+		/// as NULL, since ProductId is unique.
+		/// </summary>
+		private void btnOk_Click(object sender, EventArgs e)
+		{
+			if (!validator.Validate()) {
+				return;
+			}
+			if (SerialNumberBox.Text.Trim() == "") {
+				MessageBoxFa.Show("نام کالا را وارد کنید", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
+				return;
+			}
+			List<DBQueryField> fields = new List<DBQueryField>
+			{
+				new DBQueryField("ID", CurrentUserId, DBDataType.Integer),
+				new DBQueryField("ProductId", txtProductId.Text.Trim() == "" ? null : txtProductId.Text, DBDataType.StringTrim),
+				new DBQueryField("ProductName", SerialNumberBox.Text, DBDataType.StringTrim),
+				new DBQueryField("Brand", CategoryComboBox.Text, DBDataType.StringTrim),
+				new DBQueryField("ProductClassName", ConfirmSerialNumberBox.Text, DBDataType.StringTrim)
+			};
+			if (CurrentUserId == 0) {
+				DatabaseHelper.InsertWithNextId(fields, "Products");
+			} else {
+				DatabaseHelper.UpdateRecord(fields, "Products");
+			}
+			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -1,37 +1,170 @@
-// Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using EasyAsset.Framework;
+using Persistence;
+using ValdaLor.Classes;
+using ValdaLor.Controls;
 using ValdaLor.Forms;
 
 namespace EasyAsset.Products
 {
-    public class ProductListForm : LocalForm
+    /// <summary>
+    /// The products that are not services; New and Edit open ProductAddForm.
+    /// </summary>
+    public class ProductListForm : ListViewForm
     {
         public ProductListForm()
+            : base("فهرست کالاها", "کد کالا", "نام کالا", "گروه", "دسته کالا")
         {
-            this.Text = "فهرست کالاها";
+            Name = "zsProductForm";
+            AddButton("جدید", delegate { Edit(new ProductAddForm()); });
+            AddButton("ویرایش", delegate
+            {
+                if (listView.SelectedItems.Count == 1)
+                    Edit(new ProductAddForm((int)listView.SelectedItems[0].Tag));
+            });
+            AddButton("حذف", delegate
+            {
+                if (listView.SelectedItems.Count == 1 && EditListForm.DeleteRow(Text, "Products", "ID", (int)listView.SelectedItems[0].Tag))
+                    LoadRows();
+            });
+        }
+
+        void Edit(ProductAddForm form)
+        {
+            if (form.ShowDialog() == DialogResult.OK)
+                LoadRows();
+            form.Dispose();
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            bool opened = DatabaseHelper.OpenIfClosed();
+            OleDbDataReader reader = new OleDbCommand("SELECT ID, ProductId, ProductName, Brand, ProductClassName FROM Products WHERE IsService = 0 ORDER BY ProductName", DatabaseHelper.Connection).ExecuteReader();
+            while (reader.Read())
+                AddRow((int)reader["ID"], reader["ProductId"].ToString(), reader["ProductName"].ToString(), reader["Brand"].ToString(), reader["ProductClassName"].ToString());
+            reader.Close();
+            DatabaseHelper.CloseIfOpened(opened);
         }
     }
 
-    public class GroupListForm : LocalForm
+    /// <summary>
+    /// ModelClasses: the groups that ProductAddForm offers. The name is unique.
+    /// </summary>
+    public class GroupListForm : EditListForm
     {
         public GroupListForm()
+            : base("گروه‌های کالا", "ModelClasses", "ID", "نام گروه", "نام گروه")
         {
-            this.Text = "گروه‌های کالا";
+            Name = "KUoChkyPKU";
+            AddEditButtons();
+        }
+
+        protected override List<DBQueryField> Fields()
+        {
+            return new List<DBQueryField> { new DBQueryField("ModelClass", nameBox.Text, DBDataType.StringTrim) };
+        }
+
+        protected override bool CanSave()
+        {
+            if (DatabaseHelper.RecordExists("ModelClasses", "ModelClass", nameBox.Text.Trim(), "ID", id))
+            {
+                MessageBoxFa.Show("این گروه قبلا ثبت شده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
+                return false;
+            }
+            return true;
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            bool opened = DatabaseHelper.OpenIfClosed();
+            OleDbDataReader reader = new OleDbCommand("SELECT ID, ModelClass FROM ModelClasses ORDER BY ModelClass", DatabaseHelper.Connection).ExecuteReader();
+            while (reader.Read())
+                AddRow((int)reader["ID"], reader["ModelClass"].ToString());
+            reader.Close();
+            DatabaseHelper.CloseIfOpened(opened);
         }
     }
 
-    public class UnitListForm : LocalForm
+    /// <summary>
+    /// The unit groups of UnitGroup.UnitGroups, read-only; no table holds units.
+    /// </summary>
+    public class UnitListForm : ListViewForm
     {
         public UnitListForm()
+            : base("واحدهای کالا", "نام فارسی", "نام")
         {
-            this.Text = "واحدهای کالا";
+            Name = Strings.StringTable.DecodeString(-441597961 ^ -441704463);
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            foreach (UnitGroup unit in UnitGroup.UnitGroups)
+                AddRow(unit, unit.PersianName, unit.Name);
         }
     }
 
-    public class ServiceListForm : LocalForm
+    /// <summary>
+    /// Services: Products rows with IsService = 1. The name is unique among services; an empty
+    /// code is stored as NULL, since ProductId is unique.
+    /// </summary>
+    public class ServiceListForm : EditListForm
     {
+        readonly ToolStripTextBox codeBox;
+
         public ServiceListForm()
+            : base("فهرست خدمات", "Products", "ID", "نام خدمت", "نام خدمت", "کد")
         {
-            this.Text = "فهرست خدمات";
+            Name = Strings.StringTable.DecodeString(335220256 >> 3 ^ 41861458);
+            codeBox = AddTextBox("کد", 100);
+            AddEditButtons();
+        }
+
+        protected override List<DBQueryField> Fields()
+        {
+            return new List<DBQueryField>
+            {
+                new DBQueryField("ProductName", nameBox.Text, DBDataType.StringTrim),
+                new DBQueryField("ProductId", codeBox.Text.Trim() == "" ? null : codeBox.Text, DBDataType.StringTrim),
+                new DBQueryField("IsService", true, DBDataType.Boolean)
+            };
+        }
+
+        protected override bool CanSave()
+        {
+            if (DatabaseHelper.RecordExists("Products", "ProductName", nameBox.Text.Trim(), "IsService", "1", "ID", id))
+            {
+                MessageBoxFa.Show("این خدمت قبلا ثبت شده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
+                return false;
+            }
+            return true;
+        }
+
+        protected override void ShowRow(ListViewItem item)
+        {
+            base.ShowRow(item);
+            codeBox.Text = item.SubItems[1].Text;
+        }
+
+        protected override void ClearInputs()
+        {
+            base.ClearInputs();
+            codeBox.Text = "";
+        }
+
+        protected override void LoadRows()
+        {
+            ClearRows();
+            bool opened = DatabaseHelper.OpenIfClosed();
+            OleDbDataReader reader = new OleDbCommand("SELECT ID, ProductName, ProductId FROM Products WHERE IsService = 1 ORDER BY ProductName", DatabaseHelper.Connection).ExecuteReader();
+            while (reader.Read())
+                AddRow((int)reader["ID"], reader["ProductName"].ToString(), reader["ProductId"].ToString());
+            reader.Close();
+            DatabaseHelper.CloseIfOpened(opened);
         }
     }
 }
