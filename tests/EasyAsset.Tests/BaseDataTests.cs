@@ -87,7 +87,8 @@ namespace EasyAsset.Tests
 
         static void Choose(Form form, string firstCell)
         {
-            List(form).Items.Cast<ListViewItem>().Single(i => i.Text == firstCell).Selected = true;
+            foreach (ListViewItem item in List(form).Items)
+                item.Selected = item.Text == firstCell;
             Application.DoEvents();
         }
 
@@ -117,6 +118,7 @@ namespace EasyAsset.Tests
         {
             var texts = new List<string>();
             bool filled = false;
+            Exception error = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -125,7 +127,15 @@ namespace EasyAsset.Tests
                     return;
                 filled = true;
                 timer.Stop();
-                fill(dialog, texts);
+                try
+                {
+                    fill(dialog, texts);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                    dialog.Close();
+                }
             };
             timer.Start();
             try
@@ -136,6 +146,8 @@ namespace EasyAsset.Tests
             {
                 timer.Dispose();
             }
+            if (error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
             Assert.True(filled);
             return texts;
         }
@@ -163,9 +175,10 @@ namespace EasyAsset.Tests
             texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت")));
             if (dialog.DialogResult != DialogResult.OK)
             {
-                // The form's checks show their text beside the field.
+                // The form's checks show their text beside the field (Mono's GetError hangs on
+                // some controls that it was never given, so only the code box is read).
                 var errors = TestApp.Field<ErrorProvider>(TestApp.Field<ValdaLor.EasyLock.ValidatorExtender>(dialog, "validator"), "errorProvider");
-                texts.AddRange(TestApp.AllControls(dialog).Select(c => errors.GetError(c)).Where(t => t != ""));
+                texts.Add(errors.GetError(TestApp.Field<TextBox>(dialog, "txtProductId")));
                 PressButton(dialog, "انصراف");
             }
         }
