@@ -80,7 +80,7 @@ namespace EasyAsset.Products
             this.validator = new ValidatorExtender(this.components);
             this.SuspendLayout();
             // Off the form and not required: the model, tonnage, power, quantity, count and price
-            // boxes have no column in Products, and their checks throw (ProductAddForm.cs:81, 136).
+            // boxes have no column in Products, and their checks throw (ProductAddForm.cs:82, 137).
             this.OrderComboBox = new ComboBox();
             this.OrderComboBox.SelectedIndexChanged += this.LoadItems;
             this.ItemComboBox = new ComboBox();
