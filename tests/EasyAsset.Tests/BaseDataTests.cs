@@ -45,28 +45,9 @@ namespace EasyAsset.Tests
         /// As TestApp.AnswerMessages, but only the message boxes are answered, so that a dialog
         /// that the test fills stays open.
         /// </summary>
-        static List<string> AnswerBoxes(Action action)
+        static List<string> AnswerBoxes(Action action, Form owner = null)
         {
-            var texts = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxFaDialog").ToList())
-                {
-                    texts.Add(string.Join(" ", TestApp.AllControls(form).OfType<Label>().Select(l => l.Text)));
-                    TestApp.AllControls(form).OfType<Button>().First().PerformClick();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            return texts;
+            return TestApp.AnswerMessages(action, false, owner);
         }
 
         static List<string> ClickAnswering(Form form, string text)
@@ -117,38 +98,7 @@ namespace EasyAsset.Tests
         static List<string> WithDialog<T>(Action open, Action<T, List<string>> fill) where T : Form
         {
             var texts = new List<string>();
-            bool filled = false;
-            Exception error = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dialog == null || filled)
-                    return;
-                filled = true;
-                timer.Stop();
-                try
-                {
-                    fill(dialog, texts);
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                    dialog.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                open();
-            }
-            finally
-            {
-                timer.Dispose();
-            }
-            if (error != null)
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
-            Assert.True(filled);
+            TestApp.OnDialog<T>(open, dialog => fill(dialog, texts));
             return texts;
         }
 
@@ -160,7 +110,7 @@ namespace EasyAsset.Tests
                 var groups = TestApp.Field<ComboBox>(dialog, "groupBox");
                 groups.SelectedIndex = groups.FindStringExact(group);
             }
-            texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت")));
+            texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت"), dialog));
             if (dialog.DialogResult != DialogResult.OK)
                 PressButton(dialog, "انصراف");
         }
@@ -172,7 +122,7 @@ namespace EasyAsset.Tests
             TestApp.Field<TextBox>(dialog, "txtProductId").Text = code;
             TestApp.Field<TextBox>(dialog, "SerialNumberBox").Text = name;
             TestApp.Field<TextBox>(dialog, "ConfirmSerialNumberBox").Text = productClass;
-            texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت")));
+            texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت"), dialog));
             if (dialog.DialogResult != DialogResult.OK)
             {
                 // The form's checks show their text beside the field (Mono's GetError hangs on
