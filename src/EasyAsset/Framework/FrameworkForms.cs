@@ -126,41 +126,57 @@ namespace EasyAsset.Framework
         }
     }
 
-    public class PersonListForm : ListViewForm
+    /// <summary>
+    /// A list whose rows are added and edited in a dialog: New, Edit and Delete.
+    /// </summary>
+    public abstract class DialogListForm : ListViewForm
     {
-        public PersonListForm()
-            : base("فهرست اشخاص", "نام", "موبایل", "گروه")
+        protected DialogListForm(string text, string table, string key, params string[] columns)
+            : base(text, columns)
         {
-            Name = "ManagerFPlus";
-            AddButton("جدید", delegate { Edit(new PersonAddForm()); });
+            AddButton("جدید", delegate { Edit(0); });
             AddButton("ویرایش", delegate
             {
                 if (listView.SelectedItems.Count == 1)
-                    Edit(new PersonAddForm((int)listView.SelectedItems[0].Tag));
+                    Edit((int)listView.SelectedItems[0].Tag);
             });
             AddButton("حذف", delegate
             {
-                if (listView.SelectedItems.Count == 1 && EditListForm.DeleteRow(Text, "Persons", "SerialNo", (int)listView.SelectedItems[0].Tag))
+                if (listView.SelectedItems.Count == 1 && EditListForm.DeleteRow(Text, table, key, (int)listView.SelectedItems[0].Tag))
                     LoadRows();
             });
         }
 
-        void Edit(PersonAddForm form)
+        /// <summary>
+        /// The dialog of the row whose key is id; 0 for a new row.
+        /// </summary>
+        protected abstract Form NewDialog(int id);
+
+        void Edit(int id)
         {
-            if (form.ShowDialog() == DialogResult.OK)
-                LoadRows();
-            form.Dispose();
+            using (Form form = NewDialog(id))
+                if (form.ShowDialog() == DialogResult.OK)
+                    LoadRows();
+        }
+    }
+
+    public class PersonListForm : DialogListForm
+    {
+        public PersonListForm()
+            : base("فهرست اشخاص", "Persons", "SerialNo", "نام", "موبایل", "گروه")
+        {
+            Name = "ManagerFPlus";
+        }
+
+        protected override Form NewDialog(int id)
+        {
+            return new PersonAddForm(id);
         }
 
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT p.SerialNo, p.Name, p.Mobil, g.Name AS GroupName FROM Persons AS p LEFT JOIN PersonGroups AS g ON p.BondType = g.ID ORDER BY p.Name", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["SerialNo"], reader["Name"].ToString(), reader["Mobil"].ToString(), reader["GroupName"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT p.SerialNo, p.Name, p.Mobil, g.Name AS GroupName FROM Persons AS p LEFT JOIN PersonGroups AS g ON p.BondType = g.ID ORDER BY p.Name", reader => AddRow((int)reader["SerialNo"], reader["Name"].ToString(), reader["Mobil"].ToString(), reader["GroupName"].ToString()));
         }
     }
 
@@ -213,12 +229,7 @@ namespace EasyAsset.Framework
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT ID, Name FROM PersonGroups ORDER BY ID", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["ID"], reader["Name"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT ID, Name FROM PersonGroups ORDER BY ID", reader => AddRow((int)reader["ID"], reader["Name"].ToString()));
         }
     }
 
@@ -343,12 +354,7 @@ namespace EasyAsset.Framework
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT SerialNo, Name, Mobil FROM Persons ORDER BY Name", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["SerialNo"], reader["Name"].ToString(), reader["Mobil"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT SerialNo, Name, Mobil FROM Persons ORDER BY Name", reader => AddRow((int)reader["SerialNo"], reader["Name"].ToString(), reader["Mobil"].ToString()));
         }
     }
 }

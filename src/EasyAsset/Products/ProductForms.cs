@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using EasyAsset.Framework;
 using Persistence;
@@ -12,41 +11,23 @@ namespace EasyAsset.Products
     /// <summary>
     /// The products that are not services; New and Edit open ProductAddForm.
     /// </summary>
-    public class ProductListForm : ListViewForm
+    public class ProductListForm : DialogListForm
     {
         public ProductListForm()
-            : base("فهرست کالاها", "کد کالا", "نام کالا", "گروه", "دسته کالا")
+            : base("فهرست کالاها", "Products", "ID", "کد کالا", "نام کالا", "گروه", "دسته کالا")
         {
             Name = "zsProductForm";
-            AddButton("جدید", delegate { Edit(new ProductAddForm()); });
-            AddButton("ویرایش", delegate
-            {
-                if (listView.SelectedItems.Count == 1)
-                    Edit(new ProductAddForm((int)listView.SelectedItems[0].Tag));
-            });
-            AddButton("حذف", delegate
-            {
-                if (listView.SelectedItems.Count == 1 && EditListForm.DeleteRow(Text, "Products", "ID", (int)listView.SelectedItems[0].Tag))
-                    LoadRows();
-            });
         }
 
-        void Edit(ProductAddForm form)
+        protected override Form NewDialog(int id)
         {
-            if (form.ShowDialog() == DialogResult.OK)
-                LoadRows();
-            form.Dispose();
+            return new ProductAddForm(id);
         }
 
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT ID, ProductId, ProductName, Brand, ProductClassName FROM Products WHERE IsService = 0 ORDER BY ProductName", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["ID"], reader["ProductId"].ToString(), reader["ProductName"].ToString(), reader["Brand"].ToString(), reader["ProductClassName"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT ID, ProductId, ProductName, Brand, ProductClassName FROM Products WHERE IsService = 0 ORDER BY ProductName", reader => AddRow((int)reader["ID"], reader["ProductId"].ToString(), reader["ProductName"].ToString(), reader["Brand"].ToString(), reader["ProductClassName"].ToString()));
         }
     }
 
@@ -80,12 +61,7 @@ namespace EasyAsset.Products
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT ID, ModelClass FROM ModelClasses ORDER BY ModelClass", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["ID"], reader["ModelClass"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT ID, ModelClass FROM ModelClasses ORDER BY ModelClass", reader => AddRow((int)reader["ID"], reader["ModelClass"].ToString()));
         }
     }
 
@@ -159,12 +135,7 @@ namespace EasyAsset.Products
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT ID, ProductName, ProductId FROM Products WHERE IsService = 1 ORDER BY ProductName", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["ID"], reader["ProductName"].ToString(), reader["ProductId"].ToString());
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT ID, ProductName, ProductId FROM Products WHERE IsService = 1 ORDER BY ProductName", reader => AddRow((int)reader["ID"], reader["ProductName"].ToString(), reader["ProductId"].ToString()));
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using EasyAsset.Framework;
 using Persistence;
@@ -22,14 +21,7 @@ namespace EasyAsset.Tools
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbCommand cmd = new OleDbCommand("SELECT ID, Note1, NextDate FROM Reminder WHERE NextDate <= ? ORDER BY NextDate", DatabaseHelper.Connection);
-            cmd.Parameters.AddWithValue("@Date", DateTime.Today);
-            OleDbDataReader reader = cmd.ExecuteReader();
-            while (reader.Read())
-                AddRow((int)reader["ID"], reader["Note1"].ToString(), Date(reader["NextDate"]));
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT ID, Note1, NextDate FROM Reminder WHERE NextDate <= ? ORDER BY NextDate", reader => AddRow((int)reader["ID"], reader["Note1"].ToString(), Date(reader["NextDate"])), DateTime.Today);
         }
     }
 
@@ -73,15 +65,11 @@ namespace EasyAsset.Tools
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader reader = new OleDbCommand("SELECT ID, Note1, NextDate FROM [" + table + "] ORDER BY NextDate", DatabaseHelper.Connection).ExecuteReader();
-            while (reader.Read())
+            ReadRows("SELECT ID, Note1, NextDate FROM [" + table + "] ORDER BY NextDate", reader =>
             {
                 ListViewItem item = AddRow((int)reader["ID"], reader["Note1"].ToString(), Date(reader["NextDate"]));
                 item.SubItems[1].Tag = reader["NextDate"] == DBNull.Value ? null : (DateTime?)reader["NextDate"];
-            }
-            reader.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            });
         }
     }
 

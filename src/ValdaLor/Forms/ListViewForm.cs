@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
+using Persistence;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 
@@ -137,6 +138,23 @@ namespace ValdaLor.Forms
                 command.Parameters.AddWithValue("@To", toDate.Value.Value.AddDays(1));
             }
             return condition;
+        }
+
+        /// <summary>
+        /// Reads the rows of the query (its values as ? parameters) on the shared connection and
+        /// hands each to row.
+        /// </summary>
+        protected static void ReadRows(string query, Action<OleDbDataReader> row, params object[] values)
+        {
+            bool opened = DatabaseHelper.OpenIfClosed();
+            OleDbCommand command = new OleDbCommand(query, DatabaseHelper.Connection);
+            foreach (object value in values)
+                command.Parameters.AddWithValue("@p" + command.Parameters.Count, value);
+            OleDbDataReader reader = command.ExecuteReader();
+            while (reader.Read())
+                row(reader);
+            reader.Close();
+            DatabaseHelper.CloseIfOpened(opened);
         }
 
         protected void ClearRows()

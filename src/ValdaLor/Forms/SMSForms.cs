@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.OleDb;
 using System.Windows.Forms;
 using Persistence;
 using ValdaLor.Code;
@@ -69,12 +68,7 @@ namespace ValdaLor.Forms
         protected override void LoadRows()
         {
             ClearRows();
-            bool opened = DatabaseHelper.OpenIfClosed();
-            OleDbDataReader dr = new OleDbCommand("SELECT SerialNo, Name, Mobil FROM Persons WHERE TRIM(Mobil) <> '' ORDER BY Name", DatabaseHelper.Connection).ExecuteReader();
-            while (dr.Read())
-                AddRow(dr["SerialNo"], dr["Name"].ToString(), dr["Mobil"].ToString().Trim());
-            dr.Close();
-            DatabaseHelper.CloseIfOpened(opened);
+            ReadRows("SELECT SerialNo, Name, Mobil FROM Persons WHERE TRIM(Mobil) <> '' ORDER BY Name", dr => AddRow(dr["SerialNo"], dr["Name"].ToString(), dr["Mobil"].ToString().Trim()));
         }
 
         void btnSend_Click(object sender, EventArgs e)
