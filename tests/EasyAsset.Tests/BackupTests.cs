@@ -106,7 +106,7 @@ namespace EasyAsset.Tests
 
             var texts = OnDialog<BackupForm>(() => Click("settingsMenu"), form =>
             {
-                TestApp.Field<TextBox>(form, "txtFolder").Text = target;
+                TestApp.Field<TextBox>(form, "txtPath").Text = target;
                 Press(form, "پشتیبان گیری");
             });
 
@@ -129,7 +129,7 @@ namespace EasyAsset.Tests
             var form = new BackupForm();
             form.Show();
 
-            TestApp.Field<TextBox>(form, "txtFolder").Text = Path.Combine(file, "sub");
+            TestApp.Field<TextBox>(form, "txtPath").Text = Path.Combine(file, "sub");
             var texts = AnswerBoxes(() => Press(form, "پشتیبان گیری"));
             form.Dispose();
 
@@ -226,7 +226,7 @@ namespace EasyAsset.Tests
             {
                 texts = OnDialog<RestoreForm>(() => Click("languageMenu"), form =>
                 {
-                    TestApp.Field<TextBox>(form, "txtFile").Text = copy;
+                    TestApp.Field<TextBox>(form, "txtPath").Text = copy;
                     Press(form, "بازیابی");
                 });
                 Assert.True(window.IsDisposed);
@@ -254,7 +254,7 @@ namespace EasyAsset.Tests
             form.Show();
             Assert.Equal("ADWDKQqRMJ", form.Name);
 
-            TestApp.Field<TextBox>(form, "txtFile").Text = Path.Combine(folder, "none.sqlite");
+            TestApp.Field<TextBox>(form, "txtPath").Text = Path.Combine(folder, "none.sqlite");
             var texts = AnswerBoxes(() => Press(form, "بازیابی"));
 
             Assert.Equal(new[] { "فایل پشتیبان انتخاب شده وجود ندارد." }, texts);

@@ -12,76 +12,92 @@ using ValdaLor.Forms;
 namespace EasyAsset.Backup
 {
     /// <summary>
-    /// Copies the data file into a folder the user picks (the last one used, else Backup beside
-    /// the program) and logs the copy as WebBackupLoadingForm logs its manual copies.
+    /// A path with a browse button over one action button: the backup folder and the restore
+    /// file.
     /// </summary>
-    public class BackupForm : LocalForm
+    public abstract class PathDialogForm : LocalForm
     {
-        TextBox txtFolder;
+        protected TextBox txtPath;
         Button btnBrowse;
-        Button btnBackup;
+        Button btnAction;
 
-        public BackupForm()
+        protected PathDialogForm(string label, string action, string title)
         {
-            InitializeComponent();
-            txtFolder.Text = Utils.DisplayData.ManualBackupPath != "" ? Utils.DisplayData.ManualBackupPath : Path.Combine(AppSettings.AppDirectory, "Backup");
+            InitializeComponent(label, action, title);
         }
 
-        void InitializeComponent()
+        void InitializeComponent(string label, string action, string title)
         {
-            Label lblFolder = new Label();
-            txtFolder = new TextBox();
+            Label lblPath = new Label();
+            txtPath = new TextBox();
             btnBrowse = new Button();
-            btnBackup = new Button();
+            btnAction = new Button();
             SuspendLayout();
 
-            lblFolder.AutoSize = true;
-            lblFolder.Location = new Point(12, 15);
-            lblFolder.Text = "مسیر پشتیبان:";
+            lblPath.AutoSize = true;
+            lblPath.Location = new Point(12, 15);
+            lblPath.Text = label;
 
-            txtFolder.Location = new Point(12, 40);
-            txtFolder.Size = new Size(400, 24);
-            txtFolder.RightToLeft = RightToLeft.No;
+            txtPath.Location = new Point(12, 40);
+            txtPath.Size = new Size(400, 24);
+            txtPath.RightToLeft = RightToLeft.No;
 
             btnBrowse.Location = new Point(418, 39);
             btnBrowse.Size = new Size(34, 26);
             btnBrowse.Text = "...";
             btnBrowse.Click += new EventHandler(btnBrowse_Click);
 
-            btnBackup.Location = new Point(332, 78);
-            btnBackup.Size = new Size(120, 28);
-            btnBackup.Text = "پشتیبان گیری";
-            btnBackup.Click += new EventHandler(btnBackup_Click);
+            btnAction.Location = new Point(332, 78);
+            btnAction.Size = new Size(120, 28);
+            btnAction.Text = action;
+            btnAction.Click += new EventHandler(btnAction_Click);
 
-            AcceptButton = btnBackup;
+            AcceptButton = btnAction;
             ClientSize = new Size(464, 118);
-            Controls.Add(lblFolder);
-            Controls.Add(txtFolder);
+            Controls.Add(lblPath);
+            Controls.Add(txtPath);
             Controls.Add(btnBrowse);
-            Controls.Add(btnBackup);
+            Controls.Add(btnAction);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Text = "پشتیبان‌گیری";
+            Text = title;
             ResumeLayout(false);
             PerformLayout();
         }
 
-        void btnBrowse_Click(object sender, EventArgs e)
+        protected abstract void btnBrowse_Click(object sender, EventArgs e);
+
+        protected abstract void btnAction_Click(object sender, EventArgs e);
+    }
+
+    /// <summary>
+    /// Copies the data file into a folder the user picks (the last one used, else Backup beside
+    /// the program) and logs the copy as WebBackupLoadingForm logs its manual copies.
+    /// </summary>
+    public class BackupForm : PathDialogForm
+    {
+        public BackupForm()
+            : base("مسیر پشتیبان:", "پشتیبان گیری", "پشتیبان‌گیری")
+        {
+            txtPath.Text = Utils.DisplayData.ManualBackupPath != "" ? Utils.DisplayData.ManualBackupPath : Path.Combine(AppSettings.AppDirectory, "Backup");
+        }
+
+        protected override void btnBrowse_Click(object sender, EventArgs e)
         {
             using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
-                dialog.SelectedPath = txtFolder.Text;
+                dialog.SelectedPath = txtPath.Text;
                 if (dialog.ShowDialog() == DialogResult.OK)
-                    txtFolder.Text = dialog.SelectedPath;
+                    txtPath.Text = dialog.SelectedPath;
             }
         }
 
-        void btnBackup_Click(object sender, EventArgs e)
+        protected override void btnAction_Click(object sender, EventArgs e)
         {
-            string folder = txtFolder.Text.Trim();
+            string folder = txtPath.Text.Trim();
             if (!DatabaseHelper.CreateBackupInPath(DatabaseHelper.BackupKind.Manual, folder, true))
             {
                 MessageBoxFa.Show("خطا در پشتیبان گیری. مسیر انتخاب شده قابل نوشتن نیست.", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
@@ -103,75 +119,29 @@ namespace EasyAsset.Backup
     /// Restores the data file from a copy: a safety copy of the current file first, then the
     /// chosen file over it, and the program restarts. The system file is not touched.
     /// </summary>
-    public class RestoreForm : LocalForm
+    public class RestoreForm : PathDialogForm
     {
-        TextBox txtFile;
-        Button btnBrowse;
-        Button btnRestore;
-
         public RestoreForm()
+            : base("فایل پشتیبان:", "بازیابی", "بازیابی پشتیبان")
         {
-            InitializeComponent();
-        }
-
-        void InitializeComponent()
-        {
-            Label lblFile = new Label();
-            txtFile = new TextBox();
-            btnBrowse = new Button();
-            btnRestore = new Button();
-            SuspendLayout();
-
-            lblFile.AutoSize = true;
-            lblFile.Location = new Point(12, 15);
-            lblFile.Text = "فایل پشتیبان:";
-
-            txtFile.Location = new Point(12, 40);
-            txtFile.Size = new Size(400, 24);
-            txtFile.RightToLeft = RightToLeft.No;
-
-            btnBrowse.Location = new Point(418, 39);
-            btnBrowse.Size = new Size(34, 26);
-            btnBrowse.Text = "...";
-            btnBrowse.Click += new EventHandler(btnBrowse_Click);
-
-            btnRestore.Location = new Point(332, 78);
-            btnRestore.Size = new Size(120, 28);
-            btnRestore.Text = "بازیابی";
-            btnRestore.Click += new EventHandler(btnRestore_Click);
-
-            AcceptButton = btnRestore;
-            ClientSize = new Size(464, 118);
-            Controls.Add(lblFile);
-            Controls.Add(txtFile);
-            Controls.Add(btnBrowse);
-            Controls.Add(btnRestore);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             // The key that MainForm's OnRestoreItemClick checks.
             Name = "ADWDKQqRMJ";
-            Text = "بازیابی پشتیبان";
-            ResumeLayout(false);
-            PerformLayout();
         }
 
-        void btnBrowse_Click(object sender, EventArgs e)
+        protected override void btnBrowse_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
                 dialog.Filter = "SQLite|*.sqlite";
                 dialog.InitialDirectory = Path.Combine(AppSettings.AppDirectory, "Backup");
                 if (dialog.ShowDialog() == DialogResult.OK)
-                    txtFile.Text = dialog.FileName;
+                    txtPath.Text = dialog.FileName;
             }
         }
 
-        void btnRestore_Click(object sender, EventArgs e)
+        protected override void btnAction_Click(object sender, EventArgs e)
         {
-            string file = txtFile.Text.Trim();
+            string file = txtPath.Text.Trim();
             if (!File.Exists(file))
             {
                 MessageBoxFa.Show("فایل پشتیبان انتخاب شده وجود ندارد.", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
