@@ -21,6 +21,10 @@ namespace ValdaLor
         {
             this.Picker.Format = DateTimePickerFormat.Custom;
             this.Picker.ValueChanged += this.Picker_ValueChanged;
+            // A blank box's picker already holds the day that its calendar shows, so picking that
+            // day changes no value; the box is marked set as the calendar opens (Mono's picker
+            // raises DropDown, never CloseUp).
+            this.Picker.DropDown += this.Picker_ValueChanged;
             this.ShowText();
         }
 

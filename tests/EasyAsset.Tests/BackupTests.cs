@@ -452,12 +452,13 @@ namespace EasyAsset.Tests
         }
 
         [Fact]
-        public void Reset_DeletesTheData_AndThePersonPictures_AdminStillLogsIn()
+        public void Reset_DeletesTheData_AndThePersonPictures_KeepsPersonGroup1_AdminStillLogsIn()
         {
             folder = TestApp.NewDataFolder();
             OpenMainWindow();
             AddInvoice();
             AddPerson(1, "حسن");
+            DatabaseHelper.InsertRecord(new List<DBQueryField> { new DBQueryField("Name", "همکاران", DBDataType.String) }, "PersonGroups");
             string pics = Path.Combine(folder, "PersonPics");
             Directory.CreateDirectory(pics);
             File.WriteAllText(Path.Combine(pics, "1.jpg"), "");
@@ -467,6 +468,8 @@ namespace EasyAsset.Tests
             Assert.Equal("عملیات با موفقیت انجام شد.", texts.Last());
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Persons"));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Factor"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PersonGroups WHERE ID = 1 AND Name = 'عمومی'"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PersonGroups"));
             Assert.Empty(Directory.GetFiles(pics));
             Assert.Single(BackupFiles(Path.Combine(folder, "Backup"), "1"));
             var login = TestApp.LogIn("admin", "admin", messages);

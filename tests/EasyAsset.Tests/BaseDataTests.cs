@@ -297,7 +297,7 @@ namespace EasyAsset.Tests
         }
 
         [Fact]
-        public void Services_AreListedApartFromProducts_NameIsUniqueAmongServices()
+        public void Services_AreListedApartFromProducts_NameIsUniqueAmongServices_CodeAmongAllProducts()
         {
             TestApp.NewDataFolder();
             var services = Open(new ServiceListForm());
@@ -309,6 +309,16 @@ namespace EasyAsset.Tests
 
             var products = Open(new ProductListForm());
             Assert.Empty(Rows(products));
+
+            DatabaseHelper.InsertRecord(new List<DBQueryField>
+            {
+                new DBQueryField("ProductId", "P-1", DBDataType.String),
+                new DBQueryField("ProductName", "میز", DBDataType.String)
+            }, "Products");
+            NameBox(services).Text = "مشاوره";
+            TestApp.Field<ToolStripTextBox>(services, "codeBox").Text = "P-1";
+            Assert.Equal(new[] { "این کد قبلا ثبت شده است" }, ClickAnswering(services, "ذخیره"));
+            Assert.Equal(1L, Convert.ToInt64(Scalar("SELECT COUNT(*) FROM Products WHERE IsService = 1")));
         }
 
         [Fact]

@@ -43,7 +43,8 @@ namespace EasyAsset.Tests
 
         static void Product(int id, string name, bool service = false)
         {
-            Insert("Products", "ID", id, "ProductId", "P" + id, "ProductName", name, "ProductClassName", "ابزار", "IsService", service);
+            Insert("Products", "ID", id, "ProductId", "P" + id, "ProductName", name, "Brand", "ابزار", "ProductClassName", "فلزی",
+                "IsService", service);
         }
 
         /// <summary>
@@ -133,7 +134,7 @@ namespace EasyAsset.Tests
         }
 
         [Fact]
-        public void ProductReport_ShowsTheStock_PreSellMovesNone_ServicesLeftOut()
+        public void ProductReport_ShowsTheGroupAndStock_PreSellMovesNone_ServicesLeftOut()
         {
             Story();
             Product(3, "نصب", true);

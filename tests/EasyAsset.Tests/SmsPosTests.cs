@@ -88,7 +88,7 @@ namespace EasyAsset.Tests
         }
 
         [Fact]
-        public void SendingWindow_SendsThroughTheStoredPanel_ShowsItsReplyAndCountsTheMessage()
+        public void SendingWindow_SendsThroughTheStoredPanel_ShowsItsRepliesAndCountsTheMessages()
         {
             TestApp.NewDataFolder();
             // Behind the settings read, as the start leaves the program (TestApp's summary says why).
@@ -114,22 +114,33 @@ namespace EasyAsset.Tests
             SMS.SMSCount = 0;
             SMS.ReadDB();
 
-            string received = null;
+            var received = new List<string>();
             string[][] rows = null;
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
                 listener.Start();
+                // Three replies with their length, as a panel sends them: one more than the
+                // connections that a client keeps to one host.
                 var serve = new System.Threading.Thread(() =>
                 {
-                    HttpListenerContext context = listener.GetContext();
-                    received = Uri.UnescapeDataString(context.Request.RawUrl);
-                    byte[] reply = Encoding.UTF8.GetBytes("1|ارسال شد");
-                    context.Response.OutputStream.Write(reply, 0, reply.Length);
-                    context.Response.Close();
+                    for (int i = 0; i < 3; i++)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        received.Add(Uri.UnescapeDataString(context.Request.RawUrl));
+                        byte[] reply = Encoding.UTF8.GetBytes("1|ارسال شد");
+                        context.Response.ContentLength64 = reply.Length;
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
                 });
                 serve.Start();
-                var messages = new List<SMSMessage> { new SMSMessage("09121234567", "رضا", "سلام") };
+                var messages = new List<SMSMessage>
+                {
+                    new SMSMessage("09121234567", "رضا", "سلام"),
+                    new SMSMessage("09121234568", "مریم", "سلام"),
+                    new SMSMessage("09121234569", "سارا", "سلام")
+                };
                 TestApp.OnDialog<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
                 {
                     Button(sending, "ارسال").PerformClick();
@@ -138,13 +149,13 @@ namespace EasyAsset.Tests
                 Assert.True(serve.Join(5000));
             }
 
-            Assert.Equal("/send?from=3000&to=09121234567&text=سلام&user=&pass=&key=", received);
-            Assert.Equal("ارسال شد", rows[0][3]);
-            Assert.Equal(1, SMS.SMSCount);
+            Assert.Equal("/send?from=3000&to=09121234567&text=سلام&user=&pass=&key=", received[0]);
+            Assert.Equal(new[] { "ارسال شد", "ارسال شد", "ارسال شد" }, rows.Select(r => r[3]));
+            Assert.Equal(3, SMS.SMSCount);
             // The stored count is what the next start reads back.
             SMS.SMSCount = 0;
             SMS.ReadDB();
-            Assert.Equal(1, SMS.SMSCount);
+            Assert.Equal(3, SMS.SMSCount);
         }
 
         [Fact]

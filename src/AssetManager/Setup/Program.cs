@@ -36,9 +36,10 @@ namespace AssetManager.Setup
             // running executable.
             AppDirectory = Path.GetDirectoryName(Application.ExecutablePath);
             DataDirectory = Path.GetDirectoryName(Application.ExecutablePath);
-            // The print pages put these three inside the same hidden text, as they put AppDirectory
-            // for the logo and signature images, so they hold the program folder.
-            HeaderImagePath = FooterText = ContentDirectory = AppDirectory;
+            // The print pages put these two inside the same hidden text, as they put AppDirectory
+            // for the logo and signature images, so they hold the program folder. FooterText is
+            // text that the pages insert as stored; nothing gives its value, so it stays unset.
+            HeaderImagePath = ContentDirectory = AppDirectory;
             PersonPicturesFolder = "PersonPics";
             SelectedSoftwareGroup = SoftwareGroups.Accounting;
             SelectedSoftware = Softwares.Asset;

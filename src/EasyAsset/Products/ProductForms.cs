@@ -85,8 +85,8 @@ namespace EasyAsset.Products
     }
 
     /// <summary>
-    /// Services: Products rows with IsService = 1. The name is unique among services; an empty
-    /// code is stored as NULL, since ProductId is unique.
+    /// Services: Products rows with IsService = 1. The name is unique among services, and a
+    /// non-empty code among all products; an empty code is stored as NULL, since ProductId is unique.
     /// </summary>
     public class ServiceListForm : EditListForm
     {
@@ -115,6 +115,11 @@ namespace EasyAsset.Products
             if (DatabaseHelper.RecordExists("Products", "ProductName", nameBox.Text.Trim(), "IsService", "1", "ID", id))
             {
                 MessageBoxFa.Show("این خدمت قبلا ثبت شده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
+                return false;
+            }
+            if (codeBox.Text.Trim() != "" && DatabaseHelper.RecordExists("Products", "ProductId", codeBox.Text.Trim(), "ID", id))
+            {
+                MessageBoxFa.Show("این کد قبلا ثبت شده است", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
                 return false;
             }
             return true;

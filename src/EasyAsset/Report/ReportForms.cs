@@ -271,7 +271,7 @@ namespace EasyAsset.Report
         protected override void LoadRows()
         {
             ClearRows();
-            foreach (object[] row in Read("SELECT ID, ProductId, ProductName, ProductClassName FROM Products WHERE IsService = ? ORDER BY ProductId", false))
+            foreach (object[] row in Read("SELECT ID, ProductId, ProductName, Brand FROM Products WHERE IsService = ? ORDER BY ProductId", false))
                 AddRow(row[0], row[1].ToString(), row[2].ToString(), row[3].ToString(), Number(ItemNameBuilder.GetStock((int)row[0])));
         }
     }
@@ -355,7 +355,8 @@ namespace EasyAsset.Report
         }
     }
 
-    // Not yet joined: a placeholder with its caller's constructor (the invoice list, blocked by hidden SQL).
+    // A placeholder with its caller's constructor: only the invoice lists open it (README, "Blocked
+    // by hidden SQL or text": the invoice lists).
     public class ProfitSellReportForm : LocalForm
     {
         public ProfitSellReportForm(int factorId, string customerShare)

@@ -105,8 +105,8 @@ namespace EasyAsset.Tools
     }
 
     /// <summary>
-    /// Empties every data table but the users, their access, the settings and the terminals;
-    /// then the person pictures.
+    /// Empties every data table but the users, their access, the settings and the terminals, and
+    /// every person group but group 1 (عمومی), which new persons get; then the person pictures.
     /// </summary>
     public class DatabaseResetForm : MaintenanceForm
     {
@@ -117,7 +117,7 @@ namespace EasyAsset.Tools
             "SellFactorPercent", "BackFactorPercent", "DocDetail", "BuyFactorDetail", "ReturnFactorDetail",
             "BackFactorDetail", "tb_PriceSell", "TableVorudAnbar", "TablePreviewVorudAnbar", "TableCoal",
             "tb_Print", "tb_PrintDone", "tb_PrintUp", "tb_contpart", "sj_Assets", "sj_Assets_Types",
-            "pr_Categories", "pr_Departments", "pr_Currency", "sj_Assets_Status", "Persons", "PersonGroups",
+            "pr_Categories", "pr_Departments", "pr_Currency", "sj_Assets_Status", "Persons",
             "FloorDoc", "subtitle", "ModelClasses", "ModelStyles", "Products", "Reminder", "Note", "Log"
         };
 
@@ -132,6 +132,9 @@ namespace EasyAsset.Tools
         protected override void Run()
         {
             DeleteTables(DataTables);
+            OleDbCommand cmd = new OleDbCommand("DELETE FROM PersonGroups WHERE ID <> ?", DatabaseHelper.Connection);
+            cmd.Parameters.AddWithValue("@ID", 1);
+            cmd.ExecuteNonQuery();
         }
 
         protected override void Done()

@@ -345,6 +345,7 @@ namespace ValdaLor.Code
                 {
                     var response = request.GetResponse();
                     response_text = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                    response.Close();
                 }
                 catch (WebException ex)
                 {
