@@ -526,7 +526,7 @@ namespace Persistence
 
         #region Backups
 
-        static string ReadSetting(string name)
+        public static string ReadSetting(string name)
         {
             bool opened = OpenIfClosed();
             OleDbCommand cmd = new OleDbCommand("SELECT [Value] FROM [Setting] WHERE [Name] = ?", Connection);
@@ -536,7 +536,7 @@ namespace Persistence
             return value == null ? "" : value.ToString();
         }
 
-        static void WriteSetting(string name, string value)
+        public static void WriteSetting(string name, string value)
         {
             bool opened = OpenIfClosed();
             OleDbCommand cmd = new OleDbCommand("DELETE FROM [Setting] WHERE [Name] = ?", Connection);

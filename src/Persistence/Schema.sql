@@ -1,6 +1,6 @@
 -- EasyAsset schema: read by DatabaseHelper.CheckDatabaseFile, which creates the data file from
 -- the Data section and the system file from the System section when they are absent.
--- SQLite DDL with Access-like declared types (INTEGER, TEXT, DATETIME, BIT, MONEY, DOUBLE); the
+-- SQLite DDL with Access-like declared types (INTEGER, TEXT, MEMO, DATETIME, BIT, MONEY); the
 -- OLE DB stand-in returns Int32, String, DateTime, Boolean and Double by these types.
 -- A statement ends with ';' at the end of a line. Section markers start with "-- [".
 

@@ -11,7 +11,6 @@ namespace System.Data.OleDb
     {
         private string commandText = "";
         private OleDbConnection connection;
-        private OleDbTransaction transaction;
         private readonly OleDbParameterCollection parameters = new OleDbParameterCollection();
 
         public OleDbCommand()
@@ -27,13 +26,6 @@ namespace System.Data.OleDb
         {
             CommandText = cmdText;
             this.connection = connection;
-        }
-
-        public OleDbCommand(string cmdText, OleDbConnection connection, OleDbTransaction transaction)
-        {
-            CommandText = cmdText;
-            this.connection = connection;
-            this.transaction = transaction;
         }
 
         public override string CommandText
@@ -72,16 +64,10 @@ namespace System.Data.OleDb
             get { return parameters; }
         }
 
-        public new OleDbTransaction Transaction
-        {
-            get { return transaction; }
-            set { transaction = value; }
-        }
-
         protected override DbTransaction DbTransaction
         {
-            get { return transaction; }
-            set { transaction = (OleDbTransaction)value; }
+            get { throw new NotSupportedException(); }
+            set { throw new NotSupportedException(); }
         }
 
         public new OleDbParameter CreateParameter()
@@ -161,8 +147,6 @@ namespace System.Data.OleDb
             if (slots > parameters.Count)
                 throw new OleDbException("No value given for one or more required parameters.");
             var command = new SqliteCommand(sql, connection.Inner);
-            if (transaction != null)
-                command.Transaction = transaction.Inner;
             for (int i = 0; i < slots; i++)
                 command.Parameters.AddWithValue("@p" + i, ToSqlite(parameters[i].Value));
             return command;

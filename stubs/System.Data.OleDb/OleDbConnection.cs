@@ -96,19 +96,9 @@ namespace System.Data.OleDb
             inner.ChangeDatabase(databaseName);
         }
 
-        public new OleDbTransaction BeginTransaction()
-        {
-            return new OleDbTransaction(this, inner.BeginTransaction());
-        }
-
-        public new OleDbTransaction BeginTransaction(IsolationLevel isolationLevel)
-        {
-            return BeginTransaction();
-        }
-
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)
         {
-            return BeginTransaction();
+            throw new NotSupportedException();
         }
 
         public new OleDbCommand CreateCommand()

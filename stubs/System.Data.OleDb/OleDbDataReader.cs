@@ -142,9 +142,8 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// INT/INTEGER/LONG/COUNTER/SHORT/BYTE give Int32, BIT/YESNO/BOOLEAN give Boolean,
-        /// DATETIME/DATE/TIME give DateTime, DOUBLE/FLOAT/REAL/SINGLE and MONEY/CURRENCY/DECIMAL/NUMERIC
-        /// give Double (the code casts money to double), TEXT/MEMO/CHAR give String. Columns with
+        /// INTEGER gives Int32, BIT Boolean, DATETIME DateTime, MONEY Double (the code casts money
+        /// to double), TEXT/MEMO String. Columns with
         /// no declared type (COUNT, MAX, SUM ...) give Int32 for integers that fit, Double for reals,
         /// and DateTime for text in the stored date form (MAX over a date column).
         /// </summary>
@@ -276,38 +275,16 @@ namespace System.Data.OleDb
             {
                 case "":
                     return JetKind.None;
-                case "INT":
                 case "INTEGER":
-                case "LONG":
-                case "COUNTER":
-                case "AUTOINCREMENT":
-                case "SHORT":
-                case "SMALLINT":
-                case "BYTE":
                     return JetKind.Integer;
                 case "BIT":
-                case "YESNO":
-                case "BOOLEAN":
-                case "LOGICAL":
                     return JetKind.Boolean;
                 case "DATETIME":
-                case "DATE":
-                case "TIME":
                     return JetKind.Date;
-                case "DOUBLE":
-                case "FLOAT":
-                case "REAL":
-                case "SINGLE":
                 case "MONEY":
-                case "CURRENCY":
-                case "DECIMAL":
-                case "NUMERIC":
                     return JetKind.Double;
                 case "TEXT":
                 case "MEMO":
-                case "CHAR":
-                case "VARCHAR":
-                case "LONGTEXT":
                     return JetKind.Text;
             }
             return JetKind.Other;

@@ -7,38 +7,6 @@ using System.Data.Common;
 
 namespace System.Data.OleDb
 {
-    public enum OleDbType
-    {
-        Empty = 0,
-        SmallInt = 2,
-        Integer = 3,
-        Single = 4,
-        Double = 5,
-        Currency = 6,
-        Date = 7,
-        BSTR = 8,
-        Boolean = 11,
-        Variant = 12,
-        Decimal = 14,
-        TinyInt = 16,
-        UnsignedTinyInt = 17,
-        BigInt = 20,
-        Guid = 72,
-        Binary = 128,
-        Char = 129,
-        WChar = 130,
-        Numeric = 131,
-        DBDate = 133,
-        DBTime = 134,
-        DBTimeStamp = 135,
-        VarChar = 200,
-        LongVarChar = 201,
-        VarWChar = 202,
-        LongVarWChar = 203,
-        VarBinary = 204,
-        LongVarBinary = 205
-    }
-
     public sealed class OleDbParameter : DbParameter
     {
         private string parameterName = "";
@@ -53,14 +21,6 @@ namespace System.Data.OleDb
             ParameterName = name;
             Value = value;
         }
-
-        public OleDbParameter(string name, OleDbType dataType)
-        {
-            ParameterName = name;
-            OleDbType = dataType;
-        }
-
-        public OleDbType OleDbType { get; set; }
 
         public override DbType DbType { get; set; }
 
@@ -128,11 +88,6 @@ namespace System.Data.OleDb
         {
             items.Add(value);
             return value;
-        }
-
-        public OleDbParameter Add(string parameterName, OleDbType oleDbType)
-        {
-            return Add(new OleDbParameter(parameterName, oleDbType));
         }
 
         public OleDbParameter AddWithValue(string parameterName, object value)

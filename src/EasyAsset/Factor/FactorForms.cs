@@ -1,4 +1,6 @@
-// Not yet joined: these forms are placeholders with their callers' constructors; a later issue makes them work.
+// Placeholders with their callers' constructors. The four add forms open only from the invoice
+// lists, whose query is hidden text (README, "Blocked by hidden SQL or text": the invoice lists);
+// no file of the program says what the fast sell holds (README, "Not joined": SellAddFastForm).
 using ValdaLor.Forms;
 
 namespace EasyAsset.Factor

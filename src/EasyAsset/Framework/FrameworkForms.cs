@@ -180,7 +180,8 @@ namespace EasyAsset.Framework
         }
     }
 
-    // Not yet joined: a placeholder with its caller's constructor; a later issue makes it work.
+    // A placeholder with its caller's constructor: its handler is wired to no item (README, "Not
+    // joined": UserListForm).
     public class UserListForm : LocalForm
     {
         public UserListForm()
@@ -331,7 +332,8 @@ namespace EasyAsset.Framework
         }
     }
 
-    // Not yet joined: a placeholder with its caller's constructor; a later issue makes it work.
+    // A placeholder with its caller's constructor: the list it would show is read by hidden SQL
+    // (README, "Blocked by hidden SQL or text": the sub-ledger list).
     public class SubListForm : LocalForm
     {
         public SubListForm()

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Globalization;
@@ -98,28 +97,11 @@ namespace EasyAsset.Setting
         void LoadSettings()
         {
             bool opened = DatabaseHelper.OpenIfClosed();
-            cmbPageSize.SelectedItem = ReadSetting("FactorPageSize");
+            cmbPageSize.SelectedItem = DatabaseHelper.ReadSetting("FactorPageSize");
             for (int i = 0; i < MarginNames.Length; i++)
-                txtMargins[i].Text = ReadSetting(MarginNames[i]);
-            chkPageSetup.Checked = ReadSetting("PrinterSetPageSetup") == "True";
+                txtMargins[i].Text = DatabaseHelper.ReadSetting(MarginNames[i]);
+            chkPageSetup.Checked = DatabaseHelper.ReadSetting("PrinterSetPageSetup") == "True";
             DatabaseHelper.CloseIfOpened(opened);
-        }
-
-        static string ReadSetting(string name)
-        {
-            OleDbCommand cmd = new OleDbCommand("SELECT Value FROM Setting WHERE Name = ?", DatabaseHelper.Connection);
-            cmd.Parameters.AddWithValue("@Name", name);
-            object value = cmd.ExecuteScalar();
-            return value == null ? "" : value.ToString();
-        }
-
-        static void WriteSetting(string name, string value)
-        {
-            DatabaseHelper.UpdateRecord(new List<DBQueryField>
-            {
-                new DBQueryField("Name", name, DBDataType.String),
-                new DBQueryField("Value", value, DBDataType.String)
-            }, "Setting");
         }
 
         void btnOk_Click(object sender, EventArgs e)
@@ -138,10 +120,10 @@ namespace EasyAsset.Setting
             }
 
             bool opened = DatabaseHelper.OpenIfClosed();
-            WriteSetting("FactorPageSize", cmbPageSize.Text);
+            DatabaseHelper.WriteSetting("FactorPageSize", cmbPageSize.Text);
             for (int i = 0; i < MarginNames.Length; i++)
-                WriteSetting(MarginNames[i], margins[i]);
-            WriteSetting("PrinterSetPageSetup", chkPageSetup.Checked.ToString());
+                DatabaseHelper.WriteSetting(MarginNames[i], margins[i]);
+            DatabaseHelper.WriteSetting("PrinterSetPageSetup", chkPageSetup.Checked.ToString());
             DatabaseHelper.CloseIfOpened(opened);
             DialogResult = DialogResult.OK;
             Close();

@@ -4,7 +4,8 @@ using ValdaLor.ToolsUC;
 
 namespace EasyAsset.Tools
 {
-    // Not yet joined: a placeholder with its caller's constructor; no first-commit file says what it holds.
+    // A placeholder with its caller's constructor: no file of the program says what it holds
+    // (README, "Not joined": GameToolsForm).
     public class GameToolsForm : LocalForm
     {
         public GameToolsForm()

@@ -1,4 +1,5 @@
-// Not yet joined: the wizard steps (choose the file, match the columns, import) come in a later issue.
+// A placeholder with its caller's constructor: nothing opens its launcher, whose columns and
+// statements are hidden text (README, "Blocked by hidden SQL or text": the Excel import).
 namespace ValdaLor.Forms
 {
     public class ExcelImportWizardForm : LocalForm

@@ -1,4 +1,6 @@
-// Not yet joined: ShowSettingsForm and PdfPrinterForm are placeholders with their callers' constructors; a later issue makes them work.
+// ShowSettingsForm and PdfPrinterForm are placeholders with their callers' constructors: their callers
+// stop first at hidden SQL (README, "Blocked by hidden SQL or text": the settings window and its
+// pages; invoice printing).
 using System;
 using System.Drawing;
 using System.IO;

@@ -1,4 +1,5 @@
-// Not yet joined: these settings pages are empty placeholders with their callers' members; a later issue makes them work.
+// Empty placeholders with their callers' members: the settings window that holds them stops at the
+// hidden settings read (README, "Blocked by hidden SQL or text": the settings window and its pages).
 using System.Windows.Forms;
 using ValdaLor.Code;
 using ValdaLor.Controls;
