@@ -292,14 +292,20 @@ namespace CardTerminals
             string text = this.serialPort.ReadExisting();
             if (text != string.Empty)
             {
-                // The chunk is appended for the poll timer, but only this chunk is parsed, so a
-                // reply split across several events parses as invalid.
+                // The chunk is appended and all text gathered so far is parsed, so a reply split
+                // across several events is reported once it is complete.
                 this.receivedData += text;
-                NovinPosResponse novinPosResponse = this.ParseResponse(text);
-                RaiseResponse(novinPosResponse.ResponseText);
+                NovinPosResponse novinPosResponse = this.ParseResponse(this.receivedData);
+                if (novinPosResponse.Valid)
+                {
+                    RaiseResponse(novinPosResponse.ResponseText);
+                    // Message type 2 keeps the port open for the follow-up sent by the timer.
+                    if (this.GetMessageType() != 2)
+                    {
+                        this.serialPort.Close();
+                    }
+                }
             }
-            // The port is closed after every received chunk, whether or not anything was read.
-            this.serialPort.Close();
         }
 
         private void SendTcp()
@@ -333,7 +339,7 @@ namespace CardTerminals
             }
             catch (Exception)
             {
-                this.responseHandler("خطا در ارسال درخواست به انی پوز");
+                RaiseResponse("خطا در ارسال درخواست به انی پوز");
                 return;
             }
             // Type 1 is a single request and reply: one send, then one blocking receive of up to
@@ -345,10 +351,10 @@ namespace CardTerminals
                 this.socket.ReceiveTimeout = 20000;
                 string s = this.BuildMessage(1);
                 byte[] bytes = System.Text.Encoding.ASCII.GetBytes(s);
-                this.socket.Send(bytes);
                 byte[] buffer = new byte[1024];
                 try
                 {
+                    this.socket.Send(bytes);
                     // A single Receive of at most 1024 bytes, so the whole reply must arrive in
                     // one read to parse.
                     int count = this.socket.Receive(buffer);
@@ -373,39 +379,48 @@ namespace CardTerminals
                 this.socket.ReceiveTimeout = 20000;
                 string startMessage = this.BuildMessage(2);
                 byte[] bytes2 = System.Text.Encoding.ASCII.GetBytes(startMessage);
-                this.socket.Send(bytes2);
-                // The payment message is built now but sent only if the first reply is valid and
-                // not code 99.
-                string payMessage = this.BuildMessage(1);
-                bytes2 = System.Text.Encoding.ASCII.GetBytes(payMessage);
-                byte[] buffer2 = new byte[1024];
-                int count2 = this.socket.Receive(buffer2);
-                char[] chars2 = new char[count2];
-                System.Text.Decoder decoder2 = System.Text.Encoding.UTF8.GetDecoder();
-                decoder2.GetChars(buffer2, 0, count2, chars2, 0);
-                string firstResponse = new string(chars2);
-                NovinPosResponse novinPosResponse2 = this.ParseResponse(firstResponse);
-                // An unreadable reply or code 99 ends the exchange; the raw reply is shown and the
-                // socket is closed without sending the payment message.
-                if (!novinPosResponse2.Valid || novinPosResponse2.ResponseCode == 99)
+                try
                 {
-                    System.Windows.Forms.MessageBox.Show(firstResponse);
-                    if (this.socket.Connected)
+                    this.socket.Send(bytes2);
+                    // The payment message is built now but sent only if the first reply is valid and
+                    // not code 99.
+                    string payMessage = this.BuildMessage(1);
+                    bytes2 = System.Text.Encoding.ASCII.GetBytes(payMessage);
+                    byte[] buffer2 = new byte[1024];
+                    int count2 = this.socket.Receive(buffer2);
+                    char[] chars2 = new char[count2];
+                    System.Text.Decoder decoder2 = System.Text.Encoding.UTF8.GetDecoder();
+                    decoder2.GetChars(buffer2, 0, count2, chars2, 0);
+                    string firstResponse = new string(chars2);
+                    NovinPosResponse novinPosResponse2 = this.ParseResponse(firstResponse);
+                    // An unreadable reply or code 99 ends the exchange; the raw reply is shown and the
+                    // socket is closed without sending the payment message.
+                    if (!novinPosResponse2.Valid || novinPosResponse2.ResponseCode == 99)
                     {
-                        this.socket.Disconnect(false);
-                        this.socket.Close();
+                        System.Windows.Forms.MessageBox.Show(firstResponse);
+                        if (this.socket.Connected)
+                        {
+                            this.socket.Disconnect(false);
+                            this.socket.Close();
+                        }
+                        return;
                     }
+                    // The decoder is reused from the first reply, so any partial character it kept
+                    // from that read carries into this one.
+                    this.socket.Send(bytes2);
+                    count2 = this.socket.Receive(buffer2);
+                    chars2 = new char[count2];
+                    decoder2.GetChars(buffer2, 0, count2, chars2, 0);
+                    this.receivedData = new string(chars2);
+                    novinPosResponse2 = this.ParseResponse(this.receivedData);
+                    RaiseResponse(novinPosResponse2.ResponseText);
+                }
+                catch (SocketException ex)
+                {
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
+                    this.socket.Close();
                     return;
                 }
-                // The decoder is reused from the first reply, so any partial character it kept
-                // from that read carries into this one.
-                this.socket.Send(bytes2);
-                count2 = this.socket.Receive(buffer2);
-                chars2 = new char[count2];
-                decoder2.GetChars(buffer2, 0, count2, chars2, 0);
-                this.receivedData = new string(chars2);
-                novinPosResponse2 = this.ParseResponse(this.receivedData);
-                RaiseResponse(novinPosResponse2.ResponseText);
             }
             if (this.socket.Connected)
             {
@@ -542,9 +557,9 @@ namespace CardTerminals
                 this.pollTimer.Stop();
                 return;
             }
-            // The follow-up is built from the current message type and written to the already
-            // opened serial port.
-            string str = this.BuildMessage(this.GetMessageType());
+            // The follow-up is the payment message and is written to the already opened serial
+            // port.
+            string str = this.BuildMessage(1);
             byte[] bytes = System.Text.Encoding.ASCII.GetBytes(str);
             this.serialPort.Write(bytes, 0, bytes.Length);
         }
