@@ -204,8 +204,8 @@ namespace EasyAsset.Factor
                             break;
 
                         case AppStaticExpressions.TaxId:                           
-                            // A slot is used only for these two software types and only when the
-                            // stored value equals ZeroNumber. Every other case adds nothing for
+                            // A slot is used only for these two software types, and a stored
+                            // ZeroNumber shows as "0.0". Other software types add nothing for
                             // this column.
                             if (AssetManager.Setup.AppSettings.SelectedSoftware == ValdaLor.Classes.Constants.Softwares.AccountingPlus ||
                                 AssetManager.Setup.AppSettings.SelectedSoftware == ValdaLor.Classes.Constants.Softwares.AS)
@@ -214,6 +214,10 @@ namespace EasyAsset.Factor
                                 {
 
                                     Items[Index++] = "0.0";
+                                }
+                                else
+                                {
+                                    Items[Index++] = dr[DBCol].ToString();
                                 }
                             }
                             break;
