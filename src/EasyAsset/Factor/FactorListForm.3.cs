@@ -100,12 +100,12 @@ namespace EasyAsset.Factor
                     SelectAllButton.Enabled = false;
                     return;
                 }
-                // Only the first selected row is checked for the lock flag, and a returned lock
-                // leaves the other buttons enabled; the flag counts as set when its text is "1" or
-                // "بله".
+                // Only the first selected row is checked for the lock flag; a locked invoice's
+                // edit and both delete buttons are turned off. The flag counts as set when its
+                // text is "1" or "بله".
                 if(locked >= 0 && (FactorListView.SelectedItems[0].SubItems[locked].Text == "1" || FactorListView.SelectedItems[0].SubItems[locked].Text == "بله"))
                 {
-                    SelectAllButton.Enabled = false;
+                    DeleteButton.Enabled = EditButton.Enabled = ExportButton.Enabled = SelectAllButton.Enabled = false;
                     return;
                 }
             }
