@@ -52,7 +52,7 @@ namespace EasyAsset.Factor
                     smsMessages.Add(new SMSMessage(mReader["p3"].ToString().Trim(), mReader["name"].ToString(), ""));
                 else
                 {
-                    var result = rule.Text;
+                    var result = rule != null ? rule.Text : "";
                     result = result.Replace(StringTable.DecodeString(1938386198 ^ 1938452920), mReader["name"].ToString());
                     result = result.Replace(StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053561308), mReader["ownername"].ToString());
                     result = result.Replace(StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973840223), mReader["Code"].ToString());
@@ -197,7 +197,7 @@ namespace EasyAsset.Factor
                     sql = @"Select IsNull(Max(Id),0) from Tf1.ExitDoc";
                     var id = (int) DatabaseHelper.ExecuteScalarQuery(sql);
                     sql = @"Select Max(Code) from Tf1.ExitDoc";
-                    var cd = (string) DatabaseHelper.ExecuteScalarQuery(sql);
+                    var cd = Convert.ToString(DatabaseHelper.ExecuteScalarQuery(sql));
 
                     sql = @"Select Max(DocNum)  from Tf1.ExitDoc";
                     int docNum;
