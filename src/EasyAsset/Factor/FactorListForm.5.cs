@@ -230,6 +230,8 @@ namespace EasyAsset.Factor
 					text = "RefPreFactorNo";
 					break;
 				case "تاریخ فاکتور (شمسی)":
+					text = "FactorDateShamsi";
+					break;
 				case "(%) حق العملکاری":
 					text = "ComissionPercent";
 					break;
