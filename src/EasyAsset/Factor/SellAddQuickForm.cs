@@ -216,7 +216,7 @@ namespace EasyAsset.Factor
             m1XXbnG7Scf.Text = Utils.ToNumberStringList(0d, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
             this.Text = StringTable.DecodeString(560972);
             v3IXbHXNiEB.Text = "";
-            KbYXo6UH4sd = CJiXofdKu4b = 0d;
+            KbYXo6UH4sd = CJiXofdKu4b = baeXowCtLQx = 0d;
             cjAXb8XqCGE.SelectedIndex = 0;
 
             // Focus goes to the input that matches the selected search mode radio button.
