@@ -186,16 +186,16 @@ namespace EasyAsset.Report
             }
 
             // With no item filter selected, period choice 2 groups by a flag count and choice 3
-            // adds a constant empty field. Either way the select list ends without a trailing
-            // comma.
+            // adds a constant empty field. Like every optional field, each ends with a comma, and
+            // the last comma of the select list is trimmed below.
             if (dataItemCode == "")
             {
                 if (PeriodBox.SelectedIndex == 2)
                 {
-                    dataItemCode = " count(DG.IsFlag)";
+                    dataItemCode = " count(DG.IsFlag),";
                 } else if (PeriodBox.SelectedIndex == 3)
                 {
-                    dataItemCode = " iif(1 = 1,'',NULL)";
+                    dataItemCode = " iif(1 = 1,'',NULL),";
                 }
             }
 
@@ -227,9 +227,8 @@ namespace EasyAsset.Report
             Utils.OpenConnection();
             // The reader maps fields by position, so the select list that GetFactorGroupName
             // returns must yield at least 27 columns in the order read below; the optional
-            // fragments appended after it each end with a comma and only add fields past that
-            // point.
-            OleDbDataReader dr = Utils.GetDateCmd("Select " + GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub + " from " + BuildAccountRange(), "buydate", start, end).ExecuteReader();
+            // fragments appended after it only add fields past that point.
+            OleDbDataReader dr = Utils.GetDateCmd("Select " + (GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub).TrimEnd(' ', ',') + " from " + BuildAccountRange(), "buydate", start, end).ExecuteReader();
             while (dr.Read())
             {
                 FactorReportRow result = new FactorReportRow();
