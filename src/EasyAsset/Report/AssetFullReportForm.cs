@@ -306,7 +306,7 @@ namespace EasyAsset.Report
             // before the connection at the end.
             ValdaLor.Code.Utils.OpenConnection();
 
-            string query = "SELECT f.number, f.name, a.in_date,a.value, b.in_value, a.out_value, e.name AS fname, a.description,s.name as sname " + " FROM (((((sj_Assets AS a INNER JOIN sj_Assets_Types AS b ON a.type = b.id) LEFT OUTER  JOIN pr_Categories AS d ON a.category = d.id) LEFT OUTER JOIN pr_Departments AS e ON e.id = a.dep_id) INNER JOIN pr_Currency as f on a.curr_id = f.id) left JOIN sj_Assets_Status AS s on a.status = s.id) " + idFilter + " order by f.number, c.name, a.number ";
+            string query = "SELECT f.number, f.name, a.in_date,a.value, b.in_value, a.out_value, e.name AS fname, a.description,s.name as sname " + " FROM (((((sj_Assets AS a INNER JOIN sj_Assets_Types AS b ON a.type = b.id) LEFT OUTER  JOIN pr_Categories AS d ON a.category = d.id) LEFT OUTER JOIN pr_Departments AS e ON e.id = a.dep_id) INNER JOIN pr_Currency as f on a.curr_id = f.id) left JOIN sj_Assets_Status AS s on a.status = s.id) " + idFilter + " order by f.number, d.name, a.number ";
 
             System.Data.OleDb.OleDbDataReader reader = new System.Data.OleDb.OleDbCommand(query, Persistence.DatabaseHelper.Connection).ExecuteReader();
 
@@ -386,7 +386,7 @@ namespace EasyAsset.Report
                 values[6] = ValdaLor.Code.Utils.ToNumberString(double.Parse(reader["in_value"].ToString()), false);
                 values[7] = ValdaLor.Code.Utils.ToNumberString(balance, false);
                 values[8] = ValdaLor.Code.Utils.ToNumberString(double.Parse(reader["out_value"].ToString()), false);
-                values[9] = ValdaLor.Code.Utils.ToNumberString(double.Parse(reader["fname"].ToString()), false);
+                values[9] = reader["description"].ToString();
                 values[10] = ValdaLor.Code.Utils.ToNumberString(finalBalance, false);
                 
                 int index = 0;
