@@ -48,9 +48,9 @@ namespace InvoicePrinting {
                 }
             }
             reader.Close();
-            // Drops the trailing CRLF of the last line. With no rows, str2 is empty and
-            // Substring(0, -2) throws.
-            return ("\r\n\r\nبه شرح زیر:\r\n"+str2.Substring(0, str2.Length - 2));
+            // Drops the trailing CRLF of the last line. With no rows, str2 is empty and is
+            // appended as is.
+            return ("\r\n\r\nبه شرح زیر:\r\n"+(str2.Length >= 2 ? str2.Substring(0, str2.Length - 2) : str2));
         }
 
         #region "Nested Types"
