@@ -521,7 +521,7 @@ namespace InvoicePrinting
                         {
                             header.Append(StringTable.DecodeString(289490046 ^ 289613616));
                         }
-                        else if (Di.FactorUnit == 2 || Di.FactorAmountFi == 2 || Di.DiscountUnit == 2)
+                        else if (Di.FactorUnit == 2 || Di.FactorAmountFi == 2 || (Di.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(sell[11])))
                         {
                             header.Append(StringTable.DecodeString(1604813102 ^ 1604707004));
                         }
@@ -536,7 +536,7 @@ namespace InvoicePrinting
                         {
                             header.Append(StringTable.DecodeString(262291357 ^ 262167763));
                         }
-                        else if (Di.FactorUnit == 2 || Di.FactorAmountFi == 2 || Di.ShopPrice == 2)
+                        else if (Di.FactorUnit == 2 || Di.FactorAmountFi == 2 || (Di.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(sell[11])))
                         {
                             header.Append(StringTable.DecodeString(-1284915298 << 1 ^ 1724980398));
                         }
