@@ -42,8 +42,8 @@ namespace Legacy.AccessMaintenance
             string version = Persistence.DatabaseHelper.GetStoredVersion();
             if (Persistence.DatabaseHelper.IsVersionOlder(version, Strings.StringTable.DecodeString(-423195050 ^ -423160242)))
             {
-                // This runs its own backup, opens and closes the connection, and swallows any
-                // exception. A failure here does not stop the second upgrade from being tried.
+                // This runs its own backup, opens and closes the connection, and passes any
+                // exception on. A failure here stops the second upgrade from being tried.
                 ApplyFirstVersionUpgrade();
             }
 
@@ -380,8 +380,9 @@ namespace Legacy.AccessMaintenance
        
         /// <summary>
         /// First version upgrade. It backs up, opens the connection, applies three schema commands,
-        /// then inserts seed rows. Any exception ends the upgrade silently after whatever commands
-        /// already ran, and nothing is rolled back. The finally block still closes the connection.
+        /// then inserts seed rows. Any exception ends the upgrade after whatever commands already
+        /// ran and is passed on to the caller; nothing is rolled back. The finally block still
+        /// closes the connection.
         /// </summary>
         private static void ApplyFirstVersionUpgrade()
         {
@@ -398,10 +399,6 @@ namespace Legacy.AccessMaintenance
                 // The seed rows come last because they go into structure created by the commands
                 // above.
                 InsertFirstVersionRows();
-            }
-            catch (Exception)
-            {
-                return;
             }
             finally
             {
@@ -445,7 +442,8 @@ namespace Legacy.AccessMaintenance
 
         /// <summary>
         /// Second version upgrade. It follows the same pattern as the first: backup, open, one
-        /// schema command, seed rows. Errors are swallowed and the connection is always closed.
+        /// schema command, seed rows. Errors are passed on to the caller and the connection is
+        /// always closed.
         /// </summary>
         private static void ApplySecondVersionUpgrade()
         {
@@ -455,10 +453,6 @@ namespace Legacy.AccessMaintenance
                 ValdaLor.Code.Utils.OpenConnection();
                 Persistence.DatabaseHelper.ExecuteCommand(Strings.StringTable.DecodeString(-1213667299 ^ -1213644099));
                 InsertSecondVersionRows();
-            }
-            catch (Exception)
-            {
-                return;
             }
             finally
             {
