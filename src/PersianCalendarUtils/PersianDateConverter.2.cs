@@ -158,10 +158,10 @@ namespace PersianCalendarUtils
         /// <returns></returns>
         public static string FormatMoneyAmount(double _Number)
         {
-            // The value is rounded to a whole number before anything else, so the fraction
-            // handling in the Tb < 0 branch always sees zero. Values beyond the long range
-            // overflow in this cast.
-            _Number = (long)Math.Round(_Number);
+            // Unless decimal places are wanted, the value is rounded to a whole number before
+            // anything else. Values beyond the long range overflow in this cast.
+            if (ValdaLor.Code.Utils.DisplayData.FormatMoney >= 0)
+                _Number = (long)Math.Round(_Number);
 
             long value;
 
