@@ -27,7 +27,7 @@ namespace PersianCalendarUtils
             catch
             {
                 char[] delimiterChars = { '/' };
-                input.Split(delimiterChars);
+                input?.Split(delimiterChars);
                 
                 return new DateTime(year: 2017, month: 1, day: 1);
             }
