@@ -78,8 +78,8 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// Name doubles as FormName here, so rows built by GetFromReader take FormName from the
-        /// Name column.
+        /// Name doubles as FormName here, so rows built by GetFromReader take both from the
+        /// FormName column.
         /// </summary>
         public CustomShow(int id, string name)
         {
@@ -155,7 +155,7 @@ namespace ValdaLor.Classes
         /// </summary>
         static CustomShow GetFromReader(OleDbDataReader dataReader)
         {
-            return new CustomShow((int)dataReader["ID"], dataReader["Name"].ToString())
+            return new CustomShow((int)dataReader["ID"], dataReader["FormName"].ToString())
             {
                 ColumnName = dataReader["ColumnName"].ToString(),
                 ColumnNameFa = dataReader["ColumnNameFa"].ToString(),
