@@ -96,7 +96,7 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// FormName is filled from the name argument; rows read back set it from the Name column.
+        /// FormName is filled from the name argument; rows read back set it from the FormName column.
         /// </summary>
         public CustomSort(int id, string name)
         {
@@ -191,7 +191,7 @@ namespace ValdaLor.Classes
         /// </summary>
         static CustomSort GetFromReader(OleDbDataReader dataReader)
         {
-            return new CustomSort((int)dataReader["ID"], dataReader["Name"].ToString())
+            return new CustomSort((int)dataReader["ID"], dataReader["FormName"].ToString())
             {
                 Level1Name = dataReader["Level1Name"].ToString(),
                 Level1Asc = (bool)dataReader["Level1Asc"],
