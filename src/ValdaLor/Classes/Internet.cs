@@ -30,7 +30,7 @@ namespace ValdaLor.Classes
             // Split string by ".", check that array length is 4
             if (ip.Split('.').Length != 4) return false;
             //ip pattern
-            string pattern = @"((\d{1,2}|[01]\d\d|2[0-4]\d|25[0-5])\.){3}(\d{1,2}|[01]\d\d|2[0-4]\d|25[0-5])";
+            string pattern = @"^((\d{1,2}|[01]\d\d|2[0-4]\d|25[0-5])\.){3}(\d{1,2}|[01]\d\d|2[0-4]\d|25[0-5])\z";
 
             // Check that IP is in range
             if (!Regex.IsMatch(ip, pattern)) return false;
