@@ -86,7 +86,7 @@ CREATE TABLE Pos (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER DEFAULT 0,
 CREATE TABLE Tbl060AccessControl (ID INTEGER PRIMARY KEY, UserID INTEGER, FormID INTEGER, FormTag TEXT, Value INTEGER DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')));
 CREATE TABLE CustomShow (ID INTEGER PRIMARY KEY, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
 CREATE TABLE CustomSort (ID INTEGER PRIMARY KEY, FormName TEXT, Level1Name TEXT, Level1Asc BIT DEFAULT 1, Level2Name TEXT, Level2Asc BIT DEFAULT 1, UseCustomShow BIT DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
-CREATE TABLE Log (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER DEFAULT 0, DateAndTime DATETIME DEFAULT (datetime('now', 'localtime')), [Desc] MEMO, UserID INTEGER, UserName TEXT, FirstName TEXT, LastName TEXT);
+CREATE TABLE Log (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER DEFAULT 0, DateAndTime DATETIME DEFAULT (datetime('now', 'localtime')), [Desc] MEMO, UserID INTEGER);
 CREATE TABLE Users (ID INTEGER PRIMARY KEY, UserName TEXT UNIQUE, FullName TEXT, FirstName TEXT, LastName TEXT, Password TEXT);
 
 -- Seed rows. One DisplayInfo row with the 16 column widths (-1: fit to content); TransferAmount

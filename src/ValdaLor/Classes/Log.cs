@@ -68,14 +68,16 @@ namespace ValdaLor.Classes
             List<Log> list = new List<Log>();
             // تنظیمات مربوط به قابلیت جستجو
             Utils.OpenConnection();
-            // The UserName and FullName subqueries are added only when userID has a value, and
-            // even then rows are not limited to that user. From and to are handed to
+            // The UserName and FullName subqueries take each row's own user, and when userID has
+            // a value only that user's rows are kept. From and to are handed to
             // Utils.GetDateCmd with an empty second argument.
-            var dr = Utils.GetDateCmd("SELECT * " + (!userID.HasValue ? "" : string.Format(" , (SELECT  X.UserName FROM  Users X WHERE  X.ID ={0}) AS UserName , (SELECT  X.FullName FROM  Users X WHERE  X.ID = {0}) As FullName ", userID))
+            var dr = Utils.GetDateCmd("SELECT * , (SELECT  X.UserName FROM  Users X WHERE  X.ID = Log.UserID) AS UserName , (SELECT  X.FullName FROM  Users X WHERE  X.ID = Log.UserID) As FullName "
             + " FROM Log " + " ORDER BY " + sort + (asc ? "" : " DESC "), "", from, to).ExecuteReader();
             while (dr.Read())
             {
-                list.Add(ExecuteReader(dr));
+                var item = ExecuteReader(dr);
+                if (!userID.HasValue || item.UserID == userID.Value)
+                    list.Add(item);
             }
             dr.Close();
             // The connection is closed here whether or not it was open before this call, unlike
@@ -99,7 +101,7 @@ namespace ValdaLor.Classes
             // The id is formatted into the WHERE clause as a quoted literal. The result is null
             // when no row matches.
             System.Data.OleDb.OleDbDataReader dr = new System.Data.OleDb.OleDbCommand(
-            string.Format("SELECT * FROM {0} WHERE {1}='{2}'", "Log", "ID", id)
+            string.Format("SELECT * , (SELECT  X.UserName FROM  Users X WHERE  X.ID = {0}.UserID) AS UserName , (SELECT  X.FullName FROM  Users X WHERE  X.ID = {0}.UserID) As FullName FROM {0} WHERE {1}='{2}'", "Log", "ID", id)
             , DatabaseHelper.Connection).ExecuteReader(); ;
             if (dr.Read())
                 Result = ExecuteReader(dr);
@@ -152,11 +154,9 @@ namespace ValdaLor.Classes
             result.DateAndTime = (DateTime)dr["DateAndTime"];
             result.Desc = dr["Desc"].ToString();
             result.UserID = (int)dr["UserID"];
-            // The reader must have UserName, FirstName and LastName columns or the indexer throws.
-            // With a blank first or last name, Trim removes the extra space.
+            // The reader must have UserName and FullName columns or the indexer throws.
             result.UserName = dr["UserName"].ToString();
-            result.UserFullName = (dr["FirstName"]?.ToString() + " "
-                + dr["LastName"]?.ToString()).Trim();
+            result.UserFullName = dr["FullName"].ToString().Trim();
 
             return result;
         }
