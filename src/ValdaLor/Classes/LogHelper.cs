@@ -102,8 +102,8 @@ namespace ValdaLor.Classes
         }
         /// <summary>
         /// Reads the year from characters 0-3, then month and day, skips character 8, and reads
-        /// hour, minute and second from 9-14. A shorter or non-numeric name throws. Callers catch
-        /// it.
+        /// hour, minute and second from 9-14. A name with only the date and extension gives
+        /// midnight of that day. A non-numeric name throws. Callers catch it.
         /// </summary>
         private static DateTime GetDateFromFileName(string fn)
         {
@@ -111,9 +111,10 @@ namespace ValdaLor.Classes
             var year = int.Parse(fn.Substring(0, 4));
             var month = int.Parse(fn.Substring(4, 2));
             var day = int.Parse(fn.Substring(6, 2));
-            var hour = int.Parse(fn.Substring(9, 2));
-            var min = int.Parse(fn.Substring(11, 2));
-            var sec = int.Parse(fn.Substring(13, 2));
+            var hasTime = fn.Length >= 15 && fn[8] != '.';
+            var hour = hasTime ? int.Parse(fn.Substring(9, 2)) : 0;
+            var min = hasTime ? int.Parse(fn.Substring(11, 2)) : 0;
+            var sec = hasTime ? int.Parse(fn.Substring(13, 2)) : 0;
             var date = new DateTime(year, month, day, hour, min, sec);
             return date;
         }
