@@ -350,8 +350,9 @@ namespace ValdaLor.Classes
         }
 
         /// <summary>
-        /// The helper may raise Changed more than once. After the first read the file is deleted,
-        /// so a later event fails to open it.
+        /// The helper may raise Changed more than once. A read that fails because the file is still
+        /// being written waits for a later event; after the first full read the file is deleted,
+        /// so a later event finds no file and reports nothing.
         /// </summary>
         void PosTran_output_Changed(object source, FileSystemEventArgs e)
         {
@@ -364,26 +365,35 @@ namespace ValdaLor.Classes
                 results = (a.ReadToEnd()).Replace("\n", "");
                 a.Close();
             }
+            catch (IOException)
+            {
+                // The file is still being written or is already gone; a later event reads it.
+                results = null;
+                return;
+            }
             catch (Exception ex1)
             {
-                // On a read failure the return still runs the finally block, so the exception text
-                // is what gets reported.
+                // On any other read failure the return still runs the finally block, so the
+                // exception text is what gets reported.
                 results = ex1.Message;
                 return;
             }
             finally
             {
-                timer1.Stop();
-                _sendData(results);
+                if (results != null)
+                {
+                    timer1.Stop();
+                    _sendData(results);
 
-                try
-                {
-                    // Deleting the file lets the same slot raise Changed again when the rotation
-                    // comes back to it. A failed delete is ignored.
-                    File.Delete(OutputFile);
-                }
-                catch
-                {
+                    try
+                    {
+                        // Deleting the file lets the same slot raise Changed again when the
+                        // rotation comes back to it. A failed delete is ignored.
+                        File.Delete(OutputFile);
+                    }
+                    catch
+                    {
+                    }
                 }
             }
         }
