@@ -55,18 +55,18 @@ namespace ValdaLor.Classes
             Units[0] = new List<UnitConverter>
             {
                 new UnitConverter(UnitGroup.UnitGroups[0], "millimeter", "میلی متر", "(mm)", 1.0),
-                new UnitConverter(UnitGroup.UnitGroups[0], "centimeter", "سانتی متر", "(cm)", 1000),
-                new UnitConverter(UnitGroup.UnitGroups[0], "meter", "متر", "(m)", 0.1),
-                new UnitConverter(UnitGroup.UnitGroups[0], "decimeter", "دسی متر", "(dm)", 0.01),
+                new UnitConverter(UnitGroup.UnitGroups[0], "centimeter", "سانتی متر", "(cm)", 10),
+                new UnitConverter(UnitGroup.UnitGroups[0], "meter", "متر", "(m)", 1000),
+                new UnitConverter(UnitGroup.UnitGroups[0], "decimeter", "دسی متر", "(dm)", 100),
                 new UnitConverter(UnitGroup.UnitGroups[0], "micrometer", "میکرو متر", "(μm)", 0.001),
                 new UnitConverter(UnitGroup.UnitGroups[0], "nanometer", "نانو متر", "(nm)", 0.000001),
                 new UnitConverter(UnitGroup.UnitGroups[0], "picometer", "پیکو متر", "(pm)", 0.000000001),
                 new UnitConverter(UnitGroup.UnitGroups[0], "femtometer", "فمتو متر", "(fm)", 0.000000000001),
-                new UnitConverter(UnitGroup.UnitGroups[0], "micrometer", "میکرو متر", "(μm)", 0.000001),
-                new UnitConverter(UnitGroup.UnitGroups[0], "mile", "مایل", "(mi)", 1609.344),
-                new UnitConverter(UnitGroup.UnitGroups[0], "yard", "یاردی", "(yd)", 0.9144),
-                new UnitConverter(UnitGroup.UnitGroups[0], "foot", "فوت", "(ft)", 0.3048),
-                new UnitConverter(UnitGroup.UnitGroups[0], "inch", "اینچ", "(in)", 0.0254)
+                new UnitConverter(UnitGroup.UnitGroups[0], "micrometer", "میکرو متر", "(μm)", 0.001),
+                new UnitConverter(UnitGroup.UnitGroups[0], "mile", "مایل", "(mi)", 1609344),
+                new UnitConverter(UnitGroup.UnitGroups[0], "yard", "یاردی", "(yd)", 914.4),
+                new UnitConverter(UnitGroup.UnitGroups[0], "foot", "فوت", "(ft)", 304.8),
+                new UnitConverter(UnitGroup.UnitGroups[0], "inch", "اینچ", "(in)", 25.4)
             };
             Units[1] = new List<UnitConverter>
             {
@@ -75,33 +75,33 @@ namespace ValdaLor.Classes
                 new UnitConverter(UnitGroup.UnitGroups[1], "microgram", "میکرو گرم", "(μg)", 0.001),
                 new UnitConverter(UnitGroup.UnitGroups[1], "nanogram", "نانو گرم", "(ng)", 0.000001),
                 new UnitConverter(UnitGroup.UnitGroups[1], "picogram", "پیکو گرم", "(pg)", 0.000000001),
-                new UnitConverter(UnitGroup.UnitGroups[1], "femtogram", "فمتو گرم", "(fg)", 0.45359237),
-                new UnitConverter(UnitGroup.UnitGroups[1], "pound", "پوند", "(lb)", 0.02834952),
-                new UnitConverter(UnitGroup.UnitGroups[1], "ounce", "اونس", "(oz)", 0.004608),
-                new UnitConverter(UnitGroup.UnitGroups[1], "grams", "گرم", "(g)", 0.0002),
-                new UnitConverter(UnitGroup.UnitGroups[1], "ounce", "اونس", "(oz)", 0.000001)
+                new UnitConverter(UnitGroup.UnitGroups[1], "femtogram", "فمتو گرم", "(fg)", 0.000000000001),
+                new UnitConverter(UnitGroup.UnitGroups[1], "pound", "پوند", "(lb)", 453592.37),
+                new UnitConverter(UnitGroup.UnitGroups[1], "ounce", "اونس", "(oz)", 28349.523125),
+                new UnitConverter(UnitGroup.UnitGroups[1], "grams", "گرم", "(g)", 1000),
+                new UnitConverter(UnitGroup.UnitGroups[1], "ounce", "اونس", "(oz)", 28349.523125)
             };
             Units[2] = new List<UnitConverter>
             {
                 new UnitConverter(UnitGroup.UnitGroups[2], "square millimeter", "میلی متر مربع", "(mm²)", 1.0),
-                new UnitConverter(UnitGroup.UnitGroups[2], "square centimeter", "سانتی متر مربع", "(cm²)", 1000000),
-                new UnitConverter(UnitGroup.UnitGroups[2], "square decimeter", "دسی متر مربع", "(dm²)", 0.0001),
-                new UnitConverter(UnitGroup.UnitGroups[2], "square meter", "متر مربع", "(m²)", 0.000001),
-                new UnitConverter(UnitGroup.UnitGroups[2], "acre", "اِکر", "(ac)", 10000),
-                new UnitConverter(UnitGroup.UnitGroups[2], "square mile", "مایل مربع", "(sq mi)", 4046.8564224),
-                new UnitConverter(UnitGroup.UnitGroups[2], "hectare", "هکتار", "(ha)", 2589988.110336),
-                new UnitConverter(UnitGroup.UnitGroups[2], "perch", "پرچ", "(per)", 0.83612736),
-                new UnitConverter(UnitGroup.UnitGroups[2], "hectare", "هکتار", "(ha)", 0.09290304),
-                new UnitConverter(UnitGroup.UnitGroups[2], "perch", "پرچ", "(per)", 0.00064516)
+                new UnitConverter(UnitGroup.UnitGroups[2], "square centimeter", "سانتی متر مربع", "(cm²)", 100),
+                new UnitConverter(UnitGroup.UnitGroups[2], "square decimeter", "دسی متر مربع", "(dm²)", 10000),
+                new UnitConverter(UnitGroup.UnitGroups[2], "square meter", "متر مربع", "(m²)", 1000000),
+                new UnitConverter(UnitGroup.UnitGroups[2], "acre", "اِکر", "(ac)", 4046856422.4),
+                new UnitConverter(UnitGroup.UnitGroups[2], "square mile", "مایل مربع", "(sq mi)", 2589988110336),
+                new UnitConverter(UnitGroup.UnitGroups[2], "hectare", "هکتار", "(ha)", 10000000000),
+                new UnitConverter(UnitGroup.UnitGroups[2], "perch", "پرچ", "(per)", 25292852.64),
+                new UnitConverter(UnitGroup.UnitGroups[2], "hectare", "هکتار", "(ha)", 10000000000),
+                new UnitConverter(UnitGroup.UnitGroups[2], "perch", "پرچ", "(per)", 25292852.64)
             };
             Units[3] = new List<UnitConverter>
             {
                 new UnitConverter(UnitGroup.UnitGroups[3], "milliliter", "میلی لیتر", "(mL)", 1.0),
-                new UnitConverter(UnitGroup.UnitGroups[3], "liter", "لیتر", "(L)", 0.001),
-                new UnitConverter(UnitGroup.UnitGroups[3], "kiloliter", "کیلو لیتر", "(kL)", 0.000001),
+                new UnitConverter(UnitGroup.UnitGroups[3], "liter", "لیتر", "(L)", 1000),
+                new UnitConverter(UnitGroup.UnitGroups[3], "kiloliter", "کیلو لیتر", "(kL)", 1000000),
                 new UnitConverter(UnitGroup.UnitGroups[3], "mccl", "میکروبی سیکل لیتر", "(mcl)", 0.00378541),
-                new UnitConverter(UnitGroup.UnitGroups[3], "cc", "سی سی", "(cc)", 0.000001),
-                new UnitConverter(UnitGroup.UnitGroups[3], "ounce", "اونس", "(oz)", 0.000001),
+                new UnitConverter(UnitGroup.UnitGroups[3], "cc", "سی سی", "(cc)", 1),
+                new UnitConverter(UnitGroup.UnitGroups[3], "ounce", "اونس", "(oz)", 29.5735295625),
             };
             Units[4] = new List<UnitConverter>
             {
@@ -116,14 +116,14 @@ namespace ValdaLor.Classes
             Units[5] = new List<UnitConverter>
             {
                 new UnitConverter(UnitGroup.UnitGroups[5], "pascal", "پاسکال", "(Pa)", 1),
-                new UnitConverter(UnitGroup.UnitGroups[5], "atmosphere", "اتمسفر", "(atm)", 100000),
-                new UnitConverter(UnitGroup.UnitGroups[5], "bar", "بار", "(bar)", 100),
-                new UnitConverter(UnitGroup.UnitGroups[5], "psi", "پوند بر اینچ مربع", "(psi)", 6894.7572931),
-                new UnitConverter(UnitGroup.UnitGroups[5], "torr", "تور", "(Torr)", 1000000000),
-                new UnitConverter(UnitGroup.UnitGroups[5], "mmHg", "میلی متر جیوه", "(mmHg)", 1000000),
-                new UnitConverter(UnitGroup.UnitGroups[5], "atm", "اتمسفر", "(atm)", 1000),
                 new UnitConverter(UnitGroup.UnitGroups[5], "atmosphere", "اتمسفر", "(atm)", 101325),
-                new UnitConverter(UnitGroup.UnitGroups[5], "psi", "پوند بر اینچ مربع", "(psi)", 133.32238742),
+                new UnitConverter(UnitGroup.UnitGroups[5], "bar", "بار", "(bar)", 100000),
+                new UnitConverter(UnitGroup.UnitGroups[5], "psi", "پوند بر اینچ مربع", "(psi)", 6894.7572931),
+                new UnitConverter(UnitGroup.UnitGroups[5], "torr", "تور", "(Torr)", 133.32236842),
+                new UnitConverter(UnitGroup.UnitGroups[5], "mmHg", "میلی متر جیوه", "(mmHg)", 133.32238742),
+                new UnitConverter(UnitGroup.UnitGroups[5], "atm", "اتمسفر", "(atm)", 101325),
+                new UnitConverter(UnitGroup.UnitGroups[5], "atmosphere", "اتمسفر", "(atm)", 101325),
+                new UnitConverter(UnitGroup.UnitGroups[5], "psi", "پوند بر اینچ مربع", "(psi)", 6894.7572931),
                 new UnitConverter(UnitGroup.UnitGroups[5], "torr", "تور", "(Torr)", 133.32236842)
             };
             // Temperature coefficients are never read. Conversion goes by UnitName in
