@@ -223,7 +223,7 @@ namespace ValdaLor.Classes
             // The new IDs continue from the table's current maximum. If the scalar can't be read
             // as an int, for example on an empty table, the exception is swallowed and numbering
             // starts after 1.
-            OleDbCommand cmd = new OleDbCommand("Select Max(ID) From " + QueryManager.Tables.AccessControl + " .ID", DatabaseHelper.Connection);
+            OleDbCommand cmd = new OleDbCommand("Select Max(ID) From " + QueryManager.Tables.AccessControl, DatabaseHelper.Connection);
             int id = 1;
             try
             {
