@@ -18,16 +18,16 @@ namespace ValdaLor.Classes
         // تاریخ میلادی به صورت کوتاه تبدیل به زمان یونیکس می دلد
         public static long GetUnixTime(DateTime dt)
         {
-            // The ticks are treated as UTC without any conversion, so a local time counts as if it
-            // were UTC. For example, 1970-01-02 00:00 gives 86400.
+            // A local time is converted to UTC first; other values are treated as UTC. For
+            // example, 1970-01-02 00:00 UTC gives 86400.
+            if (dt.Kind == DateTimeKind.Local) dt = dt.ToUniversalTime();
             return (long)(new DateTime(dt.Ticks, DateTimeKind.Utc) - new DateTime(1970, 1, 1)).TotalSeconds;
         }
         // زمان یونیکس تبدیل به زمان میلادی
         public static DateTime UnixTimeToDateTime(long unixTime)
         {
             DateTime dtDateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc);
-            // The result is turned into local time, so GetUnixTime(UnixTimeToDateTime(x)) equals x
-            // only when the local offset is zero.
+            // The result is turned into local time, and GetUnixTime(UnixTimeToDateTime(x)) equals x.
             dtDateTime = dtDateTime.AddSeconds(unixTime).ToLocalTime();
             return dtDateTime;
         }
