@@ -90,14 +90,11 @@ CREATE TABLE Log (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER DEFAULT 0, Dat
 CREATE TABLE Users (ID INTEGER PRIMARY KEY, UserName TEXT UNIQUE, FullName TEXT, FirstName TEXT, LastName TEXT, Password TEXT);
 
 -- Seed rows. One DisplayInfo row with the 16 column widths (-1: fit to content); TransferAmount
--- marks the LvManageFactor migration as done; Properties holds 4 rows read one after another;
+-- marks the LvManageFactor migration as done; Properties holds the one row of SMS settings;
 -- LocalConnect row 29 holds the barcode patterns; person group 1 is the default group; user 1 is
 -- the administrator (his access rows are added by CheckDatabaseFile from UserAccess.AccessForms).
 INSERT INTO DisplayInfo (ID, ColumnWidth, LvManageFactor, LastCheckUpdate, TitleSymbol) VALUES (1, '-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1', '', '2017-01-01 00:00:00', 'قفسه');
 INSERT INTO Setting (Name, Value) VALUES ('TransferAmount', 'True');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
 INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
 INSERT INTO LocalConnect (ID, ServerName) VALUES (29, '');
 INSERT INTO tblOption (Name, ValueDate) VALUES ('SendLog', 'False');

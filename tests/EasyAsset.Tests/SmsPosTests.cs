@@ -138,7 +138,7 @@ namespace EasyAsset.Tests
                 var messages = new List<SMSMessage>
                 {
                     new SMSMessage("09121234567", "رضا", "سلام"),
-                    new SMSMessage("09121234568", "مریم", "سلام"),
+                    new SMSMessage("09121234568", "مریم", "قیمت ۱۰۰ & ۲۰۰ #۳"),
                     new SMSMessage("09121234569", "سارا", "سلام")
                 };
                 TestApp.OnDialog<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), sending =>
@@ -150,6 +150,8 @@ namespace EasyAsset.Tests
             }
 
             Assert.Equal("/send?from=3000&to=09121234567&text=سلام&user=&pass=&key=", received[0]);
+            // A text with the URL's own signs reaches the panel whole.
+            Assert.Equal("/send?from=3000&to=09121234568&text=قیمت ۱۰۰ & ۲۰۰ #۳&user=&pass=&key=", received[1]);
             Assert.Equal(new[] { "ارسال شد", "ارسال شد", "ارسال شد" }, rows.Select(r => r[3]));
             Assert.Equal(3, SMS.SMSCount);
             // The stored count is what the next start reads back.

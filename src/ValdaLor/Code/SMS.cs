@@ -152,15 +152,12 @@ namespace ValdaLor.Code
             string[] tmp;
             string panels = Datareader["SMSPanel"].ToString();
 
-            Datareader.Read();
             string panel_data = Datareader["SMSData"].ToString();
 
             string enable = Datareader["SMSEnable"].ToString();
 
-            Datareader.Read();
             string count = Datareader["SMSCount"].ToString();
 
-            Datareader.Read();
             string sections = Datareader["SMSSections"].ToString();
 
             Datareader.Close();
@@ -340,7 +337,7 @@ namespace ValdaLor.Code
 
             try
             {
-                var request = WebRequest.Create(string.Format(panel.SendPattern, TelNumber, to, msg, UserName, Password, ApiKey));
+                var request = WebRequest.Create(string.Format(panel.SendPattern, Uri.EscapeDataString(TelNumber), Uri.EscapeDataString(to), Uri.EscapeDataString(msg), Uri.EscapeDataString(UserName), Uri.EscapeDataString(Password), Uri.EscapeDataString(ApiKey)));
                 try
                 {
                     var response = request.GetResponse();
