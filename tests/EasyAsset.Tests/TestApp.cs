@@ -155,7 +155,7 @@ namespace EasyAsset.Tests
             SMS.ReadDB();
             Pattern.ReadDB();
             SchemaUpgrader.RunStartupChecks();
-            Utils.DisplayData.FormatMoney = Utils.DisplayData.FormatValue = -1;
+            Utils.DisplayData.FormatMoney = Utils.DisplayData.FormatValue = 0;
         }
 
         /// <summary>

@@ -475,7 +475,7 @@ namespace ValdaLor.Code
             }
             if (date2.HasValue)
             {
-                oleDbCommand.Parameters.AddWithValue("??@", date2.Value.Date);
+                oleDbCommand.Parameters.AddWithValue("??@", date2.Value.Date.AddDays(1.0));
             }
             if (date3.HasValue)
             {
@@ -483,7 +483,7 @@ namespace ValdaLor.Code
             }
             if (date4.HasValue)
             {
-                oleDbCommand.Parameters.AddWithValue("??@#@", date4.Value.Date);
+                oleDbCommand.Parameters.AddWithValue("??@#@", date4.Value.Date.AddDays(1.0));
             }
             return oleDbCommand;
         }
@@ -687,8 +687,8 @@ namespace ValdaLor.Code
         }
 
         /// <summary>
-        /// The format setting drives rounding. A value of zero or less keeps full precision with
-        /// thousands grouping for money. A positive value n rounds to the nearest 10^n: for n = 3,
+        /// The format setting drives rounding. Zero shows whole numbers and a negative value -n up
+        /// to n decimal places. A positive value n rounds to the nearest 10^n: for n = 3,
         /// 12345 becomes round(12.345) = 12 times 1000 = 12000, printed as "12000" without
         /// grouping. Negative numbers get the second format section and show in parentheses.
         /// </summary>
@@ -703,7 +703,7 @@ namespace ValdaLor.Code
                 {
                     text += "#";
                 }
-                text = ",###" + text;
+                text = ",###0" + (num < 0 ? "." + text : "");
             }
             else
             {
@@ -736,7 +736,7 @@ namespace ValdaLor.Code
                 {
                     text += "#";
                 }
-                text = ",###" + text;
+                text = ",###0" + (num < 0 ? "." + text : "");
             }
             else
             {
@@ -837,7 +837,7 @@ namespace ValdaLor.Code
             // One-time migration, keyed on TransferAmount being absent. Flags in LvManageFactor
             // across the first four DisplayInfo rows are copied into a fresh DisplayInfo. Each
             // Read() moves to the next row, so the pairs of checks must stay tied to their row
-            // order.
+            // order; the checks of a row that is absent are skipped.
             if ((int)DatabaseHelper.ExecuteScalarQuery("TransferAmount") == 0)
             {
                 DatabaseHelper.ExecuteCommand("insert into Setting (Name,Value) Values (#TransferAmount#,#True#)");
@@ -852,28 +852,34 @@ namespace ValdaLor.Code
                 {
                     displayInfo.Logo = 1;
                 }
-                oleDbDataReader.Read();
-                if (oleDbDataReader["LvManageFactor"].ToString() == "TelOnly")
+                if (oleDbDataReader.Read())
                 {
-                    displayInfo.Tel = 1;
+                    if (oleDbDataReader["LvManageFactor"].ToString() == "TelOnly")
+                    {
+                        displayInfo.Tel = 1;
+                    }
+                    if (oleDbDataReader["LvManageFactor"].ToString() == "FactorGroupOnly")
+                    {
+                        displayInfo.FactorGroup = 1;
+                    }
                 }
-                if (oleDbDataReader["LvManageFactor"].ToString() == "FactorGroupOnly")
+                if (oleDbDataReader.Read())
                 {
-                    displayInfo.FactorGroup = 1;
+                    if (oleDbDataReader["LvManageFactor"].ToString() == "AddressOnly")
+                    {
+                        displayInfo.Address = 1;
+                    }
+                    if (oleDbDataReader["LvManageFactor"].ToString() == "FactorSubGroupOnly")
+                    {
+                        displayInfo.FactorSubGroup = 1;
+                    }
                 }
-                oleDbDataReader.Read();
-                if (oleDbDataReader["LvManageFactor"].ToString() == "AddressOnly")
+                if (oleDbDataReader.Read())
                 {
-                    displayInfo.Address = 1;
-                }
-                if (oleDbDataReader["LvManageFactor"].ToString() == "FactorSubGroupOnly")
-                {
-                    displayInfo.FactorSubGroup = 1;
-                }
-                oleDbDataReader.Read();
-                if (oleDbDataReader["LvManageFactor"].ToString() == "FactorSerialOnly")
-                {
-                    displayInfo.FactorSerial = 1;
+                    if (oleDbDataReader["LvManageFactor"].ToString() == "FactorSerialOnly")
+                    {
+                        displayInfo.FactorSerial = 1;
+                    }
                 }
                 oleDbDataReader.Close();
                 // The save is deferred until after the connection is closed at the end, because
