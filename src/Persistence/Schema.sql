@@ -84,20 +84,17 @@ CREATE TABLE Reminder (ID INTEGER PRIMARY KEY, Note1 TEXT, NextDate DATETIME);
 CREATE TABLE Note (ID INTEGER PRIMARY KEY, Note1 TEXT, NextDate DATETIME);
 CREATE TABLE Pos (ID INTEGER PRIMARY KEY, Name TEXT, MethodID INTEGER DEFAULT 0, ConType INTEGER DEFAULT 0, DeviceID INTEGER DEFAULT 0, PSPID INTEGER DEFAULT 0, BankID INTEGER DEFAULT 0, Terminal TEXT, Com TEXT, IP TEXT, [Default] INTEGER DEFAULT 0, [Status] BIT DEFAULT 1);
 CREATE TABLE Tbl060AccessControl (ID INTEGER PRIMARY KEY, UserID INTEGER, FormID INTEGER, FormTag TEXT, Value INTEGER DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')));
-CREATE TABLE CustomShow (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
-CREATE TABLE CustomSort (ID INTEGER PRIMARY KEY, Name TEXT, FormName TEXT, Level1Name TEXT, Level1Asc BIT DEFAULT 1, Level2Name TEXT, Level2Asc BIT DEFAULT 1, UseCustomShow BIT DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
-CREATE TABLE Log (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER DEFAULT 0, DateAndTime DATETIME DEFAULT (datetime('now', 'localtime')), [Desc] MEMO, UserID INTEGER, UserName TEXT, FirstName TEXT, LastName TEXT);
+CREATE TABLE CustomShow (ID INTEGER PRIMARY KEY, FormName TEXT, ColumnName TEXT, ColumnNameFa TEXT, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
+CREATE TABLE CustomSort (ID INTEGER PRIMARY KEY, FormName TEXT, Level1Name TEXT, Level1Asc BIT DEFAULT 1, Level2Name TEXT, Level2Asc BIT DEFAULT 1, UseCustomShow BIT DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now', 'localtime')), EditTime DATETIME DEFAULT (datetime('now', 'localtime')), UserID INTEGER);
+CREATE TABLE Log (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER DEFAULT 0, DateAndTime DATETIME DEFAULT (datetime('now', 'localtime')), [Desc] MEMO, UserID INTEGER);
 CREATE TABLE Users (ID INTEGER PRIMARY KEY, UserName TEXT UNIQUE, FullName TEXT, FirstName TEXT, LastName TEXT, Password TEXT);
 
 -- Seed rows. One DisplayInfo row with the 16 column widths (-1: fit to content); TransferAmount
--- marks the LvManageFactor migration as done; Properties holds 4 rows read one after another;
+-- marks the LvManageFactor migration as done; Properties holds the one row of SMS settings;
 -- LocalConnect row 29 holds the barcode patterns; person group 1 is the default group; user 1 is
 -- the administrator (his access rows are added by CheckDatabaseFile from UserAccess.AccessForms).
 INSERT INTO DisplayInfo (ID, ColumnWidth, LvManageFactor, LastCheckUpdate, TitleSymbol) VALUES (1, '-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1#-1', '', '2017-01-01 00:00:00', 'قفسه');
 INSERT INTO Setting (Name, Value) VALUES ('TransferAmount', 'True');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
-INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
 INSERT INTO Properties (SMSPanel, SMSData, SMSEnable, SMSCount, SMSSections) VALUES ('', '', 'False', '', '');
 INSERT INTO LocalConnect (ID, ServerName) VALUES (29, '');
 INSERT INTO tblOption (Name, ValueDate) VALUES ('SendLog', 'False');
