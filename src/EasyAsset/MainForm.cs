@@ -510,7 +510,7 @@ namespace EasyAsset
         }
         private void OnValdaLorItemClick(object sender, EventArgs e)
         {
-            if (ActivateChildIfOpen("QZm4w9dHUc"))
+            if (ActivateChildIfOpen("ValdaLorForm"))
             {
                 new EasyAsset.About.ValdaLorForm().ShowDialog();
             }
@@ -522,7 +522,7 @@ namespace EasyAsset
         }
         private void OnRestoreItemClick(object sender, EventArgs e)
         {
-            if (ActivateChildIfOpen("ADWDKQqRMJ"))
+            if (ActivateChildIfOpen("RestoreForm"))
             {
                 new EasyAsset.Backup.RestoreForm().ShowDialog();
 
@@ -537,7 +537,7 @@ namespace EasyAsset
         }
         private void OnGroupsItemClick(object sender, EventArgs e)
         {
-            if (ActivateChildIfOpen("KUoChkyPKU"))
+            if (ActivateChildIfOpen("GroupListForm"))
             {
                 new EasyAsset.Products.GroupListForm() { MdiParent = this }.Show();
 

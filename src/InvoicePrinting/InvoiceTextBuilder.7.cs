@@ -80,7 +80,7 @@ namespace InvoicePrinting
                 doLookupSPDList.Title = dr[StringTable.DecodeString(819603054 << 1 ^ 1639372326)].ToString().Trim();
                 // Remark, the name shown in the item column, is composed from the description,
                 // group, code and title fields read above.
-                doLookupSPDList.Remark = ItemNameBuilder.CJnC5aofES(doLookupSPDList.Description, doLookupSPDList.Subcategory, doLookupSPDList.Category, doLookupSPDList.Code, doLookupSPDList.Title);
+                doLookupSPDList.Remark = ItemNameBuilder.BuildItemName(doLookupSPDList.Description, doLookupSPDList.Subcategory, doLookupSPDList.Category, doLookupSPDList.Code, doLookupSPDList.Title);
                 doLookupSPDList.Owner = dr[StringTable.DecodeString(unchecked(-(-1972509237)) ^ 1972523469)].ToString();
                 doLookupSPDList.Amount = double.Parse(dr[StringTable.DecodeString(1229722085 ^ 1229884145)].ToString());
                 doLookupSPDList.Budget = double.Parse(dr[StringTable.DecodeString(581421361 ^ 1910435273 ^ 1400618952)].ToString());

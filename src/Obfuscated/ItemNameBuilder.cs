@@ -29,11 +29,6 @@ namespace grott8CMIfayie0ij7M
             return result;
         }
 
-        public static string CJnC5aofES(string part1, string part2, string part3, string part4, string part5)
-        {
-            return BuildItemName(part1, part2, part3, part4, part5);
-        }
-
         /// <summary>
         /// What the person has paid less what he owes: a sale or a purchase return puts him in debt
         /// by its sum, a purchase or a sales return in credit, and the payment counts the other

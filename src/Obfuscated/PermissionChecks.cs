@@ -10,7 +10,7 @@ namespace lQIYTCJeCS9LErDEs6j
         /// <summary>
         /// True when the View bit is set.
         /// </summary>
-        public static bool t67Jg4bQSw(int value)
+        public static bool CanView(int value)
         {
             return (value & (int)AccessRules.View) != 0;
         }
@@ -18,7 +18,7 @@ namespace lQIYTCJeCS9LErDEs6j
         /// <summary>
         /// True when the Edit bit is set.
         /// </summary>
-        public static bool GgeJhl0kj2(int value)
+        public static bool CanEdit(int value)
         {
             return (value & (int)AccessRules.Edit) != 0;
         }

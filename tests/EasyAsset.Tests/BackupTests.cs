@@ -252,7 +252,7 @@ namespace EasyAsset.Tests
             TestApp.InitValuesBehindTheSettingsRead();
             var form = new RestoreForm();
             form.Show();
-            Assert.Equal("ADWDKQqRMJ", form.Name);
+            Assert.Equal("RestoreForm", form.Name);
 
             TestApp.Field<TextBox>(form, "txtPath").Text = Path.Combine(folder, "none.sqlite");
             var texts = AnswerBoxes(() => Press(form, "بازیابی"));

@@ -92,7 +92,7 @@ namespace EasyAsset.About
             AcceptButton = btnOk;
             CancelButton = btnOk;
             AboutText.SetDialog(this, 4);
-            Name = "QZm4w9dHUc";
+            Name = "ValdaLorForm";
             Text = "درباره سازنده";
             ResumeLayout(false);
         }

@@ -125,7 +125,7 @@ namespace EasyAsset.Backup
             : base("فایل پشتیبان:", "بازیابی", "بازیابی پشتیبان")
         {
             // The key that MainForm's OnRestoreItemClick checks.
-            Name = "ADWDKQqRMJ";
+            Name = "RestoreForm";
         }
 
         protected override void btnBrowse_Click(object sender, EventArgs e)

@@ -28,15 +28,15 @@ namespace EasyAsset.Factor
                 if (DisplayData.AutoStore == 2)
                 {
                     bool saled = true;
-                    for (int i = 0; i < this.R9cXaYrE4cV.Items.Count; i++)
+                    for (int i = 0; i < this.itemsListView.Items.Count; i++)
                     {
-                        if (this.FwEXKiHDRmb.Find(s => s.ID == int.Parse(this.R9cXaYrE4cV.Items[i].Tag.ToString())).nStore > 0) { saled = false; break; }
+                        if (this.productEntries.Find(s => s.ID == int.Parse(this.itemsListView.Items[i].Tag.ToString())).nStore > 0) { saled = false; break; }
                     }
                     // Returns only when every line has nStore at or below 0; one positive line is
                     // enough to continue.
                     if (saled) { return; }
                     //销售
-                    string ssql = "select max(factorid) from factor where qualityid>0 and ftypeid=" + this.Rm7XKPtiwhI.ToString();
+                    string ssql = "select max(factorid) from factor where qualityid>0 and ftypeid=" + this.documentId.ToString();
                     // This query's result is not used; only the statements after it affect the
                     // data.
                     DatabaseHelper.ExecuteCommand(ssql);
@@ -61,34 +61,34 @@ namespace EasyAsset.Factor
                     OleDbCommand cmd = new OleDbCommand(ssql, DatabaseHelper.Connection);
                     cmd.Parameters.AddWithValue("@Numb", pNumber);
                     cmd.Parameters.AddWithValue("@Code", pCode);
-                    // Throws if QbAXI5SidjN has no selection, because SelectedIndex is then -1.
-                    cmd.Parameters.AddWithValue("@CC", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].cClass);
-                    cmd.Parameters.AddWithValue("@ii", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].ID);
-                    cmd.Parameters.AddWithValue("@dt", YvbXINSJJNX.Value);
-                    cmd.Parameters.AddWithValue(StringTable.DecodeString(563962), this.Rm7XKPtiwhI);
+                    // Throws if partyCombo has no selection, because SelectedIndex is then -1.
+                    cmd.Parameters.AddWithValue("@CC", partyEntries[partyCombo.SelectedIndex].cClass);
+                    cmd.Parameters.AddWithValue("@ii", partyEntries[partyCombo.SelectedIndex].ID);
+                    cmd.Parameters.AddWithValue("@dt", datePicker.Value);
+                    cmd.Parameters.AddWithValue(StringTable.DecodeString(563962), this.documentId);
                     cmd.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
                     cmd.ExecuteNonQuery();
                     ssql = "select max(FactorID) from factor";
                     int factorid = 0;
                     try { factorid = (int)DatabaseHelper.ExecuteScalarQuery(ssql); }
                     catch { }
-                    for (int i = 0; i < this.R9cXaYrE4cV.Items.Count; i++)
+                    for (int i = 0; i < this.itemsListView.Items.Count; i++)
                     {
-                        if (this.FwEXKiHDRmb.Find(s => s.ID == int.Parse(this.R9cXaYrE4cV.Items[i].Tag.ToString())).nStore != 0)
+                        if (this.productEntries.Find(s => s.ID == int.Parse(this.itemsListView.Items[i].Tag.ToString())).nStore != 0)
                         {
                             factorid++;
                             ssql = "insert into factorUnit(FactorID,Numb,UnitID,UnitName,UnitPrice,Number,pCode,Note) values(@FactorID,@Numb,@UnitID,@UnitName,@UnitPrice,@Number,@pCode,@Note)";
                             OleDbCommand cmdCS = new OleDbCommand(ssql, DatabaseHelper.Connection);
                             cmdCS.Parameters.AddWithValue("@FactorID", factorid);
                             cmdCS.Parameters.AddWithValue("@Numb", pNumber);
-                            cmdCS.Parameters.AddWithValue("@UnitID", this.R9cXaYrE4cV.Items[i].Tag);
-                            cmdCS.Parameters.AddWithValue("@UnitName", this.R9cXaYrE4cV.Items[i].SubItems[1].Text);
+                            cmdCS.Parameters.AddWithValue("@UnitID", this.itemsListView.Items[i].Tag);
+                            cmdCS.Parameters.AddWithValue("@UnitName", this.itemsListView.Items[i].SubItems[1].Text);
                             // Throws FormatException if the price column holds text that is not a
                             // number.
-                            cmdCS.Parameters.AddWithValue("@UnitPrice", double.Parse(this.R9cXaYrE4cV.Items[i].SubItems[3].Text));
+                            cmdCS.Parameters.AddWithValue("@UnitPrice", double.Parse(this.itemsListView.Items[i].SubItems[3].Text));
                             cmdCS.Parameters.AddWithValue("@Number", Numb);
                             cmdCS.Parameters.AddWithValue("@pCode", code);
-                            cmdCS.Parameters.AddWithValue("@Note", this.R9cXaYrE4cV.Items[i].SubItems[9].Text);
+                            cmdCS.Parameters.AddWithValue("@Note", this.itemsListView.Items[i].SubItems[9].Text);
                             cmdCS.ExecuteNonQuery();
                             // Adds a short pause between line inserts.
                             System.Threading.Thread.Sleep(10);
@@ -112,9 +112,9 @@ namespace EasyAsset.Factor
                 if (DisplayData.AutoStore == 2)
                 {
                     bool noStore = true;
-                    for (int i = 0; i < this.R9cXaYrE4cV.Items.Count; i++)
+                    for (int i = 0; i < this.itemsListView.Items.Count; i++)
                     {
-                        if (this.FwEXKiHDRmb.Find(s => s.ID == int.Parse(this.R9cXaYrE4cV.Items[i].Tag.ToString())).nStore >
+                        if (this.productEntries.Find(s => s.ID == int.Parse(this.itemsListView.Items[i].Tag.ToString())).nStore >
                             0)
                         {
                             noStore = false;
@@ -124,7 +124,7 @@ namespace EasyAsset.Factor
 
                     int FactorID = 0;
                     string ssql = "select max(factorid) from factor where qualityid>0 and ftypeid=" +
-                                  this.Rm7XKPtiwhI.ToString();
+                                  this.documentId.ToString();
                     try
                     {
                         FactorID = (int)DatabaseHelper.ExecuteScalarQuery(ssql);
@@ -168,10 +168,10 @@ namespace EasyAsset.Factor
                         OleDbCommand cmd = new OleDbCommand(ssql, DatabaseHelper.Connection);
                         cmd.Parameters.AddWithValue("@Numb", pNumber);
                         cmd.Parameters.AddWithValue("@Code", pCode);
-                        cmd.Parameters.AddWithValue("@CC", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].cClass);
-                        cmd.Parameters.AddWithValue("@ii", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].ID);
-                        cmd.Parameters.AddWithValue("@dt", YvbXINSJJNX.Value);
-                        cmd.Parameters.AddWithValue(StringTable.DecodeString(563962), this.Rm7XKPtiwhI);
+                        cmd.Parameters.AddWithValue("@CC", partyEntries[partyCombo.SelectedIndex].cClass);
+                        cmd.Parameters.AddWithValue("@ii", partyEntries[partyCombo.SelectedIndex].ID);
+                        cmd.Parameters.AddWithValue("@dt", datePicker.Value);
+                        cmd.Parameters.AddWithValue(StringTable.DecodeString(563962), this.documentId);
                         cmd.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
                         cmd.ExecuteNonQuery();
                         // From here FactorID holds the document number pNumber, not a row id. The
@@ -182,10 +182,10 @@ namespace EasyAsset.Factor
                     {
                         ssql = StringTable.DecodeString(601156);
                         OleDbCommand cmdUpdate = new OleDbCommand(ssql, DatabaseHelper.Connection);
-                        cmdUpdate.Parameters.AddWithValue("@CC", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].cClass);
-                        cmdUpdate.Parameters.AddWithValue("@ii", LiCXKE661gR[QbAXI5SidjN.SelectedIndex].ID);
-                        cmdUpdate.Parameters.AddWithValue("@dt", YvbXINSJJNX.Value);
-                        cmdUpdate.Parameters.AddWithValue(StringTable.DecodeString(601554), w1NXKFw5USD.Text);
+                        cmdUpdate.Parameters.AddWithValue("@CC", partyEntries[partyCombo.SelectedIndex].cClass);
+                        cmdUpdate.Parameters.AddWithValue("@ii", partyEntries[partyCombo.SelectedIndex].ID);
+                        cmdUpdate.Parameters.AddWithValue("@dt", datePicker.Value);
+                        cmdUpdate.Parameters.AddWithValue(StringTable.DecodeString(601554), descriptionBox.Text);
                         cmdUpdate.Parameters.AddWithValue("@UserID", User.CurrentUser.ID);
                         cmdUpdate.Parameters.AddWithValue("@Numb", FactorID);
                         cmdUpdate.ExecuteNonQuery();
@@ -205,10 +205,10 @@ namespace EasyAsset.Factor
 
                     // Lines with nStore equal to 0 are skipped; negative nStore still creates a
                     // line. Find returns null for an unknown Tag, so an item missing from
-                    // FwEXKiHDRmb throws here.
-                    for (int i = 0; i < this.R9cXaYrE4cV.Items.Count; i++)
+                    // productEntries throws here.
+                    for (int i = 0; i < this.itemsListView.Items.Count; i++)
                     {
-                        if (this.FwEXKiHDRmb.Find(s => s.ID == int.Parse(this.R9cXaYrE4cV.Items[i].Tag.ToString())).nStore !=
+                        if (this.productEntries.Find(s => s.ID == int.Parse(this.itemsListView.Items[i].Tag.ToString())).nStore !=
                             0)
                         {
                             factorid++;
@@ -217,15 +217,15 @@ namespace EasyAsset.Factor
                             OleDbCommand cmdCS = new OleDbCommand(ssql, DatabaseHelper.Connection);
                             cmdCS.Parameters.AddWithValue("@FactorID", factorid);
                             cmdCS.Parameters.AddWithValue("@Numb", FactorID);
-                            cmdCS.Parameters.AddWithValue("@UnitID", this.R9cXaYrE4cV.Items[i].Tag);
-                            cmdCS.Parameters.AddWithValue("@UnitName", this.R9cXaYrE4cV.Items[i].SubItems[1].Text);
+                            cmdCS.Parameters.AddWithValue("@UnitID", this.itemsListView.Items[i].Tag);
+                            cmdCS.Parameters.AddWithValue("@UnitName", this.itemsListView.Items[i].SubItems[1].Text);
                             cmdCS.Parameters.AddWithValue("@UnitPrice",
-                                double.Parse(this.R9cXaYrE4cV.Items[i].SubItems[3].Text));
+                                double.Parse(this.itemsListView.Items[i].SubItems[3].Text));
                             cmdCS.Parameters.AddWithValue("@Number", Numb);
                             cmdCS.Parameters.AddWithValue("@pCode", code);
                             // This method takes Note from column 8, while SaveSale takes it from
                             // column 9.
-                            cmdCS.Parameters.AddWithValue("@Note", this.R9cXaYrE4cV.Items[i].SubItems[8].Text);
+                            cmdCS.Parameters.AddWithValue("@Note", this.itemsListView.Items[i].SubItems[8].Text);
                             cmdCS.ExecuteNonQuery();
                             System.Threading.Thread.Sleep(10);
                         }
@@ -235,12 +235,12 @@ namespace EasyAsset.Factor
         }
 
         /// <summary>
-        /// Asks for confirmation only when the document was never saved (Rm7XKPtiwhI is 0) and has
+        /// Asks for confirmation only when the document was never saved (documentId is 0) and has
         /// at least one line. Choosing No cancels the close.
         /// </summary>
         private void BackAddForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (this.Rm7XKPtiwhI == 0 && this.R9cXaYrE4cV.Items.Count > 0)
+            if (this.documentId == 0 && this.itemsListView.Items.Count > 0)
             {
                 if (MessageBoxFa.Show("提示：单据尚未保存，确认离开？", "警告",
                         MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information) ==
@@ -258,34 +258,34 @@ namespace EasyAsset.Factor
         {
             double d = 0;
             // TryParse only acts as a validity check here; d is overwritten and not used.
-            if (double.TryParse(this.KikXKLEIrWe.Text, out d) && double.TryParse(this.Bo3XKe0Ljy9.Text, out d))
+            if (double.TryParse(this.quantityBox.Text, out d) && double.TryParse(this.unitPriceBox.Text, out d))
             {
-                try { this.soCXIKlHOdg.Text = (double.Parse(this.KikXKLEIrWe.Text) * double.Parse(this.Bo3XKe0Ljy9.Text)).ToString(); }
+                try { this.totalBox.Text = (double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text)).ToString(); }
                 catch { }
             }
 
-            if (double.TryParse(this.KikXKLEIrWe.Text, out d))
+            if (double.TryParse(this.quantityBox.Text, out d))
             {
                 try
                 {
-                    this.kO0XITFqpkL.Text = "6";
+                    this.discountPercentBox.Text = "6";
                     // Multiplies by nSale of the selected item. A SelectedIndex of -1 throws, and
                     // the empty catch keeps the old text.
-                    this.f2DXI9kfIiW.Text = (double.Parse(this.KikXKLEIrWe.Text) * this.FwEXKiHDRmb[this.uGWXIMlKxHM.SelectedIndex].nSale).ToString();
+                    this.discountBox.Text = (double.Parse(this.quantityBox.Text) * this.productEntries[this.productCombo.SelectedIndex].nSale).ToString();
                 }
                 catch { }
             }
 
-            if (double.TryParse(this.KikXKLEIrWe.Text, out d) && double.TryParse(this.cCfXak2XLtK.Text, out d) && double.TryParse(this.f2DXI9kfIiW.Text, out d))
+            if (double.TryParse(this.quantityBox.Text, out d) && double.TryParse(this.taxPercentBox.Text, out d) && double.TryParse(this.discountBox.Text, out d))
             {
                 try
                 {
-                    double r = double.Parse(this.cCfXak2XLtK.Text);
-                    // Bo3XKe0Ljy9 is not checked in the condition above, so bad text there is
+                    double r = double.Parse(this.taxPercentBox.Text);
+                    // unitPriceBox is not checked in the condition above, so bad text there is
                     // absorbed by the catch.
-                    double tatol = double.Parse(this.KikXKLEIrWe.Text) * double.Parse(this.Bo3XKe0Ljy9.Text) - double.Parse(this.f2DXI9kfIiW.Text);
+                    double tatol = double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text) - double.Parse(this.discountBox.Text);
 
-                    this.bqjXarJYxQq.Text = (tatol * r / 100).ToString();
+                    this.taxBox.Text = (tatol * r / 100).ToString();
                 }
                 catch { }
             }
@@ -296,9 +296,9 @@ namespace EasyAsset.Factor
             double d = 0;
             try
             {
-                if (double.TryParse(this.KikXKLEIrWe.Text, out d) && double.TryParse(this.Bo3XKe0Ljy9.Text, out d))
+                if (double.TryParse(this.quantityBox.Text, out d) && double.TryParse(this.unitPriceBox.Text, out d))
                 {
-                    this.soCXIKlHOdg.Text = (double.Parse(this.KikXKLEIrWe.Text) * double.Parse(this.Bo3XKe0Ljy9.Text)).ToString();
+                    this.totalBox.Text = (double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text)).ToString();
                 }
             }
             catch
@@ -313,15 +313,15 @@ namespace EasyAsset.Factor
         private void CaculateOtherTax(object sender, EventArgs e)
         {
             double d = 0;
-            if (double.TryParse(this.soCXIKlHOdg.Text, out d) && double.TryParse(this.f2DXI9kfIiW.Text,
+            if (double.TryParse(this.totalBox.Text, out d) && double.TryParse(this.discountBox.Text,
                     out d) &&
-                double.TryParse(this.bqjXarJYxQq.Text, out d))
+                double.TryParse(this.taxBox.Text, out d))
             {
                 try
                 {
-                    this.o7gXIivPVmP.Text = (double.Parse(this.soCXIKlHOdg.Text) -
-                                          double.Parse(this.f2DXI9kfIiW.Text) +
-                                          double.Parse(this.bqjXarJYxQq.Text)).ToString();
+                    this.finalAmountBox.Text = (double.Parse(this.totalBox.Text) -
+                                          double.Parse(this.discountBox.Text) +
+                                          double.Parse(this.taxBox.Text)).ToString();
                 }
                 catch
                 {
@@ -338,21 +338,21 @@ namespace EasyAsset.Factor
             double d = 0, n = 0;
             try
             {
-                d = double.Parse(this.kO0XITFqpkL.Text);
+                d = double.Parse(this.discountPercentBox.Text);
                 if (d > 100) d = 100;
-                n = double.Parse(this.KikXKLEIrWe.Text) * double.Parse(this.Bo3XKe0Ljy9.Text);
+                n = double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text);
             }
             catch
             {
             }
 
             // Example: quantity 4 × price 25 = 100, at a rate of 6 this gives 6.
-            this.f2DXI9kfIiW.Text = (n * d / 100).ToString();
+            this.discountBox.Text = (n * d / 100).ToString();
         }
 
         private void lVShow_ColumnWidthChanged(object sender, EventArgs e)
         {
-            ControlTools.ListAutoSizeColumns(this.Q6xXISytfNd);
+            ControlTools.ListAutoSizeColumns(this.pickListView);
         }
 
         /// <summary>
@@ -360,13 +360,13 @@ namespace EasyAsset.Factor
         /// </summary>
         private void lVShow_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.Q6xXISytfNd.SelectedItems.Count > 0)
+            if (this.pickListView.SelectedItems.Count > 0)
             {
-                this.vycXInhXM7Y.Enabled = true;
+                this.selectButton.Enabled = true;
             }
             else
             {
-                this.vycXInhXM7Y.Enabled = false;
+                this.selectButton.Enabled = false;
             }
         }
 
@@ -387,15 +387,15 @@ namespace EasyAsset.Factor
             double d = 0, n = 0;
             try
             {
-                d = double.Parse(this.cCfXak2XLtK.Text);
-                n = double.Parse(this.KikXKLEIrWe.Text) * double.Parse(this.Bo3XKe0Ljy9.Text) -
-                    double.Parse(this.f2DXI9kfIiW.Text);
+                d = double.Parse(this.taxPercentBox.Text);
+                n = double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text) -
+                    double.Parse(this.discountBox.Text);
             }
             catch
             {
             }
 
-            this.bqjXarJYxQq.Text = (n * d / 100).ToString();
+            this.taxBox.Text = (n * d / 100).ToString();
         }
 
         private void lVShow_ItemSelectionChanged(object sender, EventArgs e)
@@ -408,9 +408,9 @@ namespace EasyAsset.Factor
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (uAyXKIAyHeg != null))
+            if (disposing && (components != null))
             {
-                uAyXKIAyHeg.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

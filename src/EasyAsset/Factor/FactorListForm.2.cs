@@ -18,7 +18,7 @@ namespace EasyAsset.Factor
 
             FactorListView.Items.Clear();
             // This collection is cleared together with the list and gets every item added to it.
-            ActXC9cm3YQ.Clear();
+            listItems.Clear();
 
 
             string LocalSelector = string.Empty;
@@ -254,7 +254,7 @@ namespace EasyAsset.Factor
                 {
                     Item.ImageIndex = 0;
                 }
-                ActXC9cm3YQ.Add(Item);
+                listItems.Add(Item);
                 FactorListView.Items.Add(Item);
 
                 // The total covers every row read. It is computed before ApplyFilter runs, so the
@@ -275,7 +275,7 @@ namespace EasyAsset.Factor
             this.FactorListView.Visible = true;
             // These controls are shown only when SearchCount is positive and fewer than the number
             // of loaded items.
-            if (ValdaLor.Code.Utils.DisplayData.SearchCount > 0 && this.ActXC9cm3YQ.Count > ValdaLor.Code.Utils.DisplayData.SearchCount)
+            if (ValdaLor.Code.Utils.DisplayData.SearchCount > 0 && this.listItems.Count > ValdaLor.Code.Utils.DisplayData.SearchCount)
             {
                 this.copyButton.Visible = this.dateLabel.Visible = true;
             }

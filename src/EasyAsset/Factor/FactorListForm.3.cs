@@ -134,7 +134,7 @@ namespace EasyAsset.Factor
             // When a search limit is set and the list already holds more entries than that limit,
             // the filter is not applied; a limit of zero or less means no limit.
             int maxRecords = Utils.DisplayData.SearchCount;
-            if(maxRecords > Constants.IntZero && ActXC9cm3YQ.Count > maxRecords)
+            if(maxRecords > Constants.IntZero && listItems.Count > maxRecords)
                 return;
             #endregion
             ApplyFilter();

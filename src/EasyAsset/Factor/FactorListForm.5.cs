@@ -29,14 +29,14 @@ namespace EasyAsset.Factor
 			string search = PersianCalendarUtils.PersianDateConverter.NormalizePersianLetters(this.SearchBox.Text);
 			if (string.IsNullOrEmpty(search))
 			{
-				this.FactorListView.Items.AddRange(this.ActXC9cm3YQ.ToArray());
+				this.FactorListView.Items.AddRange(this.listItems.ToArray());
 				// With no search text the whole list shows, so the precomputed total is reused
 				// instead of summing every row.
 				sum = this.TotalAmount;
 			}
 			else
 			{
-				foreach (ListViewItem lvi in this.ActXC9cm3YQ)
+				foreach (ListViewItem lvi in this.listItems)
 				{
 					for (int j = 0; j < lvi.SubItems.Count; j++)
 					{
@@ -145,7 +145,7 @@ namespace EasyAsset.Factor
 		{
 			FactorListForm.ColumnTextFilter filter = new FactorListForm.ColumnTextFilter();
 			filter.Owner = this;
-			if (new ValdaLor.Forms.ShowSettingsForm(base.Text, this.HAXXC2rV6JW).ShowDialog() == DialogResult.OK)
+			if (new ValdaLor.Forms.ShowSettingsForm(base.Text, this.columnTitles).ShowDialog() == DialogResult.OK)
 			{
 				Tools.AutoProgressForm autoProgressForm = new Tools.AutoProgressForm();
 				autoProgressForm.Show();
@@ -162,7 +162,7 @@ namespace EasyAsset.Factor
 						this.FactorListView.Columns.RemoveAt(filter.ColumnIndex);
 					}
 				}
-				this.xfGXEddOAoV();
+				this.LoadList();
 				autoProgressForm.Close();
 			}
 		}

@@ -7,27 +7,6 @@ namespace EasyAsset.Factor
 {
     public partial class FactorListForm
     {
-        /// <summary>
-        /// The loaded rows; the same list as listItems.
-        /// </summary>
-        private List<ListViewItem> ActXC9cm3YQ
-        {
-            get { return listItems; }
-        }
-
-        /// <summary>
-        /// The column titles handed to the column settings form.
-        /// </summary>
-        private object HAXXC2rV6JW
-        {
-            get { return columnTitles; }
-        }
-
-        private void xfGXEddOAoV()
-        {
-            LoadList();
-        }
-
         private void RefreshList()
         {
             LoadList();

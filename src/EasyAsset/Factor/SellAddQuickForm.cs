@@ -19,11 +19,11 @@ namespace EasyAsset.Factor
             #region '最近销售价格'
             // All five buttons start hidden and disabled. Those without a matching price row stay
             // that way, so fewer than five rows leave the rest unused.
-            NHgXbhGYlUd.Enabled = NHgXbhGYlUd.Visible = false;
-            jyqXbgYjGZG.Enabled = jyqXbgYjGZG.Visible = false;
-            NZwXb0Qb5YS.Enabled = NZwXb0Qb5YS.Visible = false;
-            fO8XbxwMrfO.Enabled = fO8XbxwMrfO.Visible = false;
-            PxnXbLGL5gA.Enabled = PxnXbLGL5gA.Visible = false;
+            recentPriceButton1.Enabled = recentPriceButton1.Visible = false;
+            recentPriceButton2.Enabled = recentPriceButton2.Visible = false;
+            recentPriceButton3.Enabled = recentPriceButton3.Visible = false;
+            recentPriceButton4.Enabled = recentPriceButton4.Visible = false;
+            recentPriceButton5.Enabled = recentPriceButton5.Visible = false;
 
             // i numbers the rows read, so row n fills the n-th button. At most five rows come
             // back, so every case is covered.
@@ -35,29 +35,29 @@ namespace EasyAsset.Factor
                 switch (i)
                 {
                     case 1:
-                        NHgXbhGYlUd.Enabled = NHgXbhGYlUd.Visible = true;
-                        NHgXbhGYlUd.Tag = dr["ProductID"].ToString();
-                        NHgXbhGYlUd.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
+                        recentPriceButton1.Enabled = recentPriceButton1.Visible = true;
+                        recentPriceButton1.Tag = dr["ProductID"].ToString();
+                        recentPriceButton1.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
                         break;
                     case 2:
-                        jyqXbgYjGZG.Enabled = jyqXbgYjGZG.Visible = true;
-                        jyqXbgYjGZG.Tag = dr["ProductID"].ToString();
-                        jyqXbgYjGZG.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
+                        recentPriceButton2.Enabled = recentPriceButton2.Visible = true;
+                        recentPriceButton2.Tag = dr["ProductID"].ToString();
+                        recentPriceButton2.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
                         break;
                     case 3:
-                        NZwXb0Qb5YS.Enabled = NZwXb0Qb5YS.Visible = true;
-                        NZwXb0Qb5YS.Tag = dr["ProductID"].ToString();
-                        NZwXb0Qb5YS.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
+                        recentPriceButton3.Enabled = recentPriceButton3.Visible = true;
+                        recentPriceButton3.Tag = dr["ProductID"].ToString();
+                        recentPriceButton3.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
                         break;
                     case 4:
-                        fO8XbxwMrfO.Enabled = fO8XbxwMrfO.Visible = true;
-                        fO8XbxwMrfO.Tag = dr["ProductID"].ToString();
-                        fO8XbxwMrfO.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
+                        recentPriceButton4.Enabled = recentPriceButton4.Visible = true;
+                        recentPriceButton4.Tag = dr["ProductID"].ToString();
+                        recentPriceButton4.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
                         break;
                     case 5:
-                        PxnXbLGL5gA.Enabled = PxnXbLGL5gA.Visible = true;
-                        PxnXbLGL5gA.Tag = dr["ProductID"].ToString();
-                        PxnXbLGL5gA.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
+                        recentPriceButton5.Enabled = recentPriceButton5.Visible = true;
+                        recentPriceButton5.Tag = dr["ProductID"].ToString();
+                        recentPriceButton5.Text = "价格(" + Utils.ToNumberStringList(double.Parse(dr["OriginalPrice"].ToString()), true) + " " + CurrencyLabel.Currency;
                         break;
                 }
                 i++;
@@ -72,7 +72,7 @@ namespace EasyAsset.Factor
             // Each price button carries its product id in Tag, which LoadLastPrices sets from the
             // ProductID column.
             filter.ProductId = int.Parse(((Button)sender).Tag.ToString());
-            SellItem item = dQFXosy82MH.Find(new Predicate<SellItem>(filter.MatchesItem));
+            SellItem item = sellItems.Find(new Predicate<SellItem>(filter.MatchesItem));
             bool addNew, sameProduct;
 
             // The stock check runs only when this display setting equals 2. Any exception inside
@@ -115,11 +115,11 @@ namespace EasyAsset.Factor
             double net = item.UnitPrice - item.Discount;
 
             addNew = true;
-            if (yvaXb5QS0tB.Checked)
+            if (mergeRowsCheckBox.Checked)
             {
-                for (int i = 0; i < yYjXbKeMtVO.Items.Count; i++)
+                for (int i = 0; i < itemsListView.Items.Count; i++)
                 {
-                    ListViewItem row = yYjXbKeMtVO.Items[i];
+                    ListViewItem row = itemsListView.Items[i];
                     // A row is merged only when both the product and the unit price match, so the
                     // same product at a new price gets its own row. Column 4 must hold a number
                     // that double.Parse can read back.
@@ -144,7 +144,7 @@ namespace EasyAsset.Factor
             if (addNew)
             {
                 // Index 0 is left empty here because the numbering loop below fills it.
-                string[] values = new string[yYjXbKeMtVO.Columns.Count];
+                string[] values = new string[itemsListView.Columns.Count];
                 values[1] = item.Code2;
                 values[2] = item.Name2;
                 values[3] = item.Quantity.ToString();
@@ -158,21 +158,21 @@ namespace EasyAsset.Factor
                 // The product id is kept in Tag so the merge loop can find this row later. It is
                 // stored as an int and read back with int.Parse.
                 newRow.Tag = filter.ProductId;
-                yYjXbKeMtVO.Items.Add(newRow);
+                itemsListView.Items.Add(newRow);
             }
 
             // The invoice total and total quantity grow on every add, including merged rows.
             // ResetForm sets the total back to zero.
-            CJiXofdKu4b += item.Quantity * (net + net * item.TaxRate / 100d);
-            baeXowCtLQx += item.Quantity;
+            invoiceTotal += item.Quantity * (net + net * item.TaxRate / 100d);
+            totalQuantity += item.Quantity;
 
             sameProduct = true;
             // The quantity label shows a sum only while every row has the same column-2 text. With
             // mixed products a fixed text is shown, because summing units of different products
             // means nothing.
-            for (int i = 1; i < yYjXbKeMtVO.Items.Count; i++)
+            for (int i = 1; i < itemsListView.Items.Count; i++)
             {
-                if (yYjXbKeMtVO.Items[i].SubItems[2].Text != yYjXbKeMtVO.Items[0].SubItems[2].Text)
+                if (itemsListView.Items[i].SubItems[2].Text != itemsListView.Items[0].SubItems[2].Text)
                 {
                     sameProduct = false;
                     break;
@@ -181,73 +181,73 @@ namespace EasyAsset.Factor
 
             if (sameProduct)
             {
-                iA7XEmpYjNl.Text = baeXowCtLQx.ToString();
+                totalQuantityLabel.Text = totalQuantity.ToString();
             }
             else
             {
-                iA7XEmpYjNl.Text = StringTable.DecodeString(560940);
+                totalQuantityLabel.Text = StringTable.DecodeString(560940);
             }
 
-            KbYXo6UH4sd = CJiXofdKu4b;
-            m1XXbnG7Scf.Text = Utils.ToNumberStringList(KbYXo6UH4sd, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
-            this.Text = StringTable.DecodeString(560752) + Utils.ToNumberStringList(KbYXo6UH4sd, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
-            yYjXbKeMtVO.Items[yYjXbKeMtVO.Items.Count - 1].EnsureVisible();
+            displayedTotal = invoiceTotal;
+            totalAmountLabel.Text = Utils.ToNumberStringList(displayedTotal, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
+            this.Text = StringTable.DecodeString(560752) + Utils.ToNumberStringList(displayedTotal, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
+            itemsListView.Items[itemsListView.Items.Count - 1].EnsureVisible();
 
             // The row numbers in column 0 are rebuilt after every add so they stay 1..n in display
             // order.
-            for (int i = 0; i < yYjXbKeMtVO.Items.Count; i++)
+            for (int i = 0; i < itemsListView.Items.Count; i++)
             {
-                yYjXbKeMtVO.Items[i].SubItems[0].Text = (i + 1).ToString();
+                itemsListView.Items[i].SubItems[0].Text = (i + 1).ToString();
             }
 
             if (Utils.DisplayData.AutoSizeList != 2)
             {
-                ControlTools.ListAutoSizeColumns(yYjXbKeMtVO);
+                ControlTools.ListAutoSizeColumns(itemsListView);
             }
         }
 
         private void ResetForm()
         {
-            mwCXbbE7S0o.Text = StringTable.DecodeString(4660);
-            x3LXbGtEYA2.Text = OHXXblSl58m.Text = XLGXbjBvk30.Text = ImqXbDFL71H.Text = "";
-            rswXbOq2H9n.Text = StringTable.DecodeString(2012);
-            De4Xbig3oHx.Text = VvFXb9F8LGF.Text = yoSXbEZyVcL.Text = y3MXEkSNXMQ.Text = iA7XEmpYjNl.Text = StringTable.DecodeString(2012);
-            yYjXbKeMtVO.Items.Clear();
-            m1XXbnG7Scf.Text = Utils.ToNumberStringList(0d, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
+            factorNumberLabel.Text = StringTable.DecodeString(4660);
+            barcodeBox.Text = productCodeBox.Text = productNameBox.Text = quantityBox.Text = "";
+            balanceLabel.Text = StringTable.DecodeString(2012);
+            De4Xbig3oHx.Text = VvFXb9F8LGF.Text = yoSXbEZyVcL.Text = y3MXEkSNXMQ.Text = totalQuantityLabel.Text = StringTable.DecodeString(2012);
+            itemsListView.Items.Clear();
+            totalAmountLabel.Text = Utils.ToNumberStringList(0d, true) + StringTable.DecodeString(10314) + CurrencyLabel.Currency;
             this.Text = StringTable.DecodeString(560972);
-            v3IXbHXNiEB.Text = "";
-            KbYXo6UH4sd = CJiXofdKu4b = baeXowCtLQx = 0d;
-            cjAXb8XqCGE.SelectedIndex = 0;
+            descriptionBox.Text = "";
+            displayedTotal = invoiceTotal = totalQuantity = 0d;
+            customerCombo.SelectedIndex = 0;
 
             // Focus goes to the input that matches the selected search mode radio button.
-            if (afVXbyMYTBM.Checked)
+            if (searchByCodeRadio.Checked)
             {
-                OHXXblSl58m.Focus();
+                productCodeBox.Focus();
             }
-            else if (ktrXbc2bnkl.Checked)
+            else if (searchByNameRadio.Checked)
             {
-                XLGXbjBvk30.Focus();
+                productNameBox.Focus();
             }
-            else if (oJBXbVRbS6O.Checked)
+            else if (searchByBarcodeRadio.Checked)
             {
-                x3LXbGtEYA2.Focus();
+                barcodeBox.Focus();
             }
 
             // Actions that need invoice rows are disabled until items are added again.
-            o5fXo06AlnG.Enabled = kLtXoxn19S2.Enabled = false;
-            tumXb3vBJpm.Enabled = QbZXozvuhGQ.Enabled = FMxXbXCyFxB.Enabled = KRHXbMybqC7.Enabled = false;
+            saveButton.Enabled = saveAndPrintButton.Enabled = false;
+            deleteRowButton.Enabled = editRowButton.Enabled = previewButton.Enabled = clearButton.Enabled = false;
 
             // The connection is opened once for both the factor-number lookup and LoadLastPrices,
             // and is closed only after both have run.
             Utils.OpenConnection();
             // This fetches a new sales invoice number for the fresh form.
-            WNEXoREcUBR = DatabaseHelper.GetNextFactorNumber(StringTable.DecodeString(561016), StringTable.DecodeString(560736), StringTable.DecodeString(204042), StringTable.DecodeString(204132), Constants.FactorPatterns.Sell);
+            newFactorNumber = DatabaseHelper.GetNextFactorNumber(StringTable.DecodeString(561016), StringTable.DecodeString(560736), StringTable.DecodeString(204042), StringTable.DecodeString(204132), Constants.FactorPatterns.Sell);
             LoadLastPrices();
             DatabaseHelper.Connection.Close();
 
             if (Utils.DisplayData.AutoSizeList != 2)
             {
-                ControlTools.ListAutoSizeColumns(yYjXbKeMtVO);
+                ControlTools.ListAutoSizeColumns(itemsListView);
             }
         }
 
@@ -266,14 +266,14 @@ namespace EasyAsset.Factor
                 e.PerformDefault = false;
                 // Empty text and text that is not one of the list entries get different messages,
                 // and the empty case is checked first.
-                if (cjAXb8XqCGE.Text == "")
+                if (customerCombo.Text == "")
                 {
                     e.ErrorString = StringTable.DecodeString(272430);
                     e.ValidateOK = false;
                     return;
                 }
 
-                if (cjAXb8XqCGE.SelectedIndex == -1)
+                if (customerCombo.SelectedIndex == -1)
                 {
                     e.ErrorString = StringTable.DecodeString(272344);
                     e.ValidateOK = false;

@@ -7,7 +7,7 @@ namespace EasyAsset.Framework
     public partial class PersonAddForm
     {
         // The post box stays off the form: its column is hidden text (PersonAddForm.cs:124, RowMatcher.MatchesId).
-        private TextBox jonXjHwcEic;
+        private TextBox postBox;
         private TextBox nameBox;
         private TextBox mobileBox;
         private ComboBox groupBox;

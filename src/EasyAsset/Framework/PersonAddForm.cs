@@ -88,7 +88,7 @@ namespace EasyAsset.Framework
         /// </summary>
         private bool predicate(ComboItem c)
         {
-            return c.Name == jonXjHwcEic.Text;
+            return c.Name == postBox.Text;
         }
 
         private struct ComboItem

@@ -39,7 +39,7 @@ namespace EasyAsset.Products
         public GroupListForm()
             : base("گروه‌های کالا", "ModelClasses", "ID", "نام گروه", "نام گروه")
         {
-            Name = "KUoChkyPKU";
+            Name = "GroupListForm";
             AddEditButtons();
         }
 

@@ -67,7 +67,7 @@ namespace EasyAsset.Report
 
             DateTime? start = StartDatePicker.Value;
             DateTime? end = EndDatePicker.Value;
-            ljIstujE0P = new List<string>();
+            cols = new List<string>();
             ReportRows = new List<string[]>();
             string sqlSort = "";
             string sortColumnName = "";
@@ -221,7 +221,7 @@ namespace EasyAsset.Report
 
             foreach (object item in ColumnCheckList.CheckedItems)
             {
-                ljIstujE0P.Add(item.ToString());
+                cols.Add(item.ToString());
             }
 
             Utils.OpenConnection();
@@ -313,9 +313,9 @@ namespace EasyAsset.Report
                 row[j++] = Utils.ToNumberString(list[i].MaximumValue, true);
                 row[j++] = Utils.ToNumberString(list[i].Weight, true);
                 int k = 0;
-                string[] rowFactor = new string[ljIstujE0P.Count];
+                string[] rowFactor = new string[cols.Count];
                 // Keeps only the checked columns, in checklist order, so each rowFactor lines up
-                // with the headers collected in ljIstujE0P.
+                // with the headers collected in cols.
                 for (int n = 0; n < ColumnCheckList.Items.Count; n++)
                 {
                     if (ColumnCheckList.GetItemChecked(n))
@@ -403,7 +403,7 @@ namespace EasyAsset.Report
                     rowTotal = null;
                 }
                 reportBrowser.Refresh();
-                reportBrowser.DocumentText = ReceiptPrinter.BuildItemTableWithFooter(reportTitle, ljIstujE0P, ReportRows, rowTotal, isAdd, null);
+                reportBrowser.DocumentText = ReceiptPrinter.BuildItemTableWithFooter(reportTitle, cols, ReportRows, rowTotal, isAdd, null);
             }
             else
             {
@@ -431,7 +431,7 @@ namespace EasyAsset.Report
                     rowTotal = null;
                 }
                 reportBrowser.Refresh();
-                reportBrowser.DocumentText = ReceiptPrinter.BuildItemTableWithFooter(reportTitle, ljIstujE0P, ReportRows, rowTotal, isAdd, null);
+                reportBrowser.DocumentText = ReceiptPrinter.BuildItemTableWithFooter(reportTitle, cols, ReportRows, rowTotal, isAdd, null);
             }
 
         }

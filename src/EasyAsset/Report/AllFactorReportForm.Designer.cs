@@ -62,15 +62,6 @@ namespace EasyAsset.Report
         /// <summary>
         /// The same list as cols.
         /// </summary>
-        private List<string> ljIstujE0P
-        {
-            get { return cols; }
-            set { cols = value; }
-        }
-
-        /// <summary>
-        /// The same list as cols.
-        /// </summary>
         private List<string> Header
         {
             get { return cols; }

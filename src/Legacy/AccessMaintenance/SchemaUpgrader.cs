@@ -494,19 +494,19 @@ namespace Legacy.AccessMaintenance
 
 
         /// <summary>
-        /// Thin wrapper over PermissionChecks.t67Jg4bQSw for the given id.
+        /// Thin wrapper over PermissionChecks.CanView for the given id.
         /// </summary>
         public static bool CanView(int DefPayfileID)
         {
-            return lQIYTCJeCS9LErDEs6j.PermissionChecks.t67Jg4bQSw(DefPayfileID);
+            return lQIYTCJeCS9LErDEs6j.PermissionChecks.CanView(DefPayfileID);
         }
 
         /// <summary>
-        /// Thin wrapper over PermissionChecks.GgeJhl0kj2 for the given id.
+        /// Thin wrapper over PermissionChecks.CanEdit for the given id.
         /// </summary>
         public static bool CanEdit(int DefPayfileID)
         {
-            return lQIYTCJeCS9LErDEs6j.PermissionChecks.GgeJhl0kj2(DefPayfileID);
+            return lQIYTCJeCS9LErDEs6j.PermissionChecks.CanEdit(DefPayfileID);
         }
 
         /// <summary>
