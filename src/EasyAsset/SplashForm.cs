@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using ValdaLor.Forms;
-using kMCiFTblhR7fYEgIE3i;
+using ThreadSafeUi;
 
 namespace EasyAsset
 {

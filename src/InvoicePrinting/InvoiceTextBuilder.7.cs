@@ -1,5 +1,5 @@
 using System;
-using grott8CMIfayie0ij7M;
+using InvoiceFigures;
 using PersianCalendarUtils;
 using ReceiptPrinting;
 using InvoicePrinting;

@@ -7,7 +7,7 @@ using EasyAsset;
 using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.Controls;
-using kMCiFTblhR7fYEgIE3i;
+using ThreadSafeUi;
 using Legacy.AccessMaintenance;
 using Microsoft.Win32;
 using Persistence;

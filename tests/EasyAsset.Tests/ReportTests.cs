@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EasyAsset.Report;
-using grott8CMIfayie0ij7M;
+using InvoiceFigures;
 using Persistence;
 using ValdaLor.Classes;
 using ValdaLor.Code;

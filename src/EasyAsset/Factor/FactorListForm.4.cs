@@ -11,7 +11,7 @@ using ValdaLor.Forms;
 using PersianCalendarUtils;
 using Persistence;
 using Strings;
-using grott8CMIfayie0ij7M;
+using InvoiceFigures;
 
 // ReSharper disable All
 

@@ -274,7 +274,7 @@ namespace EasyAsset.Factor
                 temp.Date = dtData["ItemName"].ToString();
                 temp.Description = dtData["ItemModel"].ToString().Trim();
                 temp.Unit = dtData["ItemMark"].ToString().Trim();
-                temp.ProductTitle = grott8CMIfayie0ij7M.ItemNameBuilder.BuildItemName(temp.Party, temp.Date, temp.Reference, temp.Description, temp.Unit);
+                temp.ProductTitle = InvoiceFigures.ItemNameBuilder.BuildItemName(temp.Party, temp.Date, temp.Reference, temp.Description, temp.Unit);
 
                 temp.Category = dtData["Comment"].ToString();
                 temp.Quantity = double.Parse(dtData["ItemQuantity"].ToString());
@@ -928,7 +928,7 @@ namespace EasyAsset.Factor
                 SellerID = dataReader["SellerID"].ToString();
                 dataReader.Close();
 
-                Forosh = grott8CMIfayie0ij7M.ItemNameBuilder.GetCustomerBalance(int.Parse(SellerID));
+                Forosh = InvoiceFigures.ItemNameBuilder.GetCustomerBalance(int.Parse(SellerID));
             }
             return Forosh;
         }

@@ -8,7 +8,7 @@ using ValdaLor.Code;
 using ValdaLor.Forms;
 using Persistence;
 using Strings;
-using grott8CMIfayie0ij7M;
+using InvoiceFigures;
 
 namespace EasyAsset.Factor
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using grott8CMIfayie0ij7M;
+using InvoiceFigures;
 using Persistence;
 using ValdaLor.Classes;
 using ValdaLor.Code;

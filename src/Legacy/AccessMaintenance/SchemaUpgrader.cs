@@ -6,7 +6,7 @@ using System.Data.OleDb;
 using ValdaLor.Code;
 using ValdaLor.Classes;
 using SubjectData;
-using lQIYTCJeCS9LErDEs6j;
+using AccessRights;
 
 namespace Legacy.AccessMaintenance
 {
@@ -498,7 +498,7 @@ namespace Legacy.AccessMaintenance
         /// </summary>
         public static bool CanView(int DefPayfileID)
         {
-            return lQIYTCJeCS9LErDEs6j.PermissionChecks.CanView(DefPayfileID);
+            return AccessRights.PermissionChecks.CanView(DefPayfileID);
         }
 
         /// <summary>
@@ -506,7 +506,7 @@ namespace Legacy.AccessMaintenance
         /// </summary>
         public static bool CanEdit(int DefPayfileID)
         {
-            return lQIYTCJeCS9LErDEs6j.PermissionChecks.CanEdit(DefPayfileID);
+            return AccessRights.PermissionChecks.CanEdit(DefPayfileID);
         }
 
         /// <summary>

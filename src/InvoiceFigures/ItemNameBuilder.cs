@@ -3,7 +3,7 @@ using System.Data.OleDb;
 using Persistence;
 using ValdaLor.Code;
 
-namespace grott8CMIfayie0ij7M
+namespace InvoiceFigures
 {
     /// <summary>
     /// Item names for invoices, and the balance and stock figures that invoices and SMS texts show.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace kMCiFTblhR7fYEgIE3i
+namespace ThreadSafeUi
 {
     /// <summary>
     /// Form and control calls that may come from another thread than the control's own.

@@ -1,6 +1,6 @@
 using ValdaLor.Classes;
 
-namespace lQIYTCJeCS9LErDEs6j
+namespace AccessRights
 {
     /// <summary>
     /// Bit tests on an access value (see AccessRules).
