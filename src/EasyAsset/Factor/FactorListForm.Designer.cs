@@ -1,97 +1,494 @@
-using System.Windows.Forms;
+using EasyAsset.Properties;
 using ValdaLor.Forms;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace EasyAsset.Factor
 {
-    public partial class FactorListForm
+    public partial class FactorListForm : LocalForm
     {
+        #region Methods
+
         /// <summary>
-        /// Clean up any resources being used.
+        /// The list view is added first so the strips dock before it fills the remaining space.
         /// </summary>
-        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        protected override void Dispose(bool disposing)
+        private void InitializeComponent()
         {
-            if (disposing && (components != null))
+            components = new Container();
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(FactorListForm));
+            FactorListView = new ListView();
+            codeColumn = new ColumnHeader();
+            typeColumn = new ColumnHeader();
+            numberColumn = new ColumnHeader();
+            customerColumn = new ColumnHeader();
+            titleColumn = new ColumnHeader();
+            quantityColumn = new ColumnHeader();
+            priceColumn = new ColumnHeader();
+            discountColumn = new ColumnHeader();
+            balanceColumn = new ColumnHeader();
+            amountColumn = new ColumnHeader();
+            dateColumn = new ColumnHeader();
+            totalColumn = new ColumnHeader();
+            noteColumn = new ColumnHeader();
+            statusColumn = new ColumnHeader();
+            descriptionColumn = new ColumnHeader();
+            iconList = new ImageList(components);
+            statusBar = new StatusStrip();
+            statusLabel = new ToolStripStatusLabel();
+            CountLabel = new ToolStripStatusLabel();
+            totalLabel = new ToolStripStatusLabel();
+            SummaryLabel = new ToolStripStatusLabel();
+            toolBar = new ToolStrip();
+            searchLabel = new ToolStripLabel();
+            SearchBox = new ToolStripTextBox();
+            copyButton = new ToolStripButton();
+            dateLabel = new ToolStripLabel();
+            sortOrderCombo = new ToolStripComboBox();
+            filterLabel = new ToolStripLabel();
+            fromDatePicker = new ValdaLor.ToolStripEasyDateTime();
+            sortLabel = new ToolStripLabel();
+            endDateTimePicker = new ValdaLor.ToolStripEasyDateTime();
+            periodLabel = new ToolStripLabel();
+            dateRangeComboBox = new ToolStripComboBox();
+            searchButton = new ToolStripButton();
+            ToggleFilterButton = new ToolStripButton();
+            approveButton = new ToolStripButton();
+            closeButton = new ToolStripButton();
+            SettingsButton = new ToolStripButton();
+            FilterStrip = new ToolStrip();
+            newButton = new ToolStripButton();
+            EditButton = new ToolStripButton();
+            DeleteButton = new ToolStripButton();
+            AddButton = new ToolStripButton();
+            ViewButton = new ToolStripButton();
+            exportButton = new ToolStripButton();
+            PrintButton = new ToolStripButton();
+            NextPageButton = new ToolStripButton();
+            LastPageButton = new ToolStripButton();
+            FirstPageButton = new ToolStripButton();
+            ExportButton = new ToolStripButton();
+            printSettingButton = new ToolStripButton();
+            RefreshButton = new ToolStripButton();
+            SelectAllButton = new ToolStripButton();
+            ClearSelectionButton = new ToolStripButton();
+            statusBar.SuspendLayout();
+            toolBar.SuspendLayout();
+            FilterStrip.SuspendLayout();
+            SuspendLayout();
+
+            FactorListView.Columns.AddRange(new ColumnHeader[] { codeColumn, typeColumn, numberColumn, customerColumn, titleColumn, quantityColumn, priceColumn, discountColumn, balanceColumn, amountColumn, dateColumn, totalColumn, noteColumn, statusColumn, descriptionColumn });
+            FactorListView.Dock = DockStyle.Fill;
+            FactorListView.FullRowSelect = true;
+            FactorListView.GridLines = true;
+            FactorListView.HideSelection = false;
+            FactorListView.Location = new Point(0, 94);
+            FactorListView.Name = Strings.StringTable.DecodeString(-614054626 ^ -614015644);
+            FactorListView.RightToLeftLayout = true;
+            FactorListView.Size = new Size(1247, 267);
+            FactorListView.SmallImageList = iconList;
+            FactorListView.TabIndex = 7;
+            FactorListView.UseCompatibleStateImageBehavior = false;
+            FactorListView.View = View.Details;
+            FactorListView.ColumnClick += HandleColumnClick;
+            FactorListView.SelectedIndexChanged += UpdateToolbarState;
+            FactorListView.DoubleClick += OnEditClick;
+
+            codeColumn.Text = "";
+            codeColumn.Width = 24;
+            typeColumn.Text = Strings.StringTable.DecodeString(-777286612 ^ -777378324);
+            numberColumn.Text = Strings.StringTable.DecodeString(579874084 ^ 580030556);
+            numberColumn.Width = 90;
+            customerColumn.Text = Strings.StringTable.DecodeString(-261490813 ^ -262060245);
+            customerColumn.Width = 100;
+            titleColumn.Text = Strings.StringTable.DecodeString(173215339 ^ 173214427);
+            titleColumn.Width = 90;
+            quantityColumn.Text = Strings.StringTable.DecodeString(1434207715 ^ 1434057763);
+            quantityColumn.Width = 100;
+            priceColumn.Text = Strings.StringTable.DecodeString(-1158572094 ^ -1158469186);
+            priceColumn.Width = 100;
+            discountColumn.Text = Strings.StringTable.DecodeString(unchecked(-938734202 + 1162224) ^ -937462160);
+            discountColumn.Width = 100;
+            balanceColumn.Text = Strings.StringTable.DecodeString(581421361 ^ 1910435273 ^ 1400675630);
+            balanceColumn.Width = 100;
+            amountColumn.Text = Strings.StringTable.DecodeString(84961653 ^ 84955565);
+            amountColumn.Width = 100;
+            dateColumn.Text = Strings.StringTable.DecodeString(~-1282548979 ^ 1282827254);
+            dateColumn.Width = 100;
+            totalColumn.Text = Strings.StringTable.DecodeString(473641298 << 5 ^ -2023516224);
+            totalColumn.Width = 110;
+            noteColumn.Text = Strings.StringTable.DecodeString(1157187321 ^ 1157168651);
+            noteColumn.Width = 100;
+            statusColumn.Text = Strings.StringTable.DecodeString(1290300243 ^ -443054186 ^ -1451601555);
+            statusColumn.Width = 100;
+            descriptionColumn.Text = Strings.StringTable.DecodeString(-272044897 ^ -2061177773 ^ 1793377398);
+
+            iconList.ColorDepth = ColorDepth.Depth32Bit;
+            iconList.ImageSize = new Size(16, 16);
+            iconList.TransparentColor = Color.Transparent;
+
+            statusBar.Font = new Font(Strings.StringTable.DecodeString(1874250152 >> 4 ^ 117141490), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            statusBar.Items.AddRange(new ToolStripItem[] { statusLabel, CountLabel, totalLabel, SummaryLabel });
+            statusBar.Location = new Point(0, 361);
+            statusBar.Name = Strings.StringTable.DecodeString(unchecked(-839252993 + 350686745) ^ -488554356);
+            statusBar.Size = new Size(1247, 22);
+            statusBar.TabIndex = 5;
+            statusBar.Text = Strings.StringTable.DecodeString(-441597961 ^ -441586333);
+
+            statusLabel.Name = Strings.StringTable.DecodeString(791183004 ^ 791213928);
+            statusLabel.Size = new Size(77, 17);
+            statusLabel.Text = Strings.StringTable.DecodeString(-1286694778 ^ -1286949044);
+
+            CountLabel.Name = Strings.StringTable.DecodeString(84961653 ^ 84992773);
+            CountLabel.Size = new Size(0, 17);
+
+            totalLabel.Name = Strings.StringTable.DecodeString(-1294557033 ^ -1294818483);
+            totalLabel.Size = new Size(12, 17);
+            totalLabel.Text = Strings.StringTable.DecodeString(1914569522 ^ 1914653556);
+
+            SummaryLabel.Name = Strings.StringTable.DecodeString(-398828429 ^ -399329957);
+            SummaryLabel.Size = new Size(52, 17);
+            SummaryLabel.Text = Strings.StringTable.DecodeString(unchecked(110300923 - -662660890) ^ 773496621);
+
+            toolBar.Font = new Font(Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168176661), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            toolBar.Items.AddRange(new ToolStripItem[] { searchLabel, SearchBox, copyButton, dateLabel, sortOrderCombo, filterLabel, fromDatePicker, sortLabel, endDateTimePicker, periodLabel, dateRangeComboBox, searchButton, ToggleFilterButton, approveButton, closeButton, SettingsButton });
+            toolBar.Location = new Point(0, 69);
+            toolBar.Name = Strings.StringTable.DecodeString(-583195304 ^ -583462568);
+            toolBar.Size = new Size(1247, 25);
+            toolBar.TabIndex = 8;
+            toolBar.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595636);
+
+            searchLabel.Font = new Font(Strings.StringTable.DecodeString(-1171746805 ^ -1171745949), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            searchLabel.Name = Strings.StringTable.DecodeString(-1294557033 ^ -1294822257);
+            searchLabel.Size = new Size(49, 22);
+            searchLabel.Text = Strings.StringTable.DecodeString(-526662689 ^ -526744493);
+
+            SearchBox.BorderStyle = BorderStyle.FixedSingle;
+            SearchBox.Font = new Font(Strings.StringTable.DecodeString(-526662689 ^ -526663497), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            SearchBox.Name = Strings.StringTable.DecodeString(~397402373 ^ -397137230);
+            SearchBox.Size = new Size(100, 25);
+            SearchBox.TextChanged += OnDataRefresh;
+
+            copyButton.Image = Resources.Search_16;
+            copyButton.ImageTransparentColor = Color.Magenta;
+            copyButton.Name = Strings.StringTable.DecodeString(312966088 ^ 312692630);
+            copyButton.Size = new Size(65, 22);
+            copyButton.Text = Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877676228);
+            copyButton.Visible = false;
+            copyButton.Click += RefreshFactorList;
+
+            dateLabel.Name = Strings.StringTable.DecodeString(-526662689 ^ -526387285);
+            dateLabel.Size = new Size(20, 22);
+            dateLabel.Text = Strings.StringTable.DecodeString(~422466134 ^ -422209245);
+            dateLabel.Visible = false;
+
+            sortOrderCombo.AutoSize = false;
+            sortOrderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+            sortOrderCombo.FlatStyle = FlatStyle.Standard;
+            sortOrderCombo.Font = new Font(Strings.StringTable.DecodeString(-332239393 << 6 ^ 211514536), 9F);
+            sortOrderCombo.Items.AddRange(new object[]
             {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+                Strings.StringTable.DecodeString(491680501 >> 1 ^ 245448028),
+                Strings.StringTable.DecodeString(-192258647 ^ -192760605),
+                Strings.StringTable.DecodeString(-1690723218 ^ -1691257586)
+            });
+            sortOrderCombo.Name = Strings.StringTable.DecodeString(-261490813 ^ -262070533);
+            sortOrderCombo.Size = new Size(80, 22);
+
+            filterLabel.Name = Strings.StringTable.DecodeString(unchecked(-839252993 + 350686745) ^ -488298868);
+            filterLabel.Size = new Size(44, 22);
+            filterLabel.Text = Strings.StringTable.DecodeString(unchecked(1492175623 + -1634997742) ^ -143097425);
+
+            fromDatePicker.BackColor = SystemColors.Window;
+            fromDatePicker.CalendarRightToLeft = RightToLeft.Yes;
+            fromDatePicker.CalendarTitleBackColor = SystemColors.GradientInactiveCaption;
+            fromDatePicker.Font = new Font(Strings.StringTable.DecodeString(-626830689 ^ -626830857), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            fromDatePicker.ForeColor = SystemColors.WindowText;
+            fromDatePicker.Name = Strings.StringTable.DecodeString(unchecked(-(-1972509237)) ^ 1972776661);
+            fromDatePicker.RightToLeft = RightToLeft.No;
+            fromDatePicker.Size = new Size(100, 22);
+            fromDatePicker.UsePersianFormat = true;
+
+            sortLabel.Name = Strings.StringTable.DecodeString(-1171746805 ^ -1171479309);
+            sortLabel.Size = new Size(44, 22);
+            sortLabel.Text = Strings.StringTable.DecodeString(-1351549043 ^ -1351300457);
+
+            endDateTimePicker.BackColor = SystemColors.Window;
+            endDateTimePicker.CalendarRightToLeft = RightToLeft.Yes;
+            endDateTimePicker.CalendarTitleBackColor = SystemColors.GradientInactiveCaption;
+            endDateTimePicker.Font = new Font(Strings.StringTable.DecodeString(1604813102 ^ 1604813382), 8.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            endDateTimePicker.ForeColor = SystemColors.WindowText;
+            endDateTimePicker.Name = Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877676474);
+            endDateTimePicker.RightToLeft = RightToLeft.No;
+            endDateTimePicker.Size = new Size(100, 22);
+            endDateTimePicker.UsePersianFormat = true;
+
+            periodLabel.Name = Strings.StringTable.DecodeString(-341752350 ^ -341479238);
+            periodLabel.Size = new Size(61, 22);
+            periodLabel.Text = Strings.StringTable.DecodeString(-399512616 ^ -399778142);
+
+            dateRangeComboBox.AutoSize = false;
+            dateRangeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            dateRangeComboBox.FlatStyle = FlatStyle.Standard;
+            dateRangeComboBox.Font = new Font(Strings.StringTable.DecodeString(-1134397713 ^ -1134398073), 9F);
+            dateRangeComboBox.Items.AddRange(new object[]
+            {
+                Strings.StringTable.DecodeString(-1016612450 ^ -1016886222),
+                Strings.StringTable.DecodeString(1229722085 ^ 1229464665),
+                Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168425133),
+                Strings.StringTable.DecodeString(491680501 >> 1 ^ 245566620),
+                Strings.StringTable.DecodeString(1933115974 << 2 ^ -857719582),
+                Strings.StringTable.DecodeString(unchecked(146843819 + -728684587) ^ -581573556),
+                Strings.StringTable.DecodeString(819603054 << 1 ^ 1638955500),
+                Strings.StringTable.DecodeString(335220256 >> 3 ^ 41637834)
+            });
+            dateRangeComboBox.Name = Strings.StringTable.DecodeString(-626830689 ^ -626563911);
+            dateRangeComboBox.Size = new Size(80, 22);
+            dateRangeComboBox.SelectedIndexChanged += OnDateRangeChanged;
+
+            searchButton.Image = Resources.Refresh_16;
+            searchButton.ImageTransparentColor = Color.Magenta;
+            searchButton.Name = Strings.StringTable.DecodeString(-1716330617 ^ -1716069679);
+            searchButton.Size = new Size(91, 22);
+            searchButton.Text = Strings.StringTable.DecodeString(878511540 ^ 878261246);
+            searchButton.ToolTipText = Strings.StringTable.DecodeString(1686002491 << 5 ^ -1882238714);
+            searchButton.Click += OnClearSearchClick;
+
+            ToggleFilterButton.Alignment = ToolStripItemAlignment.Right;
+            ToggleFilterButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            ToggleFilterButton.Image = Resources.up_1_16;
+            ToggleFilterButton.ImageScaling = ToolStripItemImageScaling.None;
+            ToggleFilterButton.ImageTransparentColor = Color.Magenta;
+            ToggleFilterButton.Name = Strings.StringTable.DecodeString(-441597961 ^ -441868111);
+            ToggleFilterButton.Size = new Size(23, 22);
+            ToggleFilterButton.Click += ToggleFilterStrip;
+
+            approveButton.Alignment = ToolStripItemAlignment.Right;
+            approveButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            approveButton.Image = Resources.Resize_16;
+            approveButton.ImageScaling = ToolStripItemImageScaling.None;
+            approveButton.ImageTransparentColor = Color.Magenta;
+            approveButton.Name = Strings.StringTable.DecodeString(1889313092 ^ 1889048520);
+            approveButton.Size = new Size(23, 22);
+            approveButton.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595210);
+            approveButton.Click += AutoSizeColumns;
+
+            closeButton.Alignment = ToolStripItemAlignment.Right;
+            closeButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            closeButton.Image = Resources.Settings_16;
+            closeButton.ImageScaling = ToolStripItemImageScaling.None;
+            closeButton.ImageTransparentColor = Color.Magenta;
+            closeButton.Name = Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168437709);
+            closeButton.Size = new Size(23, 22);
+            closeButton.Text = Strings.StringTable.DecodeString(-160561836 ^ -161084702);
+            closeButton.Click += ShowSettingsAndReload;
+
+            SettingsButton.Alignment = ToolStripItemAlignment.Right;
+            SettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            SettingsButton.Enabled = false;
+            SettingsButton.Image = Resources.Star_16;
+            SettingsButton.ImageScaling = ToolStripItemImageScaling.None;
+            SettingsButton.ImageTransparentColor = Color.Magenta;
+            SettingsButton.Name = Strings.StringTable.DecodeString(-160561836 ^ -161026850);
+            SettingsButton.Size = new Size(23, 22);
+            SettingsButton.Text = Strings.StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731764690);
+            SettingsButton.Click += MarkSelectedFactor;
+
+            FilterStrip.Font = new Font(Strings.StringTable.DecodeString(1933115974 << 2 ^ -857470352), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            FilterStrip.ImageScalingSize = new Size(48, 48);
+            FilterStrip.Items.AddRange(new ToolStripItem[] { newButton, EditButton, DeleteButton, AddButton, ViewButton, exportButton, PrintButton, NextPageButton, LastPageButton, FirstPageButton, ExportButton, printSettingButton, RefreshButton, SelectAllButton, ClearSelectionButton });
+            FilterStrip.Location = new Point(0, 0);
+            FilterStrip.Name = Strings.StringTable.DecodeString(30674122 ^ 758958238 ^ 753425558);
+            FilterStrip.Size = new Size(1247, 69);
+            FilterStrip.TabIndex = 6;
+            FilterStrip.Text = Strings.StringTable.DecodeString(unchecked(977485017 - 871004001) ^ 106454458);
+
+            newButton.Image = Resources.FolderAdd_48;
+            newButton.ImageScaling = ToolStripItemImageScaling.None;
+            newButton.ImageTransparentColor = Color.Magenta;
+            newButton.Name = Strings.StringTable.DecodeString(84961653 ^ 85220157);
+            newButton.Size = new Size(52, 66);
+            newButton.Text = Strings.StringTable.DecodeString(unchecked(977485017 - 871004001) ^ 106638304);
+            newButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            newButton.ToolTipText = Strings.StringTable.DecodeString(1229722085 ^ 1229687511);
+            newButton.Click += OnAddClick;
+
+            EditButton.Enabled = false;
+            EditButton.Image = Resources.FolderEdit_48;
+            EditButton.ImageScaling = ToolStripItemImageScaling.None;
+            EditButton.ImageTransparentColor = Color.Magenta;
+            EditButton.Name = Strings.StringTable.DecodeString(~-1282548979 ^ 1282807392);
+            EditButton.Size = new Size(52, 66);
+            EditButton.Text = Strings.StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053615030);
+            EditButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            EditButton.ToolTipText = Strings.StringTable.DecodeString(~943498640 ^ -943406785);
+            EditButton.Click += OnEditClick;
+
+            DeleteButton.Enabled = false;
+            DeleteButton.Image = Resources.FolderDelete_48;
+            DeleteButton.ImageScaling = ToolStripItemImageScaling.None;
+            DeleteButton.ImageTransparentColor = Color.Magenta;
+            DeleteButton.Name = Strings.StringTable.DecodeString(819603054 << 1 ^ 1638956606);
+            DeleteButton.Size = new Size(52, 66);
+            DeleteButton.Text = Strings.StringTable.DecodeString(unchecked(977485017 - 871004001) ^ 106638284);
+            DeleteButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            DeleteButton.ToolTipText = Strings.StringTable.DecodeString(137152807 ^ 137056853);
+            DeleteButton.Click += OnDeleteClick;
+
+            AddButton.Enabled = false;
+            AddButton.Image = Resources.FolderPrint_48;
+            AddButton.ImageScaling = ToolStripItemImageScaling.None;
+            AddButton.ImageTransparentColor = Color.Magenta;
+            AddButton.Name = Strings.StringTable.DecodeString(-2005005037 << 6 ^ 529218578);
+            AddButton.Size = new Size(52, 66);
+            AddButton.Text = Strings.StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167364731);
+            AddButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            AddButton.ToolTipText = Strings.StringTable.DecodeString(1124414456 ^ 1124135472);
+            AddButton.Click += OnPrintClick;
+
+            ViewButton.Enabled = false;
+            ViewButton.Image = Resources.FolderFishPrint_48;
+            ViewButton.ImageScaling = ToolStripItemImageScaling.None;
+            ViewButton.ImageTransparentColor = Color.Magenta;
+            ViewButton.Name = Strings.StringTable.DecodeString(1914569522 ^ 1914104550);
+            ViewButton.Size = new Size(72, 66);
+            ViewButton.Text = Strings.StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496434160);
+            ViewButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            ViewButton.ToolTipText = Strings.StringTable.DecodeString(1229722085 ^ 1229257669);
+            ViewButton.Click += OnPrintPreviewClick;
+
+            exportButton.Enabled = false;
+            exportButton.Image = Resources.FolderPrintOrange_48;
+            exportButton.ImageScaling = ToolStripItemImageScaling.None;
+            exportButton.ImageTransparentColor = Color.Magenta;
+            exportButton.Name = Strings.StringTable.DecodeString(1897361388 ^ 1897891238);
+            exportButton.Size = new Size(78, 66);
+            exportButton.Text = Strings.StringTable.DecodeString(791183004 ^ 791167574);
+            exportButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            exportButton.ToolTipText = Strings.StringTable.DecodeString(-272044897 ^ -2061177773 ^ 1793387084);
+            exportButton.Click += OnPrintThirdCopyClick;
+
+            PrintButton.Enabled = false;
+            PrintButton.Image = Resources.FolderPrintGreen_48;
+            PrintButton.ImageScaling = ToolStripItemImageScaling.None;
+            PrintButton.ImageTransparentColor = Color.Magenta;
+            PrintButton.Name = Strings.StringTable.DecodeString(-399512616 ^ -400096916);
+            PrintButton.Size = new Size(60, 66);
+            PrintButton.Text = Strings.StringTable.DecodeString(1609719594 ^ 1610266060);
+            PrintButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            PrintButton.ToolTipText = Strings.StringTable.DecodeString(-1881702989 ^ -1881172149);
+            PrintButton.Click += HandleEmptyEvent;
+
+            NextPageButton.Enabled = false;
+            NextPageButton.Image = Resources.FolderCopy_48;
+            NextPageButton.ImageScaling = ToolStripItemImageScaling.None;
+            NextPageButton.ImageTransparentColor = Color.Magenta;
+            NextPageButton.Name = Strings.StringTable.DecodeString(-192258647 ^ -192787003);
+            NextPageButton.Size = new Size(62, 66);
+            NextPageButton.Text = Strings.StringTable.DecodeString(-583195304 ^ -583715378);
+            NextPageButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            NextPageButton.ToolTipText = Strings.StringTable.DecodeString(-1131156318 ^ -1130628088);
+            NextPageButton.Click += OnDuplicateClick;
+
+            LastPageButton.Enabled = false;
+            LastPageButton.Image = Resources.FolderSMS_48;
+            LastPageButton.ImageScaling = ToolStripItemImageScaling.None;
+            LastPageButton.ImageTransparentColor = Color.Magenta;
+            LastPageButton.Name = Strings.StringTable.DecodeString(1528483028 << 6 ^ -960766436);
+            LastPageButton.Size = new Size(75, 66);
+            LastPageButton.Text = Strings.StringTable.DecodeString(1453859353 ^ 1454021009);
+            LastPageButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            LastPageButton.ToolTipText = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1546825776);
+            LastPageButton.Click += SendSmsMessages;
+
+            FirstPageButton.Enabled = false;
+            FirstPageButton.Image = Resources.FolderUp_48;
+            FirstPageButton.ImageScaling = ToolStripItemImageScaling.None;
+            FirstPageButton.ImageTransparentColor = Color.Magenta;
+            FirstPageButton.Name = Strings.StringTable.DecodeString(-515668498 ^ -515150178);
+            FirstPageButton.Size = new Size(103, 66);
+            FirstPageButton.Text = Strings.StringTable.DecodeString(unchecked(13206268 + 1402590479) ^ 1416344481);
+            FirstPageButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            FirstPageButton.ToolTipText = Strings.StringTable.DecodeString(560960591 << 4 ^ 384937766);
+            FirstPageButton.Click += OnReservedAction;
+
+            ExportButton.Enabled = false;
+            ExportButton.Image = Resources.FolderUp_48;
+            ExportButton.ImageScaling = ToolStripItemImageScaling.None;
+            ExportButton.ImageTransparentColor = Color.Magenta;
+            ExportButton.Name = Strings.StringTable.DecodeString(-399512616 ^ -400095284);
+            ExportButton.Size = new Size(83, 66);
+            ExportButton.Text = Strings.StringTable.DecodeString(-777286612 ^ -777822102);
+            ExportButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            ExportButton.ToolTipText = Strings.StringTable.DecodeString(1897361388 ^ 1897890692);
+            ExportButton.Click += DeleteSelectedFactor;
+
+            printSettingButton.Image = Resources.FolderSettings_48;
+            printSettingButton.ImageScaling = ToolStripItemImageScaling.None;
+            printSettingButton.ImageTransparentColor = Color.Magenta;
+            printSettingButton.Name = Strings.StringTable.DecodeString(1914569522 ^ 1914047668);
+            printSettingButton.Size = new Size(77, 66);
+            printSettingButton.Text = Strings.StringTable.DecodeString(-1171746805 ^ -1172276073);
+            printSettingButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            printSettingButton.ToolTipText = Strings.StringTable.DecodeString(1874250152 >> 4 ^ 116621356);
+            printSettingButton.Click += OnPrintSettingClick;
+
+            RefreshButton.Enabled = false;
+            RefreshButton.Image = Resources.FolderPrintGreen_48;
+            RefreshButton.ImageScaling = ToolStripItemImageScaling.None;
+            RefreshButton.ImageTransparentColor = Color.Magenta;
+            RefreshButton.Name = Strings.StringTable.DecodeString(1111396599 ^ 1110866965);
+            RefreshButton.Size = new Size(94, 66);
+            RefreshButton.Text = Strings.StringTable.DecodeString(unchecked(585738238 - -902280689) ^ 1488564467);
+            RefreshButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            RefreshButton.ToolTipText = Strings.StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942274769);
+            RefreshButton.Click += ShowPostPrint;
+
+            SelectAllButton.Enabled = false;
+            SelectAllButton.Image = Resources.FolderUp_48;
+            SelectAllButton.ImageScaling = ToolStripItemImageScaling.None;
+            SelectAllButton.ImageTransparentColor = Color.Magenta;
+            SelectAllButton.Name = Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 878485380);
+            SelectAllButton.Size = new Size(58, 66);
+            SelectAllButton.Text = Strings.StringTable.DecodeString(unchecked(146843819 + -728684587) ^ -581804146);
+            SelectAllButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            SelectAllButton.ToolTipText = Strings.StringTable.DecodeString(~-1828856363 ^ 1829425028);
+            SelectAllButton.Click += OnEmptyClick;
+
+            ClearSelectionButton.Enabled = false;
+            ClearSelectionButton.Image = Resources.FolderReport_48;
+            ClearSelectionButton.ImageScaling = ToolStripItemImageScaling.None;
+            ClearSelectionButton.ImageTransparentColor = Color.Magenta;
+            ClearSelectionButton.Name = Strings.StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053236832);
+            ClearSelectionButton.Size = new Size(66, 66);
+            ClearSelectionButton.Text = Strings.StringTable.DecodeString(-579774131 ^ -579462951);
+            ClearSelectionButton.TextImageRelation = TextImageRelation.ImageAboveText;
+            ClearSelectionButton.ToolTipText = Strings.StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167671373);
+            ClearSelectionButton.Click += OpenProfitReport;
+
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
+            ClientSize = new Size(1247, 383);
+            Controls.Add(FactorListView);
+            Controls.Add(statusBar);
+            Controls.Add(toolBar);
+            Controls.Add(FilterStrip);
+            Icon = (Icon)resources.GetObject(Strings.StringTable.DecodeString(289490046 ^ 289524184));
+            KeyPreview = true;
+            Name = Strings.StringTable.DecodeString(-1351549043 ^ -1351085477);
+            Text = Strings.StringTable.DecodeString(unchecked(317989594 + -1406599977) ^ -1088637337);
+            Load += OnLoadForm;
+            KeyDown += OnFactorListKeyDown;
+            statusBar.ResumeLayout(false);
+            statusBar.PerformLayout();
+            toolBar.ResumeLayout(false);
+            toolBar.PerformLayout();
+            FilterStrip.ResumeLayout(false);
+            FilterStrip.PerformLayout();
+            ResumeLayout(false);
+            PerformLayout();
         }
 
-        private string GetTaxDisplayValue(string str)
-        {
-            string tmp = "";
-            if (str == Strings.StringTable.DecodeString(unchecked(-51370709 + 551176686) ^ 499893977))
-            {
-                tmp = Strings.StringTable.DecodeString(1938386198 ^ 1937877498);
-            }
-            else if (str == Strings.StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499141705))
-            {
-                tmp = Strings.StringTable.DecodeString(~-384261936 ^ 384808939);
-            }
-            else if (str == Strings.StringTable.DecodeString(unchecked(13206268 + 1402590479) ^ 1416358051)
-                || str == Strings.StringTable.DecodeString(~-1282548979 ^ 1282556056))
-            {
-                tmp = Strings.StringTable.DecodeString(unchecked(-938734202 + 1162224) ^ -937658340);
-            }
-            else if (str == Strings.StringTable.DecodeString(~-637625197 ^ 637626332))
-            {
-                tmp = Strings.StringTable.DecodeString(137152807 ^ 136580469);
-            }
-            else if (str == Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168460989))
-            {
-                tmp = Strings.StringTable.DecodeString(1459599135 ^ 1839768729 ^ 995317850);
-            }
-            else if (str == Strings.StringTable.DecodeString(unchecked(699668087 + -581247348) ^ 118246271))
-            {
-                tmp = Strings.StringTable.DecodeString(unchecked(-(-1972509237)) ^ 1972785611);
-            }
-            else if (str == Strings.StringTable.DecodeString(1579497810 ^ 1579648596))
-            {
-                tmp = Strings.StringTable.DecodeString(-1914266493 ^ -1914515291);
-            }
-            else if (str == Strings.StringTable.DecodeString(289490046 ^ 289734056))
-            {
-                tmp = Strings.StringTable.DecodeString(~-1282548979 ^ 1283116050);
-            }
-            else if (str == Strings.StringTable.DecodeString(unchecked(-(1965180882)) ^ -1965195018))
-            {
-                tmp = Strings.StringTable.DecodeString(-1570727199 ^ -1570218357);
-            }
-            else if (str == Strings.StringTable.DecodeString(30674122 ^ 758958238 ^ 753697616))
-            {
-                tmp = Strings.StringTable.DecodeString(1453859353 ^ 1453385363);
-            }
-            else if (str == Strings.StringTable.DecodeString(unchecked(-(-1972509237)) ^ 1972872159))
-            {
-                tmp = Strings.StringTable.DecodeString(~943498640 ^ -942956849);
-            }
-            else if (str == Strings.StringTable.DecodeString(-1134397713 ^ -1134309859))
-            {
-                tmp = Strings.StringTable.DecodeString(unchecked(-545646621 - 1229049632) ^ -1775198155);
-            }
-            else if (str == Strings.StringTable.DecodeString(-171134637 >> 4 ^ -11270115)
-                || str == Strings.StringTable.DecodeString(-332239393 << 6 ^ 211733096))
-            {
-                tmp = "";
-            }
-            else if (str == Strings.StringTable.DecodeString(819603054 << 1 ^ 1639745638))
-            {
-                tmp = Strings.StringTable.DecodeString(352834307 ^ 353319437);
-            }
-            else
-            {
-                if (str == ValdaLor.Code.Utils.DisplayData.TaxText + Strings.StringTable.DecodeString(1106517094 ^ 1107089592))
-                {
-                    tmp = Strings.StringTable.DecodeString(unchecked(-839252993 + 350686745) ^ -488284610);
-                }
-                if (str == ValdaLor.Code.Utils.DisplayData.TaxText)
-                {
-                    tmp = Strings.StringTable.DecodeString(-341752350 ^ -341212824);
-                }
-            }
-            return tmp;
-
-        }
+        #endregion
     }
 }
