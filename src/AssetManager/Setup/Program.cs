@@ -211,31 +211,31 @@ namespace AssetManager.Setup
         /// </summary>
         public static string[] ErrorMessages = unchecked(new string[] { "", "", "", "", Strings.StringTable.DecodeString(-1171746805 ^ -1171772959), Strings.StringTable.DecodeString(352834307 ^ 352677445), Strings.StringTable.DecodeString(-539979906 >> 1 ^ -269813025), "", "", Strings.StringTable.DecodeString(1157187321 ^ 1157201577), "", Strings.StringTable.DecodeString(-1134397713 ^ -1134507113), Strings.StringTable.DecodeString(95996887 ^ -978285244 ^ -1073022201), Strings.StringTable.DecodeString(699668087 + -581247348 ^ 118245555), Strings.StringTable.DecodeString(-(1149491805) ^ -1149331353), Strings.StringTable.DecodeString(-(1149491805) ^ -1149493785), Strings.StringTable.DecodeString(819603054 << 1 ^ 1639379204), Strings.StringTable.DecodeString(-332239393 << 6 ^ 211405358), Strings.StringTable.DecodeString(965402119 ^ 965238785), Strings.StringTable.DecodeString(-2014044926 - -1100866322 ^ -913261044), "", "", Strings.StringTable.DecodeString(1686002491 << 5 ^ -1882529902), "", "", "", "", "", Strings.StringTable.DecodeString(-160822471 ^ -160909957), Strings.StringTable.DecodeString(-(-1547328372) ^ 1547232554), Strings.StringTable.DecodeString(-(-1942761455) ^ 1942917523), Strings.StringTable.DecodeString(585738238 - -902280689 ^ 1488020535), Strings.StringTable.DecodeString(-(-1972509237) ^ 1972413601), Strings.StringTable.DecodeString(1897361388 ^ 1897255206), "", "", "", "", "", "", "", "", "", "", "", "", Strings.StringTable.DecodeString(-526662689 ^ -526811943), "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", Strings.StringTable.DecodeString(1604813102 ^ 1604664846), "", Strings.StringTable.DecodeString(1229722085 ^ 1229893309), Strings.StringTable.DecodeString(682772262 - -1880977524 ^ -1731227896), Strings.StringTable.DecodeString(-583195304 ^ -583197198), "", "", "", "", "", "", "", Strings.StringTable.DecodeString(1914569522 ^ 1914485948), "", "", Strings.StringTable.DecodeString(-261490813 ^ -261404635), "", Strings.StringTable.DecodeString(-1158572094 ^ -1158469606), "", Strings.StringTable.DecodeString(173215339 ^ 173133413), "", "", "", "", "" });
         /// <summary>
-        /// The first argument of each section is a fixed number, not a running counter. The
-        /// sequence skips from 40 to 47, so these numbers do not follow array order and must not be
-        /// regenerated from it.
+        /// The first argument of each section is its SMS.SMSSections value, not a running counter:
+        /// the sequence skips from 40 to 47, so these numbers do not follow array order and must not
+        /// be regenerated from it.
         /// </summary>
-        public static SMSSection[] SmsSections = unchecked(new SMSSection[]
+        public static SMSSection[] SmsSections = new SMSSection[]
         {
-            new SMSSection(37, Strings.StringTable.DecodeString(593800358 ^ 593829834), Strings.StringTable.DecodeString(110300923 - -662660890 ^ 772847147))
-            , new SMSSection(38, Strings.StringTable.DecodeString(~-637625197 ^ 637622240), Strings.StringTable.DecodeString(1914569522 ^ 1914487564))
-            , new SMSSection(39, Strings.StringTable.DecodeString(13206268 + 1402590479 ^ 1415769069), Strings.StringTable.DecodeString(-1094386370 ^ -1094304512))
-            , new SMSSection(40, Strings.StringTable.DecodeString(-489308932 ^ -489172258), Strings.StringTable.DecodeString(-399512616 ^ -399692826))
-            , new SMSSection(47, Strings.StringTable.DecodeString(1874250152 >> 4 ^ 117104416), Strings.StringTable.DecodeString(-551701637 ^ -789569175 ^ 267342380))
-        });
+            new SMSSection((int)SMS.SMSSections.FactorBuy, Strings.StringTable.DecodeString(593800358 ^ 593829834), Strings.StringTable.DecodeString(110300923 - -662660890 ^ 772847147))
+            , new SMSSection((int)SMS.SMSSections.FactorSell, Strings.StringTable.DecodeString(~-637625197 ^ 637622240), Strings.StringTable.DecodeString(1914569522 ^ 1914487564))
+            , new SMSSection((int)SMS.SMSSections.FactorBack, Strings.StringTable.DecodeString(13206268 + 1402590479 ^ 1415769069), Strings.StringTable.DecodeString(-1094386370 ^ -1094304512))
+            , new SMSSection((int)SMS.SMSSections.FactorPrv, Strings.StringTable.DecodeString(-489308932 ^ -489172258), Strings.StringTable.DecodeString(-399512616 ^ -399692826))
+            , new SMSSection((int)SMS.SMSSections.FactorReturn, Strings.StringTable.DecodeString(1874250152 >> 4 ^ 117104416), Strings.StringTable.DecodeString(-551701637 ^ -789569175 ^ 267342380))
+        };
         /// <summary>
         /// The first argument of each pattern is a fixed number and is not the array order: 12 and
-        /// 14 come before 0 to 3. The last argument is 1001 and 10001 for the first two entries and
-        /// 1 for the rest.
+        /// 14 come before 0 to 3, of which 0 to 2 are the FactorPatterns. The last argument is 1001
+        /// and 10001 for the first two entries and 1 for the rest.
         /// </summary>
-        public static Pattern[] BarcodePatterns = unchecked(new Pattern[]
+        public static Pattern[] BarcodePatterns = new Pattern[]
         {
             new Pattern(12, Strings.StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973734813), Strings.StringTable.DecodeString(-(-1547328372) ^ 1547311406), Strings.StringTable.DecodeString(-180155458 - -1839194641 ^ 1658858921), 1001)
             , new Pattern(14, Strings.StringTable.DecodeString(1359509604 ^ 1359656970), Strings.StringTable.DecodeString(-1158572094 ^ -1158556344), Strings.StringTable.DecodeString(727012082 + 441164427 ^ 1168258331), 10001)
-            , new Pattern(0, Strings.StringTable.DecodeString(-261006555 ^ -261035959), Strings.StringTable.DecodeString(1229722085 ^ 1229902189), Strings.StringTable.DecodeString(-1284915298 << 1 ^ 1725022102), 1)
-            , new Pattern(1, Strings.StringTable.DecodeString(1290300243 ^ -443054186 ^ -1451239351), Strings.StringTable.DecodeString(-1286694778 ^ -1286842316), Strings.StringTable.DecodeString(-1158572094 ^ -1158457496), 1)
-            , new Pattern(2, Strings.StringTable.DecodeString(1453859353 ^ 1453953535), Strings.StringTable.DecodeString(518325835 ^ -1933334378 ^ -1843106295), Strings.StringTable.DecodeString(-1171746805 ^ -1171631967), 1)
+            , new Pattern((int)FactorPatterns.Sell, Strings.StringTable.DecodeString(-261006555 ^ -261035959), Strings.StringTable.DecodeString(1229722085 ^ 1229902189), Strings.StringTable.DecodeString(-1284915298 << 1 ^ 1725022102), 1)
+            , new Pattern((int)FactorPatterns.OutBack, Strings.StringTable.DecodeString(1290300243 ^ -443054186 ^ -1451239351), Strings.StringTable.DecodeString(-1286694778 ^ -1286842316), Strings.StringTable.DecodeString(-1158572094 ^ -1158457496), 1)
+            , new Pattern((int)FactorPatterns.Exit, Strings.StringTable.DecodeString(1453859353 ^ 1453953535), Strings.StringTable.DecodeString(518325835 ^ -1933334378 ^ -1843106295), Strings.StringTable.DecodeString(-1171746805 ^ -1171631967), 1)
             , new Pattern(3, Strings.StringTable.DecodeString(-962317642 ^ -962232052), Strings.StringTable.DecodeString(585738238 - -902280689 ^ 1488166167), Strings.StringTable.DecodeString(~397402373 ^ -397222320), 1)
-        });
+        };
     }
 }
