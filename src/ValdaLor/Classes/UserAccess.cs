@@ -63,10 +63,10 @@ namespace ValdaLor.Classes
         /// one int and tested with &amp;.
         /// </summary>
         public static readonly AccessType[] AccessTypes = {
-                new AccessType(1,"مشاهده",1,AccessRules.View),
-                new AccessType(2,"افزودن",2,AccessRules.Add),
-                new AccessType(3,"ویرایش",4,AccessRules.Edit),
-                new AccessType(4,"حذف",8,AccessRules.Delete)
+                new AccessType(1,"مشاهده",(int)AccessRules.View,AccessRules.View),
+                new AccessType(2,"افزودن",(int)AccessRules.Add,AccessRules.Add),
+                new AccessType(3,"ویرایش",(int)AccessRules.Edit,AccessRules.Edit),
+                new AccessType(4,"حذف",(int)AccessRules.Delete,AccessRules.Delete)
             };
 
         public static AccessForm[] AccessForms;
@@ -102,7 +102,7 @@ namespace ValdaLor.Classes
         /// Returns the access types whose bit is present in value, in table order. For example, 5
         /// gives View and Edit, and 0 gives an empty list.
         /// </summary>
-        public static List<AccessType> GeTypes(int value)
+        public static List<AccessType> GetTypes(int value)
         {
             List<AccessType> result = new List<AccessType>();
             for (int i = 0; i < AccessTypes.Length; i++)
@@ -115,7 +115,7 @@ namespace ValdaLor.Classes
         /// Produces one flag per AccessTypes entry in the same order, so indexes match
         /// GetAccessTypeIndex.
         /// </summary>
-        public static bool[] GeTypesEnable(int value)
+        public static bool[] GetTypesEnabled(int value)
         {
             bool[] result = new bool[AccessTypes.Length];
             for (int i = 0; i < AccessTypes.Length; i++)
@@ -260,10 +260,10 @@ namespace ValdaLor.Classes
                 ID = (int)data[QueryManager.Column.ID],
                 UserID = (int)data[QueryManager.Column.UserID],
                 FormID = (int)data[QueryManager.Column.FormID],
-                FormTag = data[QueryManager.Column.FormTag] + "",
+                FormTag = data[QueryManager.Column.FormTag].ToString(),
                 Value = (int)data[QueryManager.Column.Value],
-                Types = GeTypes((int)data[QueryManager.Column.Value]),
-                TypesEnable = GeTypesEnable((int)data[QueryManager.Column.Value]),
+                Types = GetTypes((int)data[QueryManager.Column.Value]),
+                TypesEnable = GetTypesEnabled((int)data[QueryManager.Column.Value]),
                 RegTime = (DateTime)data[QueryManager.Column.RegTime]
             };
             return result;
