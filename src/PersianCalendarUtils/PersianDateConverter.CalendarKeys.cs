@@ -13,7 +13,7 @@ namespace PersianCalendarUtils
         /// <summary>
         /// Parses "month/day/year" in the Gregorian calendar. On any failure, including null input,
         /// it falls back to a fixed date instead of throwing, so callers cannot tell a fallback
-        /// from a real 1 Jan 2017. The Split in the catch block has no effect on the result.
+        /// from a real 1 Jan 2017.
         /// </summary>
         public static DateTime ParseDateOrDefault(string input)
         {
@@ -26,9 +26,6 @@ namespace PersianCalendarUtils
             }
             catch
             {
-                char[] delimiterChars = { '/' };
-                input?.Split(delimiterChars);
-                
                 return new DateTime(year: 2017, month: 1, day: 1);
             }
         }

@@ -32,8 +32,7 @@ namespace PersianCalendarUtils
         public static DateTime GetMonthStartDate(int year, int month)
         {
             PersianCalendar pc = new PersianCalendar();
-            DateTime td = pc.ToDateTime(year, month, 1, 0, 0, 0, 0);
-            return td;
+            return pc.ToDateTime(year, month, 1, 0, 0, 0, 0);
         }
 
         /// <summary>

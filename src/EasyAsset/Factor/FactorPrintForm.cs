@@ -308,12 +308,12 @@ namespace EasyAsset.Factor
                 {
                     if (temp.PaidAmount > 0)
                     {
-                        temp.PaidPercentText = " % " + ValdaLor.Code.Utils.ToNumberString(temp.PaidPercent, false) + "";
+                        temp.PaidPercentText = " % " + ValdaLor.Code.Utils.ToNumberString(temp.PaidPercent, false);
                     }
 
                     if (temp.Debt > 0)
                     {
-                        temp.DebtPercentText = " % " + ValdaLor.Code.Utils.ToNumberString(temp.DebtPercent, false) + "";
+                        temp.DebtPercentText = " % " + ValdaLor.Code.Utils.ToNumberString(temp.DebtPercent, false);
                     }
                 }
                 lstTmpPrint.Add(temp);

@@ -115,8 +115,7 @@ namespace ValdaLor.Classes
             var hour = hasTime ? int.Parse(fn.Substring(9, 2)) : 0;
             var min = hasTime ? int.Parse(fn.Substring(11, 2)) : 0;
             var sec = hasTime ? int.Parse(fn.Substring(13, 2)) : 0;
-            var date = new DateTime(year, month, day, hour, min, sec);
-            return date;
+            return new DateTime(year, month, day, hour, min, sec);
         }
 
         static void SendLog(string fullfilename)

@@ -168,9 +168,7 @@ namespace ValdaLor.Classes
 
             // Gives day, month name and year, for example "5 رجب 1445". Month numbers are passed
             // as text with no leading zero, matching the switch keys in GetQamariMonth.
-            string res = day + " " + GetQamariMonth(month) + " " + year;
-
-            return res;
+            return day + " " + GetQamariMonth(month) + " " + year;
         }
 
         /// <summary>

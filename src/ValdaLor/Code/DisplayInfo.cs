@@ -237,7 +237,7 @@ namespace ValdaLor.Code
             {
                 // A DBNull or empty value counts as no backup yet, and the date becomes 1 Jan
                 // 2017.
-                bool noLastBackup = reader[StringTable.DecodeString(-261006555 ^ -260878401)] == (object)DBNull.Value
+                bool noLastBackup = reader[StringTable.DecodeString(-261006555 ^ -260878401)] == DBNull.Value
                     || string.IsNullOrEmpty(reader[StringTable.DecodeString(-515668498 ^ -515796620)].ToString());
                 LastBackup = noLastBackup
                     ? new DateTime(2017, 1, 1)
@@ -389,7 +389,7 @@ namespace ValdaLor.Code
             {
                 // The same empty-date rule as the local backup applies. A DBNull or empty value
                 // means 1 Jan 2017.
-                bool noLastBackupWeb = reader[StringTable.DecodeString(76456819 >> 5 ^ 2515329)] == (object)DBNull.Value
+                bool noLastBackupWeb = reader[StringTable.DecodeString(76456819 >> 5 ^ 2515329)] == DBNull.Value
                     || string.IsNullOrEmpty(reader[StringTable.DecodeString(1434207715 ^ 1434341753)].ToString());
                 LastBackupWeb = noLastBackupWeb
                     ? new DateTime(2017, 1, 1)

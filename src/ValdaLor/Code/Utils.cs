@@ -751,7 +751,7 @@ namespace ValdaLor.Code
             {
                 return num2.ToString(text);
             }
-            return num2.ToString(text + ";-" + text + "");
+            return num2.ToString(text + ";-" + text);
         }
 
         public static string ToNumberStringList(double value, bool money)
