@@ -494,19 +494,19 @@ namespace Legacy.AccessMaintenance
 
 
         /// <summary>
-        /// Thin wrapper over PermissionChecks.CanView for the given id.
+        /// Thin wrapper over PermissionChecks.CanView for the given access value.
         /// </summary>
-        public static bool CanView(int DefPayfileID)
+        public static bool CanView(int accessValue)
         {
-            return AccessRights.PermissionChecks.CanView(DefPayfileID);
+            return AccessRights.PermissionChecks.CanView(accessValue);
         }
 
         /// <summary>
-        /// Thin wrapper over PermissionChecks.CanEdit for the given id.
+        /// Thin wrapper over PermissionChecks.CanEdit for the given access value.
         /// </summary>
-        public static bool CanEdit(int DefPayfileID)
+        public static bool CanEdit(int accessValue)
         {
-            return AccessRights.PermissionChecks.CanEdit(DefPayfileID);
+            return AccessRights.PermissionChecks.CanEdit(accessValue);
         }
 
         /// <summary>

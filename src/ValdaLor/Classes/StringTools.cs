@@ -117,7 +117,7 @@ public class StringTools
     // Add hidden char
     const char HiddenChar = '\u001F';
 
-    public static string AddHiddenChar()
+    public static string HiddenCharText()
     {
         return HiddenChar.ToString();
     }    
@@ -132,7 +132,7 @@ public class StringTools
             return "";
 
 
-        return str + AddHiddenChar();
+        return str + HiddenCharText();
     }
 
     // گرفتن مجموع سریال و سری برای انتقال به صورت حسابدایر

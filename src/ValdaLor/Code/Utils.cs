@@ -101,7 +101,7 @@ namespace ValdaLor.Code
         /// Looks up an installed printer through WMI by name, ignoring case. Returns null when no
         /// printer matches.
         /// </summary>
-        public static ManagementObject ExistPrinter(string printer)
+        public static ManagementObject FindPrinter(string printer)
         {
             using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_Printer"))
             {
@@ -144,7 +144,7 @@ namespace ValdaLor.Code
             int num = -1;
             for (int i = 0; i < array.Length; i++)
             {
-                managementObject = ExistPrinter(array[i]);
+                managementObject = FindPrinter(array[i]);
                 if (managementObject != null)
                 {
                     num = i;
@@ -165,7 +165,7 @@ namespace ValdaLor.Code
             // call fails, the PDF printer simply stays the default.
             try
             {
-                managementObject = ExistPrinter(printerName);
+                managementObject = FindPrinter(printerName);
                 managementObject.InvokeMethod("SetDefaultPrinter", null, null);
             }
             catch
@@ -1149,7 +1149,7 @@ namespace ValdaLor.Code
         /// three digits. Month 5, day 9 and maxID 7 give YY + "0509" + "007". Ids of four or more
         /// digits are not cut.
         /// </summary>
-        public static string GetFactorDate(int maxID)
+        public static string BuildDatedFactorNumber(int maxID)
         {
             PersianCalendar persianCalendar = new PersianCalendar();
             string text = persianCalendar.GetYear(DateTime.Now).ToString().Substring(2);
