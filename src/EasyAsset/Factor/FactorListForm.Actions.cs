@@ -90,30 +90,30 @@ namespace EasyAsset.Factor
                         break;
                     }
                 }
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = AddButton.Enabled = ViewButton.Enabled = true;
-                PrintButton.Enabled = exportButton.Enabled = FirstPageButton.Enabled = NextPageButton.Enabled = true;
-                LastPageButton.Enabled = ExportButton.Enabled = RefreshButton.Enabled = SelectAllButton.Enabled = ClearSelectionButton.Enabled = true;
+                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = true;
+                additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = true;
+                sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = true;
                 // For these software editions and for pre-sales, the method returns here before
                 // the lock test, so the lock flag is never checked for them.
                 if(AppSettings.SelectedSoftware == Constants.Softwares.Factor || AppSettings.SelectedSoftware == Constants.Softwares.Asset || AppSettings.SelectedSoftware == Constants.Softwares.Taxpayer || docType == DocTypes.PreSellFactor)
                 {
-                    SelectAllButton.Enabled = false;
+                    emptyActionButton.Enabled = false;
                     return;
                 }
                 // Only the first selected row is checked for the lock flag; a locked invoice's
-                // edit and both delete buttons are turned off. The flag counts as set when its
-                // text is "1" or "بله".
+                // edit, both delete buttons and the empty action button are turned off. The flag
+                // counts as set when its text is "1" or "بله".
                 if(locked >= 0 && (FactorListView.SelectedItems[0].SubItems[locked].Text == "1" || FactorListView.SelectedItems[0].SubItems[locked].Text == "بله"))
                 {
-                    DeleteButton.Enabled = EditButton.Enabled = ExportButton.Enabled = SelectAllButton.Enabled = false;
+                    DeleteButton.Enabled = EditButton.Enabled = deleteSelectedFactorButton.Enabled = emptyActionButton.Enabled = false;
                     return;
                 }
             }
             else
             {
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = AddButton.Enabled = ViewButton.Enabled = false;
-                PrintButton.Enabled = exportButton.Enabled = FirstPageButton.Enabled = NextPageButton.Enabled = false;
-                LastPageButton.Enabled = ExportButton.Enabled = RefreshButton.Enabled = SelectAllButton.Enabled = ClearSelectionButton.Enabled = false;
+                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = false;
+                additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = false;
+                sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = false;
             }
         }
 
@@ -252,8 +252,8 @@ namespace EasyAsset.Factor
 
         private void OnPrintClick(object c, EventArgs e)
         {
-            // The second argument picks the print mode: 1 here, 2 for preview, 3 for the
-            // third-copy print.
+            // The second argument picks FactorPrintForm's layout: 1 here for the A4/A5 page,
+            // 2 for the thermal slip, 3 for the official layout.
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, Constants.IntOne, docType).ShowDialog();
         }
 
@@ -273,7 +273,7 @@ namespace EasyAsset.Factor
             }
         }
 
-        private void OnPrintPreviewClick(object c, EventArgs e)
+        private void OnThermalPrintClick(object c, EventArgs e)
         {
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, Constants.IntTwo, docType).ShowDialog();
         }
@@ -333,13 +333,13 @@ namespace EasyAsset.Factor
 
                 if(e.Control && e.KeyCode == Keys.Q)
                 {
-                    OnPrintPreviewClick(c, e);
+                    OnThermalPrintClick(c, e);
                     return;
                 }
 
                 if(e.Control && e.KeyCode == Keys.R)
                 {
-                    OnPrintThirdCopyClick(c, e);
+                    OnOfficialPrintClick(c, e);
                     return;
                 }
 
@@ -385,7 +385,7 @@ namespace EasyAsset.Factor
                     }
                 }
                 else
-                if(e.Control && e.KeyCode == Keys.V && ClearSelectionButton.Visible)
+                if(e.Control && e.KeyCode == Keys.V && profitReportButton.Visible)
                 {
                     if(docType == DocTypes.SellFactor)
                     {
@@ -408,7 +408,7 @@ namespace EasyAsset.Factor
         {
         }
 
-        private void OnPrintThirdCopyClick(object c, EventArgs e)
+        private void OnOfficialPrintClick(object c, EventArgs e)
         {
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, 3, docType).ShowDialog();
         }

@@ -24,7 +24,7 @@ namespace EasyAsset.Factor
 
         private void AdditionalDataTSButton_Click(object sender, EventArgs e)
         {
-            HandleEmptyEvent(sender, e);
+            OnAdditionalDataClick(sender, e);
         }
 
         private void ProducingLettersTSButton_Click(object sender, EventArgs e)

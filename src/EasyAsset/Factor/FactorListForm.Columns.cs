@@ -62,21 +62,21 @@ namespace EasyAsset.Factor
 			this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
 			// The list was rebuilt, so nothing is selected, and every selection-dependent button
 			// starts disabled.
-			this.AddButton.Enabled = (this.ViewButton.Enabled = (this.SettingsButton.Enabled = (this.EditButton.Enabled = (this.DeleteButton.Enabled = false))));
-			this.PrintButton.Enabled = (this.exportButton.Enabled = (this.FirstPageButton.Enabled = (this.NextPageButton.Enabled = false)));
-			this.LastPageButton.Enabled = (this.ExportButton.Enabled = (this.RefreshButton.Enabled = (this.SelectAllButton.Enabled = (this.ClearSelectionButton.Enabled = false))));
+			this.pagePrintButton.Enabled = (this.thermalPrintButton.Enabled = (this.SettingsButton.Enabled = (this.EditButton.Enabled = (this.DeleteButton.Enabled = false))));
+			this.additionalDataButton.Enabled = (this.officialPrintButton.Enabled = (this.reservedActionButton.Enabled = (this.duplicateButton.Enabled = false)));
+			this.sendSmsButton.Enabled = (this.deleteSelectedFactorButton.Enabled = (this.postPrintButton.Enabled = (this.emptyActionButton.Enabled = (this.profitReportButton.Enabled = false))));
 		}
 
 		private void ToggleFilterStrip(object c, EventArgs e)
 		{
-			if (this.FilterStrip.Visible)
+			if (this.actionStrip.Visible)
 			{
-				this.FilterStrip.Visible = false;
+				this.actionStrip.Visible = false;
 				this.ToggleFilterButton.Image = EasyAsset.Properties.Resources.down_1_16;
 			}
 			else
 			{
-				this.FilterStrip.Visible = true;
+				this.actionStrip.Visible = true;
 				this.ToggleFilterButton.Image = EasyAsset.Properties.Resources.up_1_16;
 			}
 		}

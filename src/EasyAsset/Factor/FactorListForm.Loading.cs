@@ -269,9 +269,9 @@ namespace EasyAsset.Factor
             // The count is taken before ApplyFilter, so it reflects all loaded rows.
             this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
             // All toolbar buttons start disabled after a reload.
-            this.DeleteButton.Enabled = this.EditButton.Enabled = this.SettingsButton.Enabled = this.AddButton.Enabled = this.ViewButton.Enabled = false;
-            this.PrintButton.Enabled = this.exportButton.Enabled = this.FirstPageButton.Enabled = this.NextPageButton.Enabled = false;
-            this.LastPageButton.Enabled = this.ExportButton.Enabled = this.RefreshButton.Enabled = this.SelectAllButton.Enabled = this.ClearSelectionButton.Enabled = false;
+            this.DeleteButton.Enabled = this.EditButton.Enabled = this.SettingsButton.Enabled = this.pagePrintButton.Enabled = this.thermalPrintButton.Enabled = false;
+            this.additionalDataButton.Enabled = this.officialPrintButton.Enabled = this.reservedActionButton.Enabled = this.duplicateButton.Enabled = false;
+            this.sendSmsButton.Enabled = this.deleteSelectedFactorButton.Enabled = this.postPrintButton.Enabled = this.emptyActionButton.Enabled = this.profitReportButton.Enabled = false;
             this.FactorListView.Visible = true;
             // These controls are shown only when SearchCount is positive and fewer than the number
             // of loaded items.

@@ -100,7 +100,7 @@ namespace EasyAsset.Factor
             new SMSSendingForm(smsMessages).ShowDialog();
         }
 
-        private void HandleEmptyEvent(object c, EventArgs e)
+        private void OnAdditionalDataClick(object c, EventArgs e)
         {
         }
 

@@ -49,12 +49,12 @@ namespace EasyAsset.Factor
         private ToolStripButton searchButton;
         private ColumnHeader numberColumn;
         private ColumnHeader typeColumn;
-        private ToolStrip FilterStrip;
+        private ToolStrip actionStrip;
         private ToolStripButton newButton;
         private ToolStripButton EditButton;
         private ToolStripButton DeleteButton;
         private ListView FactorListView;
-        private ToolStripButton AddButton;
+        private ToolStripButton pagePrintButton;
         private ColumnHeader customerColumn;
         private ColumnHeader totalColumn;
         private ColumnHeader statusColumn;
@@ -64,26 +64,26 @@ namespace EasyAsset.Factor
         private ToolStripComboBox dateRangeComboBox;
         private ColumnHeader balanceColumn;
         private ColumnHeader noteColumn;
-        private ToolStripButton ViewButton;
+        private ToolStripButton thermalPrintButton;
         private ToolStripEasyDateTime fromDatePicker;
         private ToolStripEasyDateTime endDateTimePicker;
         private ToolStripButton printSettingButton;
         private ColumnHeader descriptionColumn;
-        private ToolStripButton FirstPageButton;
-        private ToolStripButton exportButton;
+        private ToolStripButton reservedActionButton;
+        private ToolStripButton officialPrintButton;
         private ToolStripStatusLabel totalLabel;
         private ToolStripStatusLabel SummaryLabel;
-        private ToolStripButton NextPageButton;
-        private ToolStripButton LastPageButton;
-        private ToolStripButton PrintButton;
-        private ToolStripButton ExportButton;
+        private ToolStripButton duplicateButton;
+        private ToolStripButton sendSmsButton;
+        private ToolStripButton additionalDataButton;
+        private ToolStripButton deleteSelectedFactorButton;
         private ToolStripButton copyButton;
         private ToolStripLabel dateLabel;
-        private ToolStripButton RefreshButton;
+        private ToolStripButton postPrintButton;
         private ToolStripButton ToggleFilterButton;
         private ToolStripButton approveButton;
-        private ToolStripButton SelectAllButton;
-        private ToolStripButton ClearSelectionButton;
+        private ToolStripButton emptyActionButton;
+        private ToolStripButton profitReportButton;
         private ColumnHeader quantityColumn;
         private ColumnHeader priceColumn;
         private ColumnHeader discountColumn;
@@ -101,7 +101,7 @@ namespace EasyAsset.Factor
             // below check the same flag to pick the 16-pixel icons.
             if (Utils.DisplayData.ToolbarImageSize == 1)
             {
-                ControlTools.SetToolStripImage(FilterStrip);
+                ControlTools.SetToolStripImage(actionStrip);
             }
 
             docType = fm;
@@ -109,9 +109,9 @@ namespace EasyAsset.Factor
             {
                 case DocTypes.BuyFactor:
                     Text = "خرید کالا و خدمات";
-                    RefreshButton.Enabled = SelectAllButton.Enabled = RefreshButton.Visible = false;
-                    ExportButton.Enabled = ExportButton.Visible = false;
-                    ClearSelectionButton.Enabled = ClearSelectionButton.Visible = false;
+                    postPrintButton.Enabled = emptyActionButton.Enabled = postPrintButton.Visible = false;
+                    deleteSelectedFactorButton.Enabled = deleteSelectedFactorButton.Visible = false;
+                    profitReportButton.Enabled = profitReportButton.Visible = false;
                     DocumentCode = "frmBuy";
                     // Column indexes 3 and 13 are fixed positions from the designer layout.
                     // Changing the column order there changes which header gets this text.
@@ -119,97 +119,97 @@ namespace EasyAsset.Factor
                     FactorListView.Columns[13].Text = "افزایش موجودی";
 
                     Icon = Resources.down_48;
-                    FirstPageButton.Image = Resources.FolderDown_48;
+                    reservedActionButton.Image = Resources.FolderDown_48;
                     if (Utils.DisplayData.ToolbarImageSize == 1)
                     {
-                        FirstPageButton.Image = Resources.Down_16;
+                        reservedActionButton.Image = Resources.Down_16;
                     }
-                    // Without View access to the document itself, the SelectAllButton is hidden.
-                    // Without Add access on the matching Insert tag, the FirstPageButton is
+                    // Without View access to the document itself, the emptyActionButton is hidden.
+                    // Without Add access on the matching Insert tag, the reservedActionButton is
                     // hidden.
                     if (!UserAccess.GetFromTag("frmBuy").HasAccess(AccessRules.View))
                     {
-                        SelectAllButton.Visible = SelectAllButton.Enabled = false;
+                        emptyActionButton.Visible = emptyActionButton.Enabled = false;
                     }
                     if (!UserAccess.GetFromTag("frmBuyInsert").HasAccess(AccessRules.Add))
                     {
-                        FirstPageButton.Visible = FirstPageButton.Enabled = false;
+                        reservedActionButton.Visible = reservedActionButton.Enabled = false;
                     }
                     break;
                 case DocTypes.SellFactor:
                     Text = "فروش کالا و خدمات";
-                    ExportButton.Enabled = ExportButton.Visible = false;
+                    deleteSelectedFactorButton.Enabled = deleteSelectedFactorButton.Visible = false;
                     DocumentCode = "frmSell";
                     Icon = Resources.up_48;
-                    SelectAllButton.Image = Resources.FolderDown_48;
+                    emptyActionButton.Image = Resources.FolderDown_48;
                     if (Utils.DisplayData.ToolbarImageSize == 1)
                     {
-                        SelectAllButton.Image = Resources.Down_16;
+                        emptyActionButton.Image = Resources.Down_16;
                     }
                     if (!UserAccess.GetFromTag("frmSell").HasAccess(AccessRules.View))
                     {
-                        SelectAllButton.Visible = SelectAllButton.Enabled = false;
+                        emptyActionButton.Visible = emptyActionButton.Enabled = false;
                     }
                     if (!UserAccess.GetFromTag("frmSellInsert").HasAccess(AccessRules.Add))
                     {
-                        FirstPageButton.Visible = FirstPageButton.Enabled = false;
+                        reservedActionButton.Visible = reservedActionButton.Enabled = false;
                     }
                     break;
                 case DocTypes.ReturnFactor:
                     Text = "دریافت برگشت از فروش";
-                    RefreshButton.Enabled = SelectAllButton.Enabled = RefreshButton.Visible = false;
-                    ExportButton.Enabled = ExportButton.Visible = false;
-                    ClearSelectionButton.Enabled = ClearSelectionButton.Visible = false;
+                    postPrintButton.Enabled = emptyActionButton.Enabled = postPrintButton.Visible = false;
+                    deleteSelectedFactorButton.Enabled = deleteSelectedFactorButton.Visible = false;
+                    profitReportButton.Enabled = profitReportButton.Visible = false;
                     DocumentCode = "frmRBuy";
                     FactorListView.Columns[3].Text = " می بایست دریافت شود";
                     
                     Icon = Resources.up_48;
-                    SelectAllButton.Image = Resources.FolderDown_48;
+                    emptyActionButton.Image = Resources.FolderDown_48;
                     if (Utils.DisplayData.ToolbarImageSize == 1)
                     {
-                        SelectAllButton.Image = Resources.Down_16;
+                        emptyActionButton.Image = Resources.Down_16;
                     }
                     if (!UserAccess.GetFromTag("frmRBuy").HasAccess(AccessRules.View))
                     {
-                        SelectAllButton.Visible = SelectAllButton.Enabled = false;
+                        emptyActionButton.Visible = emptyActionButton.Enabled = false;
                     }
                     if (!UserAccess.GetFromTag("frmRBuyInsert").HasAccess(AccessRules.Add))
                     {
-                        FirstPageButton.Visible = FirstPageButton.Enabled = false;
+                        reservedActionButton.Visible = reservedActionButton.Enabled = false;
                     }
                     break;
                 case DocTypes.BackFactor:
                     Text = "پرداخت مرجوعی از فروش";
-                    RefreshButton.Enabled = SelectAllButton.Enabled = RefreshButton.Visible = false;
-                    ExportButton.Enabled = ExportButton.Visible = false;
-                    ClearSelectionButton.Enabled = ClearSelectionButton.Visible = false;
+                    postPrintButton.Enabled = emptyActionButton.Enabled = postPrintButton.Visible = false;
+                    deleteSelectedFactorButton.Enabled = deleteSelectedFactorButton.Visible = false;
+                    profitReportButton.Enabled = profitReportButton.Visible = false;
                     DocumentCode = "frmRSell";
                     FactorListView.Columns[13].Text = "کاهش موجودی";
 
                     Icon = Resources.down_48;
-                    FirstPageButton.Image = Resources.FolderDown_48;
+                    reservedActionButton.Image = Resources.FolderDown_48;
                     if (Utils.DisplayData.ToolbarImageSize == 1)
                     {
-                        FirstPageButton.Image = Resources.Down_16;
+                        reservedActionButton.Image = Resources.Down_16;
                     }
                     if (!UserAccess.GetFromTag("frmRSell").HasAccess(AccessRules.View))
                     {
-                        SelectAllButton.Visible = SelectAllButton.Enabled = false;
+                        emptyActionButton.Visible = emptyActionButton.Enabled = false;
                     }
                     if (!UserAccess.GetFromTag("frmRSellInsert").HasAccess(AccessRules.Add))
                     {
-                        FirstPageButton.Visible = FirstPageButton.Enabled = false;
+                        reservedActionButton.Visible = reservedActionButton.Enabled = false;
                     }
                     break;
                 case DocTypes.PreSellFactor:
                     Text = "پیش فاکتور فروش";
                     // The pro forma invoice case hides its buttons outright and checks no access
                     // tags of its own.
-                    FirstPageButton.Visible = FirstPageButton.Enabled = false;
-                    RefreshButton.Enabled = SelectAllButton.Enabled = RefreshButton.Visible = false;
-                    PrintButton.Enabled = PrintButton.Visible = false;
-                    ClearSelectionButton.Enabled = ClearSelectionButton.Visible = false;
-                    SelectAllButton.Enabled = SelectAllButton.Visible = false;
+                    reservedActionButton.Visible = reservedActionButton.Enabled = false;
+                    postPrintButton.Enabled = emptyActionButton.Enabled = postPrintButton.Visible = false;
+                    additionalDataButton.Enabled = additionalDataButton.Visible = false;
+                    profitReportButton.Enabled = profitReportButton.Visible = false;
+                    emptyActionButton.Enabled = emptyActionButton.Visible = false;
                     DocumentCode = "frmPreSell";
                     Icon = Resources.Up_Orange_48;
                     
@@ -235,7 +235,7 @@ namespace EasyAsset.Factor
 
             if (!UserAccess.GetFromTag("frmReport_SMSAmoozeshgah").HasAccess(AccessRules.View))
             {
-                ClearSelectionButton.Visible = ClearSelectionButton.Enabled = false;
+                profitReportButton.Visible = profitReportButton.Enabled = false;
             }
         }
         
@@ -260,7 +260,7 @@ namespace EasyAsset.Factor
             Utils.EditListViewCurrency(ref FactorListView);
 
             // Pro forma invoices, and every edition other than these two, lose column 14 and the
-            // FirstPageButton.
+            // reservedActionButton.
             if (docType == DocTypes.PreSellFactor ||
                 AppSettings.SelectedSoftware != Constants.Softwares.AccountingPlus &&
                 AppSettings.SelectedSoftware != Constants.Softwares.AS
@@ -269,7 +269,7 @@ namespace EasyAsset.Factor
                 // Column 14 is removed before column 13 below, so that index 13 still names the
                 // same column when the second check runs.
                 FactorListView.Columns.RemoveAt(14);
-                FirstPageButton.Visible = FirstPageButton.Enabled = false;
+                reservedActionButton.Visible = reservedActionButton.Enabled = false;
             }
 
             // This test is separate from the one above, so a pro forma invoice loses both column
@@ -282,13 +282,13 @@ namespace EasyAsset.Factor
                 // If column 14 was already removed, this is still the column the designer placed
                 // at index 13, because only higher columns moved.
                 FactorListView.Columns.RemoveAt(13);
-                PrintButton.Visible = PrintButton.Enabled = false;
-                SelectAllButton.Visible = SelectAllButton.Enabled = false;
+                additionalDataButton.Visible = additionalDataButton.Enabled = false;
+                emptyActionButton.Visible = emptyActionButton.Enabled = false;
             }
 
             if (AppSettings.SelectedSoftware == Constants.Softwares.Taxpayer)
             {
-                ClearSelectionButton.Enabled = ClearSelectionButton.Visible = false;
+                profitReportButton.Enabled = profitReportButton.Visible = false;
             }
 
             // Only columns with a title are recorded. The word for tax is replaced with the
