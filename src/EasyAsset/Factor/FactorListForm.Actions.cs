@@ -90,7 +90,7 @@ namespace EasyAsset.Factor
                         break;
                     }
                 }
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = true;
+                DeleteButton.Enabled = EditButton.Enabled = markButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = true;
                 additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = true;
                 sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = true;
                 // For these software editions and for pre-sales, the method returns here before
@@ -111,7 +111,7 @@ namespace EasyAsset.Factor
             }
             else
             {
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = false;
+                DeleteButton.Enabled = EditButton.Enabled = markButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = false;
                 additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = false;
                 sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = false;
             }
@@ -286,8 +286,8 @@ namespace EasyAsset.Factor
         private void OnFactorListKeyDown(object c, KeyEventArgs e)
         {
             #region Key down global
-            // Unlike the clear-search button, F5 clears the search text and reloads the list
-            // without needing a selection.
+            // Like the clear-search button, F5 clears the search text and reloads the list; it
+            // does not need a selection.
             if(e.KeyCode == Keys.F5)
             {
                 SearchBox.Text = "";

@@ -62,22 +62,22 @@ namespace EasyAsset.Factor
 			this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
 			// The list was rebuilt, so nothing is selected, and every selection-dependent button
 			// starts disabled.
-			this.pagePrintButton.Enabled = (this.thermalPrintButton.Enabled = (this.SettingsButton.Enabled = (this.EditButton.Enabled = (this.DeleteButton.Enabled = false))));
+			this.pagePrintButton.Enabled = (this.thermalPrintButton.Enabled = (this.markButton.Enabled = (this.EditButton.Enabled = (this.DeleteButton.Enabled = false))));
 			this.additionalDataButton.Enabled = (this.officialPrintButton.Enabled = (this.reservedActionButton.Enabled = (this.duplicateButton.Enabled = false)));
 			this.sendSmsButton.Enabled = (this.deleteSelectedFactorButton.Enabled = (this.postPrintButton.Enabled = (this.emptyActionButton.Enabled = (this.profitReportButton.Enabled = false))));
 		}
 
-		private void ToggleFilterStrip(object c, EventArgs e)
+		private void ToggleActionStrip(object c, EventArgs e)
 		{
 			if (this.actionStrip.Visible)
 			{
 				this.actionStrip.Visible = false;
-				this.ToggleFilterButton.Image = EasyAsset.Properties.Resources.down_1_16;
+				this.toggleActionStripButton.Image = EasyAsset.Properties.Resources.down_1_16;
 			}
 			else
 			{
 				this.actionStrip.Visible = true;
-				this.ToggleFilterButton.Image = EasyAsset.Properties.Resources.up_1_16;
+				this.toggleActionStripButton.Image = EasyAsset.Properties.Resources.up_1_16;
 			}
 		}
 
@@ -127,7 +127,8 @@ namespace EasyAsset.Factor
 			// locks and unlocks. Values other than 0 and 1 would not flip this way.
 			Persistence.DatabaseHelper.ExecuteCommand("UPDATE " + this.DocumentCode + " SET " + this.DocumentCode + ".LockRetFactor=1-" + this.DocumentCode + ".LockRetFactor WHERE " + this.DocumentCode + ".id=" + id.ToString());
 			Persistence.DatabaseHelper.Connection.Close();
-			// Image index 0 stands for the lock icon and mirrors the flag just flipped. The icon
+			// Image index 0 is the star icon, which is toggled here to mirror the flag just
+			// flipped. LoadList sets the star from DocPart2, not from LockRetFactor, so the icon
 			// and the database stay in step only if they matched before the click.
 			if (this.FactorListView.SelectedItems[0].ImageIndex == 0)
 			{
@@ -141,7 +142,7 @@ namespace EasyAsset.Factor
 			this.FactorListView.SelectedItems.Clear();
 		}
 
-		private void ShowSettingsAndReload(object c, EventArgs e)
+		private void ShowColumnSettings(object c, EventArgs e)
 		{
 			FactorListForm.ColumnTextFilter filter = new FactorListForm.ColumnTextFilter();
 			filter.Owner = this;

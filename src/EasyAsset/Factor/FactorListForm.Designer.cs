@@ -39,23 +39,23 @@ namespace EasyAsset.Factor
             CountLabel = new ToolStripStatusLabel();
             totalLabel = new ToolStripStatusLabel();
             SummaryLabel = new ToolStripStatusLabel();
-            toolBar = new ToolStrip();
+            searchFilterStrip = new ToolStrip();
             searchLabel = new ToolStripLabel();
             SearchBox = new ToolStripTextBox();
-            copyButton = new ToolStripButton();
+            applySearchButton = new ToolStripButton();
             dateLabel = new ToolStripLabel();
-            sortOrderCombo = new ToolStripComboBox();
+            sendStatusComboBox = new ToolStripComboBox();
             filterLabel = new ToolStripLabel();
             fromDatePicker = new ValdaLor.ToolStripEasyDateTime();
             sortLabel = new ToolStripLabel();
             endDateTimePicker = new ValdaLor.ToolStripEasyDateTime();
             periodLabel = new ToolStripLabel();
             dateRangeComboBox = new ToolStripComboBox();
-            searchButton = new ToolStripButton();
-            ToggleFilterButton = new ToolStripButton();
-            approveButton = new ToolStripButton();
-            closeButton = new ToolStripButton();
-            SettingsButton = new ToolStripButton();
+            clearSearchButton = new ToolStripButton();
+            toggleActionStripButton = new ToolStripButton();
+            autoSizeColumnsButton = new ToolStripButton();
+            columnSettingsButton = new ToolStripButton();
+            markButton = new ToolStripButton();
             actionStrip = new ToolStrip();
             newButton = new ToolStripButton();
             EditButton = new ToolStripButton();
@@ -73,7 +73,7 @@ namespace EasyAsset.Factor
             emptyActionButton = new ToolStripButton();
             profitReportButton = new ToolStripButton();
             statusBar.SuspendLayout();
-            toolBar.SuspendLayout();
+            searchFilterStrip.SuspendLayout();
             actionStrip.SuspendLayout();
             SuspendLayout();
 
@@ -150,13 +150,13 @@ namespace EasyAsset.Factor
             SummaryLabel.Size = new Size(52, 17);
             SummaryLabel.Text = Strings.StringTable.DecodeString(unchecked(110300923 - -662660890) ^ 773496621);
 
-            toolBar.Font = new Font(Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168176661), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            toolBar.Items.AddRange(new ToolStripItem[] { searchLabel, SearchBox, copyButton, dateLabel, sortOrderCombo, filterLabel, fromDatePicker, sortLabel, endDateTimePicker, periodLabel, dateRangeComboBox, searchButton, ToggleFilterButton, approveButton, closeButton, SettingsButton });
-            toolBar.Location = new Point(0, 69);
-            toolBar.Name = Strings.StringTable.DecodeString(-583195304 ^ -583462568);
-            toolBar.Size = new Size(1247, 25);
-            toolBar.TabIndex = 8;
-            toolBar.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595636);
+            searchFilterStrip.Font = new Font(Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168176661), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+            searchFilterStrip.Items.AddRange(new ToolStripItem[] { searchLabel, SearchBox, applySearchButton, dateLabel, sendStatusComboBox, filterLabel, fromDatePicker, sortLabel, endDateTimePicker, periodLabel, dateRangeComboBox, clearSearchButton, toggleActionStripButton, autoSizeColumnsButton, columnSettingsButton, markButton });
+            searchFilterStrip.Location = new Point(0, 69);
+            searchFilterStrip.Name = Strings.StringTable.DecodeString(-583195304 ^ -583462568);
+            searchFilterStrip.Size = new Size(1247, 25);
+            searchFilterStrip.TabIndex = 8;
+            searchFilterStrip.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595636);
 
             searchLabel.Font = new Font(Strings.StringTable.DecodeString(-1171746805 ^ -1171745949), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             searchLabel.Name = Strings.StringTable.DecodeString(-1294557033 ^ -1294822257);
@@ -169,31 +169,31 @@ namespace EasyAsset.Factor
             SearchBox.Size = new Size(100, 25);
             SearchBox.TextChanged += OnDataRefresh;
 
-            copyButton.Image = Resources.Search_16;
-            copyButton.ImageTransparentColor = Color.Magenta;
-            copyButton.Name = Strings.StringTable.DecodeString(312966088 ^ 312692630);
-            copyButton.Size = new Size(65, 22);
-            copyButton.Text = Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877676228);
-            copyButton.Visible = false;
-            copyButton.Click += RefreshFactorList;
+            applySearchButton.Image = Resources.Search_16;
+            applySearchButton.ImageTransparentColor = Color.Magenta;
+            applySearchButton.Name = Strings.StringTable.DecodeString(312966088 ^ 312692630);
+            applySearchButton.Size = new Size(65, 22);
+            applySearchButton.Text = Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877676228);
+            applySearchButton.Visible = false;
+            applySearchButton.Click += ApplySearchFilter;
 
             dateLabel.Name = Strings.StringTable.DecodeString(-526662689 ^ -526387285);
             dateLabel.Size = new Size(20, 22);
             dateLabel.Text = Strings.StringTable.DecodeString(~422466134 ^ -422209245);
             dateLabel.Visible = false;
 
-            sortOrderCombo.AutoSize = false;
-            sortOrderCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            sortOrderCombo.FlatStyle = FlatStyle.Standard;
-            sortOrderCombo.Font = new Font(Strings.StringTable.DecodeString(-332239393 << 6 ^ 211514536), 9F);
-            sortOrderCombo.Items.AddRange(new object[]
+            sendStatusComboBox.AutoSize = false;
+            sendStatusComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            sendStatusComboBox.FlatStyle = FlatStyle.Standard;
+            sendStatusComboBox.Font = new Font(Strings.StringTable.DecodeString(-332239393 << 6 ^ 211514536), 9F);
+            sendStatusComboBox.Items.AddRange(new object[]
             {
                 Strings.StringTable.DecodeString(491680501 >> 1 ^ 245448028),
                 Strings.StringTable.DecodeString(-192258647 ^ -192760605),
                 Strings.StringTable.DecodeString(-1690723218 ^ -1691257586)
             });
-            sortOrderCombo.Name = Strings.StringTable.DecodeString(-261490813 ^ -262070533);
-            sortOrderCombo.Size = new Size(80, 22);
+            sendStatusComboBox.Name = Strings.StringTable.DecodeString(-261490813 ^ -262070533);
+            sendStatusComboBox.Size = new Size(80, 22);
 
             filterLabel.Name = Strings.StringTable.DecodeString(unchecked(-839252993 + 350686745) ^ -488298868);
             filterLabel.Size = new Size(44, 22);
@@ -246,53 +246,53 @@ namespace EasyAsset.Factor
             dateRangeComboBox.Size = new Size(80, 22);
             dateRangeComboBox.SelectedIndexChanged += OnDateRangeChanged;
 
-            searchButton.Image = Resources.Refresh_16;
-            searchButton.ImageTransparentColor = Color.Magenta;
-            searchButton.Name = Strings.StringTable.DecodeString(-1716330617 ^ -1716069679);
-            searchButton.Size = new Size(91, 22);
-            searchButton.Text = Strings.StringTable.DecodeString(878511540 ^ 878261246);
-            searchButton.ToolTipText = Strings.StringTable.DecodeString(1686002491 << 5 ^ -1882238714);
-            searchButton.Click += OnClearSearchClick;
+            clearSearchButton.Image = Resources.Refresh_16;
+            clearSearchButton.ImageTransparentColor = Color.Magenta;
+            clearSearchButton.Name = Strings.StringTable.DecodeString(-1716330617 ^ -1716069679);
+            clearSearchButton.Size = new Size(91, 22);
+            clearSearchButton.Text = Strings.StringTable.DecodeString(878511540 ^ 878261246);
+            clearSearchButton.ToolTipText = Strings.StringTable.DecodeString(1686002491 << 5 ^ -1882238714);
+            clearSearchButton.Click += OnClearSearchClick;
 
-            ToggleFilterButton.Alignment = ToolStripItemAlignment.Right;
-            ToggleFilterButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            ToggleFilterButton.Image = Resources.up_1_16;
-            ToggleFilterButton.ImageScaling = ToolStripItemImageScaling.None;
-            ToggleFilterButton.ImageTransparentColor = Color.Magenta;
-            ToggleFilterButton.Name = Strings.StringTable.DecodeString(-441597961 ^ -441868111);
-            ToggleFilterButton.Size = new Size(23, 22);
-            ToggleFilterButton.Click += ToggleFilterStrip;
+            toggleActionStripButton.Alignment = ToolStripItemAlignment.Right;
+            toggleActionStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            toggleActionStripButton.Image = Resources.up_1_16;
+            toggleActionStripButton.ImageScaling = ToolStripItemImageScaling.None;
+            toggleActionStripButton.ImageTransparentColor = Color.Magenta;
+            toggleActionStripButton.Name = Strings.StringTable.DecodeString(-441597961 ^ -441868111);
+            toggleActionStripButton.Size = new Size(23, 22);
+            toggleActionStripButton.Click += ToggleActionStrip;
 
-            approveButton.Alignment = ToolStripItemAlignment.Right;
-            approveButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            approveButton.Image = Resources.Resize_16;
-            approveButton.ImageScaling = ToolStripItemImageScaling.None;
-            approveButton.ImageTransparentColor = Color.Magenta;
-            approveButton.Name = Strings.StringTable.DecodeString(1889313092 ^ 1889048520);
-            approveButton.Size = new Size(23, 22);
-            approveButton.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595210);
-            approveButton.Click += AutoSizeColumns;
+            autoSizeColumnsButton.Alignment = ToolStripItemAlignment.Right;
+            autoSizeColumnsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            autoSizeColumnsButton.Image = Resources.Resize_16;
+            autoSizeColumnsButton.ImageScaling = ToolStripItemImageScaling.None;
+            autoSizeColumnsButton.ImageTransparentColor = Color.Magenta;
+            autoSizeColumnsButton.Name = Strings.StringTable.DecodeString(1889313092 ^ 1889048520);
+            autoSizeColumnsButton.Size = new Size(23, 22);
+            autoSizeColumnsButton.Text = Strings.StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547595210);
+            autoSizeColumnsButton.Click += AutoSizeColumns;
 
-            closeButton.Alignment = ToolStripItemAlignment.Right;
-            closeButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            closeButton.Image = Resources.Settings_16;
-            closeButton.ImageScaling = ToolStripItemImageScaling.None;
-            closeButton.ImageTransparentColor = Color.Magenta;
-            closeButton.Name = Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168437709);
-            closeButton.Size = new Size(23, 22);
-            closeButton.Text = Strings.StringTable.DecodeString(-160561836 ^ -161084702);
-            closeButton.Click += ShowSettingsAndReload;
+            columnSettingsButton.Alignment = ToolStripItemAlignment.Right;
+            columnSettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            columnSettingsButton.Image = Resources.Settings_16;
+            columnSettingsButton.ImageScaling = ToolStripItemImageScaling.None;
+            columnSettingsButton.ImageTransparentColor = Color.Magenta;
+            columnSettingsButton.Name = Strings.StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168437709);
+            columnSettingsButton.Size = new Size(23, 22);
+            columnSettingsButton.Text = Strings.StringTable.DecodeString(-160561836 ^ -161084702);
+            columnSettingsButton.Click += ShowColumnSettings;
 
-            SettingsButton.Alignment = ToolStripItemAlignment.Right;
-            SettingsButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            SettingsButton.Enabled = false;
-            SettingsButton.Image = Resources.Star_16;
-            SettingsButton.ImageScaling = ToolStripItemImageScaling.None;
-            SettingsButton.ImageTransparentColor = Color.Magenta;
-            SettingsButton.Name = Strings.StringTable.DecodeString(-160561836 ^ -161026850);
-            SettingsButton.Size = new Size(23, 22);
-            SettingsButton.Text = Strings.StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731764690);
-            SettingsButton.Click += MarkSelectedFactor;
+            markButton.Alignment = ToolStripItemAlignment.Right;
+            markButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            markButton.Enabled = false;
+            markButton.Image = Resources.Star_16;
+            markButton.ImageScaling = ToolStripItemImageScaling.None;
+            markButton.ImageTransparentColor = Color.Magenta;
+            markButton.Name = Strings.StringTable.DecodeString(-160561836 ^ -161026850);
+            markButton.Size = new Size(23, 22);
+            markButton.Text = Strings.StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731764690);
+            markButton.Click += MarkSelectedFactor;
 
             actionStrip.Font = new Font(Strings.StringTable.DecodeString(1933115974 << 2 ^ -857470352), 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             actionStrip.ImageScalingSize = new Size(48, 48);
@@ -471,7 +471,7 @@ namespace EasyAsset.Factor
             ClientSize = new Size(1247, 383);
             Controls.Add(FactorListView);
             Controls.Add(statusBar);
-            Controls.Add(toolBar);
+            Controls.Add(searchFilterStrip);
             Controls.Add(actionStrip);
             Icon = (Icon)resources.GetObject(Strings.StringTable.DecodeString(289490046 ^ 289524184));
             KeyPreview = true;
@@ -481,8 +481,8 @@ namespace EasyAsset.Factor
             KeyDown += OnFactorListKeyDown;
             statusBar.ResumeLayout(false);
             statusBar.PerformLayout();
-            toolBar.ResumeLayout(false);
-            toolBar.PerformLayout();
+            searchFilterStrip.ResumeLayout(false);
+            searchFilterStrip.PerformLayout();
             actionStrip.ResumeLayout(false);
             actionStrip.PerformLayout();
             ResumeLayout(false);

@@ -23,12 +23,12 @@ namespace EasyAsset.Factor
 
             string LocalSelector = string.Empty;
             // Only indexes 1 and 2 add a filter expression after DocLocal.
-            if (sortOrderCombo.SelectedIndex == 1)
+            if (sendStatusComboBox.SelectedIndex == 1)
             {    
                 LocalSelector = AppStaticExpressions.NotSent;
             }
             else
-                if (sortOrderCombo.SelectedIndex == 2)
+                if (sendStatusComboBox.SelectedIndex == 2)
             {             
                 LocalSelector = AppStaticExpressions.Sent;
             }
@@ -268,8 +268,8 @@ namespace EasyAsset.Factor
             this.SummaryLabel.Text = "جمع فاکتورها:" + ValdaLor.Code.Utils.ToNumberStringList(TotalAmount, true) + " " + ValdaLor.Controls.CurrencyLabel.Currency;
             // The count is taken before ApplyFilter, so it reflects all loaded rows.
             this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
-            // All toolbar buttons start disabled after a reload.
-            this.DeleteButton.Enabled = this.EditButton.Enabled = this.SettingsButton.Enabled = this.pagePrintButton.Enabled = this.thermalPrintButton.Enabled = false;
+            // Every selection-dependent toolbar button starts disabled after a reload.
+            this.DeleteButton.Enabled = this.EditButton.Enabled = this.markButton.Enabled = this.pagePrintButton.Enabled = this.thermalPrintButton.Enabled = false;
             this.additionalDataButton.Enabled = this.officialPrintButton.Enabled = this.reservedActionButton.Enabled = this.duplicateButton.Enabled = false;
             this.sendSmsButton.Enabled = this.deleteSelectedFactorButton.Enabled = this.postPrintButton.Enabled = this.emptyActionButton.Enabled = this.profitReportButton.Enabled = false;
             this.FactorListView.Visible = true;
@@ -277,11 +277,11 @@ namespace EasyAsset.Factor
             // of loaded items.
             if (ValdaLor.Code.Utils.DisplayData.SearchCount > 0 && this.listItems.Count > ValdaLor.Code.Utils.DisplayData.SearchCount)
             {
-                this.copyButton.Visible = this.dateLabel.Visible = true;
+                this.applySearchButton.Visible = this.dateLabel.Visible = true;
             }
             else
             {
-                this.copyButton.Visible = this.dateLabel.Visible = false;
+                this.applySearchButton.Visible = this.dateLabel.Visible = false;
             }
             if (!string.IsNullOrEmpty(this.SearchBox.Text))
             {

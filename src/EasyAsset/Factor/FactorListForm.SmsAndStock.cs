@@ -341,7 +341,7 @@ namespace EasyAsset.Factor
             }
         }
 
-        private void RefreshFactorList(object c, EventArgs e)
+        private void ApplySearchFilter(object c, EventArgs e)
         {
             // Hiding the list while ApplyFilter refills it keeps it from repainting during the
             // refill.

@@ -44,9 +44,9 @@ namespace EasyAsset.Factor
         private ColumnHeader amountColumn;
         private ColumnHeader dateColumn;
         private ToolStripTextBox SearchBox;
-        private ToolStrip toolBar;
+        private ToolStrip searchFilterStrip;
         private ToolStripLabel searchLabel;
-        private ToolStripButton searchButton;
+        private ToolStripButton clearSearchButton;
         private ColumnHeader numberColumn;
         private ColumnHeader typeColumn;
         private ToolStrip actionStrip;
@@ -77,11 +77,11 @@ namespace EasyAsset.Factor
         private ToolStripButton sendSmsButton;
         private ToolStripButton additionalDataButton;
         private ToolStripButton deleteSelectedFactorButton;
-        private ToolStripButton copyButton;
+        private ToolStripButton applySearchButton;
         private ToolStripLabel dateLabel;
         private ToolStripButton postPrintButton;
-        private ToolStripButton ToggleFilterButton;
-        private ToolStripButton approveButton;
+        private ToolStripButton toggleActionStripButton;
+        private ToolStripButton autoSizeColumnsButton;
         private ToolStripButton emptyActionButton;
         private ToolStripButton profitReportButton;
         private ColumnHeader quantityColumn;
@@ -89,9 +89,9 @@ namespace EasyAsset.Factor
         private ColumnHeader discountColumn;
         private ImageList iconList;
         private ColumnHeader codeColumn;
-        private ToolStripButton SettingsButton;
-        private ToolStripComboBox sortOrderCombo;
-        private ToolStripButton closeButton;
+        private ToolStripButton markButton;
+        private ToolStripComboBox sendStatusComboBox;
+        private ToolStripButton columnSettingsButton;
 
         public FactorListForm(DocTypes fm)
         {
@@ -243,7 +243,7 @@ namespace EasyAsset.Factor
         {
             iconList.Images.Add("star", Resources.star);
 
-            sortOrderCombo.SelectedIndex = 0;
+            sendStatusComboBox.SelectedIndex = 0;
             dateRangeComboBox.SelectedIndex = 0;
 
             // The default date range is the last seven days up to today.
