@@ -143,7 +143,7 @@ namespace EasyAsset.Factor
         private void OnClearSearchClick(object c, EventArgs e)
         {
             SearchBox.Text = "";
-            RefreshList();
+            LoadList();
         }
 
         private void OnAddClick(object c, EventArgs e)
@@ -178,7 +178,7 @@ namespace EasyAsset.Factor
             // The list is reloaded only when the dialog confirms with OK, so a cancel leaves it as
             // it was.
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
 
         private void OnEditClick(object c, EventArgs e)
@@ -209,7 +209,7 @@ namespace EasyAsset.Factor
                     break;
             }
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
 
         private void OnDeleteClick(object c, EventArgs e)
@@ -225,9 +225,10 @@ namespace EasyAsset.Factor
                 for(int i = Constants.IntZero; i < FactorListView.SelectedItems.Count; i++)
                 {
                     int id = (int)FactorListView.SelectedItems[i].Tag;
-                    // For each invoice, the detail rows are deleted before the header row, so
-                    // detail lines never point to a header that no longer exists.
-                    DeleteFactor(id);
+                    // For each invoice, RemoveFactorStock first removes its stock rows; then the
+                    // detail rows are deleted before the header row, so detail lines never point
+                    // to a header that no longer exists.
+                    RemoveFactorStock(id);
                     // The table name comes from DocumentCode, and the id is an int taken from the
                     // row Tag, so only a number is joined into the SQL text.
                     DatabaseHelper.ExecuteCommand("Delete from " + DocumentCode + "Details where FactorId = " + id.ToString());
@@ -246,7 +247,7 @@ namespace EasyAsset.Factor
                     #endregion
                 }
                 DatabaseHelper.Connection.Close();
-                RefreshList();
+                LoadList();
             }
         }
 
@@ -291,7 +292,7 @@ namespace EasyAsset.Factor
             if(e.KeyCode == Keys.F5)
             {
                 SearchBox.Text = "";
-                RefreshList();
+                LoadList();
             }
             else
             if(e.Control && e.KeyCode == Keys.N)
@@ -349,7 +350,7 @@ namespace EasyAsset.Factor
                 {
                     // Ctrl+O does nothing in the Factor and Taxpayer editions.
                     if(AppSettings.SelectedSoftware != Constants.Softwares.Factor && AppSettings.SelectedSoftware != Constants.Softwares.Taxpayer)
-                        AdditionalDataTSButton_Click(c, e);
+                        OnAdditionalDataClick(c, e);
                 }
                 else
                 if(e.Control && e.KeyCode == Keys.C)
@@ -359,16 +360,17 @@ namespace EasyAsset.Factor
                 else
                 if(e.Control && e.KeyCode == Keys.M)
                 {
-                    ProducingLettersTSButton_Click(c, e);
+                    SendSmsMessages(c, e);
                 }
                 else
                 if(e.Control && e.KeyCode == Keys.T)
                 {
-                    // On pre-sales, Ctrl+T opens the transaction action; on other types it runs
-                    // only in the AccountingPlus and AS editions.
+                    // On pre-sales, Ctrl+T deletes the selected pre-sale (DeleteSelectedFactor); on
+                    // other types it runs the reserved action, and only in the AccountingPlus and
+                    // AS editions.
                     if(docType == DocTypes.PreSellFactor)
                     {
-                        TransactionVpcTsButton_Click(c, e);
+                        DeleteSelectedFactor(c, e);
                     }
                     else
                     if(AppSettings.SelectedSoftware == Constants.Softwares.AccountingPlus || AppSettings.SelectedSoftware == Constants.Softwares.AS)
@@ -442,7 +444,7 @@ namespace EasyAsset.Factor
                     break;
             }
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
     }
 }

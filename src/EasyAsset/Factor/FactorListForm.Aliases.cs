@@ -7,36 +7,6 @@ namespace EasyAsset.Factor
 {
     public partial class FactorListForm
     {
-        private void RefreshList()
-        {
-            LoadList();
-        }
-
-        private void DeleteFactor(int id)
-        {
-            RemoveFactorStock(id);
-        }
-
-        private string GetFieldName(string str)
-        {
-            return GetTaxDisplayValue(str);
-        }
-
-        private void AdditionalDataTSButton_Click(object sender, EventArgs e)
-        {
-            OnAdditionalDataClick(sender, e);
-        }
-
-        private void ProducingLettersTSButton_Click(object sender, EventArgs e)
-        {
-            SendSmsMessages(sender, e);
-        }
-
-        private void TransactionVpcTsButton_Click(object sender, EventArgs e)
-        {
-            DeleteSelectedFactor(sender, e);
-        }
-
         /// <summary>
         /// Matches the saved hidden-column setting whose index is the current ColumnIndex.
         /// </summary>
