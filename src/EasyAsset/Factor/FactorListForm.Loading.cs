@@ -51,8 +51,8 @@ namespace EasyAsset.Factor
 
             while (dr.Read())
             {
-                string PercentFirst = "";
-                string PercentSecond = "";
+                string GottenPayPercent = "";
+                string ReturnPayPercent = "";
                 string TaxPercent = "";
                 string DutyPercent = "";
 
@@ -72,7 +72,7 @@ namespace EasyAsset.Factor
                     if (GottenPay != 0)
                     {
                         percentOne = (GottenPay * 100) / AllPay;
-                        PercentFirst = " (" + ValdaLor.Code.Utils.ToNumberString(percentOne, false) + " %)";
+                        GottenPayPercent = " (" + ValdaLor.Code.Utils.ToNumberString(percentOne, false) + " %)";
                     }
 
                     double percentSecond = 0;
@@ -81,7 +81,7 @@ namespace EasyAsset.Factor
                     {
                         percentSecond = (ReturnPay * 100) / (AllPay - GottenPay);
 
-                        PercentSecond = " (" + ValdaLor.Code.Utils.ToNumberString(percentSecond, false) + " %)";
+                        ReturnPayPercent = " (" + ValdaLor.Code.Utils.ToNumberString(percentSecond, false) + " %)";
                     }
 
                     double TaxSum = double.Parse(dr["TaxSum"].ToString());
@@ -160,11 +160,11 @@ namespace EasyAsset.Factor
                         // This column takes the suffix built from ReturnPay, and the next takes
                         // the one built from GottenPay.
                         case "مالیات سیستمی":
-                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentSecond;
+                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + ReturnPayPercent;
                             break;
 
                         case "عوارض سیستمی":
-                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentFirst;
+                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + GottenPayPercent;
                             break;
 
                         case AppStaticExpressions.DocDesc:
@@ -226,20 +226,20 @@ namespace EasyAsset.Factor
 
                             // Each header is tested against both texts separately. A header
                             // matching neither uses no slot.
-                            string TaxText = ValdaLor.Code.Utils.DisplayData.TaxText + AppStaticExpressions.TaxText;
-                            string DutyText = ValdaLor.Code.Utils.DisplayData.TaxText;
+                            string FactorTaxHeader = ValdaLor.Code.Utils.DisplayData.TaxText + AppStaticExpressions.TaxText;
+                            string TaxHeader = ValdaLor.Code.Utils.DisplayData.TaxText;
 
 
-                            if (HeaderText == TaxText)
+                            if (HeaderText == FactorTaxHeader)
                             {
 
                                 Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + DutyPercent;
 
                             }
-                            if (HeaderText == DutyText)
+                            if (HeaderText == TaxHeader)
                             {
 
-                                Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentSecond;
+                                Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + ReturnPayPercent;
 
                             }
                             break;
@@ -293,13 +293,13 @@ namespace EasyAsset.Factor
             }
         }
 
-        private string BuildDifferenceText(double FactorChecked, double factorSum)
+        private string BuildDifferenceText(double factorSum, double factorTax)
         {
             string State = "";
 
 
             // Equal amounts give 0, which matches neither branch and returns an empty string.
-            double diff = factorSum - FactorChecked;
+            double diff = factorTax - factorSum;
 
             if (diff > 0)
             {

@@ -355,10 +355,10 @@ namespace EasyAsset.Factor
                 cs2 = cs2.Substring(0, tr - 1);
             }
 
-            // GetTaxDisplayValue turns the display text into a field name. An empty result means
+            // MapSortTextToField turns the display text into a field name. An empty result means
             // that level is skipped.
-            cs1 = GetTaxDisplayValue(cs1);
-            cs2 = GetTaxDisplayValue(cs2);
+            cs1 = MapSortTextToField(cs1);
+            cs2 = MapSortTextToField(cs2);
 
             if (cs1 == "" && cs2 == "")
             {
