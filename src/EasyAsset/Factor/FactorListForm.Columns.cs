@@ -144,8 +144,6 @@ namespace EasyAsset.Factor
 
 		private void ShowColumnSettings(object c, EventArgs e)
 		{
-			FactorListForm.ColumnTextFilter filter = new FactorListForm.ColumnTextFilter();
-			filter.Owner = this;
 			if (new ValdaLor.Forms.ShowSettingsForm(base.Text, this.columnTitles).ShowDialog() == DialogResult.OK)
 			{
 				Tools.AutoProgressForm autoProgressForm = new Tools.AutoProgressForm();
@@ -154,13 +152,11 @@ namespace EasyAsset.Factor
 				this.BuildColumns();
 				List<ValdaLor.Classes.CustomShow> settings = ValdaLor.Classes.CustomShow.GetList(base.Text);
 				// Walk the columns backwards so that RemoveAt only shifts columns already checked.
-				// The filter reads ColumnIndex inside MatchesColumnText, so the loop variable has
-				// to live on the filter.
-				for (filter.ColumnIndex = this.FactorListView.Columns.Count - 1; filter.ColumnIndex >= 0; filter.ColumnIndex--)
+				for (int columnIndex = this.FactorListView.Columns.Count - 1; columnIndex >= 0; columnIndex--)
 				{
-					if (settings.FindIndex(filter.MatchesColumnText) >= 0)
+					if (settings.FindIndex(setting => setting.ColumnIndex == columnIndex) >= 0)
 					{
-						this.FactorListView.Columns.RemoveAt(filter.ColumnIndex);
+						this.FactorListView.Columns.RemoveAt(columnIndex);
 					}
 				}
 				this.LoadList();
