@@ -62,9 +62,9 @@ namespace EasyAsset.Factor
 			this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
 			// The list was rebuilt, so nothing is selected, and every selection-dependent button
 			// starts disabled.
-			this.pagePrintButton.Enabled = (this.thermalPrintButton.Enabled = (this.markButton.Enabled = (this.EditButton.Enabled = (this.DeleteButton.Enabled = false))));
-			this.additionalDataButton.Enabled = (this.officialPrintButton.Enabled = (this.reservedActionButton.Enabled = (this.duplicateButton.Enabled = false)));
-			this.sendSmsButton.Enabled = (this.deleteSelectedFactorButton.Enabled = (this.postPrintButton.Enabled = (this.emptyActionButton.Enabled = (this.profitReportButton.Enabled = false))));
+			this.pagePrintButton.Enabled = this.thermalPrintButton.Enabled = this.markButton.Enabled = this.EditButton.Enabled = this.DeleteButton.Enabled = false;
+			this.additionalDataButton.Enabled = this.officialPrintButton.Enabled = this.reservedActionButton.Enabled = this.duplicateButton.Enabled = false;
+			this.sendSmsButton.Enabled = this.deleteSelectedFactorButton.Enabled = this.postPrintButton.Enabled = this.emptyActionButton.Enabled = this.profitReportButton.Enabled = false;
 		}
 
 		private void ToggleActionStrip(object c, EventArgs e)
