@@ -90,30 +90,30 @@ namespace EasyAsset.Factor
                         break;
                     }
                 }
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = AddButton.Enabled = ViewButton.Enabled = true;
-                PrintButton.Enabled = exportButton.Enabled = FirstPageButton.Enabled = NextPageButton.Enabled = true;
-                LastPageButton.Enabled = ExportButton.Enabled = RefreshButton.Enabled = SelectAllButton.Enabled = ClearSelectionButton.Enabled = true;
+                DeleteButton.Enabled = EditButton.Enabled = markButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = true;
+                additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = true;
+                sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = true;
                 // For these software editions and for pre-sales, the method returns here before
                 // the lock test, so the lock flag is never checked for them.
                 if(AppSettings.SelectedSoftware == Constants.Softwares.Factor || AppSettings.SelectedSoftware == Constants.Softwares.Asset || AppSettings.SelectedSoftware == Constants.Softwares.Taxpayer || docType == DocTypes.PreSellFactor)
                 {
-                    SelectAllButton.Enabled = false;
+                    emptyActionButton.Enabled = false;
                     return;
                 }
                 // Only the first selected row is checked for the lock flag; a locked invoice's
-                // edit and both delete buttons are turned off. The flag counts as set when its
-                // text is "1" or "بله".
+                // edit, both delete buttons and the empty action button are turned off. The flag
+                // counts as set when its text is "1" or "بله".
                 if(locked >= 0 && (FactorListView.SelectedItems[0].SubItems[locked].Text == "1" || FactorListView.SelectedItems[0].SubItems[locked].Text == "بله"))
                 {
-                    DeleteButton.Enabled = EditButton.Enabled = ExportButton.Enabled = SelectAllButton.Enabled = false;
+                    DeleteButton.Enabled = EditButton.Enabled = deleteSelectedFactorButton.Enabled = emptyActionButton.Enabled = false;
                     return;
                 }
             }
             else
             {
-                DeleteButton.Enabled = EditButton.Enabled = SettingsButton.Enabled = AddButton.Enabled = ViewButton.Enabled = false;
-                PrintButton.Enabled = exportButton.Enabled = FirstPageButton.Enabled = NextPageButton.Enabled = false;
-                LastPageButton.Enabled = ExportButton.Enabled = RefreshButton.Enabled = SelectAllButton.Enabled = ClearSelectionButton.Enabled = false;
+                DeleteButton.Enabled = EditButton.Enabled = markButton.Enabled = pagePrintButton.Enabled = thermalPrintButton.Enabled = false;
+                additionalDataButton.Enabled = officialPrintButton.Enabled = reservedActionButton.Enabled = duplicateButton.Enabled = false;
+                sendSmsButton.Enabled = deleteSelectedFactorButton.Enabled = postPrintButton.Enabled = emptyActionButton.Enabled = profitReportButton.Enabled = false;
             }
         }
 
@@ -143,7 +143,7 @@ namespace EasyAsset.Factor
         private void OnClearSearchClick(object c, EventArgs e)
         {
             SearchBox.Text = "";
-            RefreshList();
+            LoadList();
         }
 
         private void OnAddClick(object c, EventArgs e)
@@ -178,7 +178,7 @@ namespace EasyAsset.Factor
             // The list is reloaded only when the dialog confirms with OK, so a cancel leaves it as
             // it was.
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
 
         private void OnEditClick(object c, EventArgs e)
@@ -209,7 +209,7 @@ namespace EasyAsset.Factor
                     break;
             }
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
 
         private void OnDeleteClick(object c, EventArgs e)
@@ -225,9 +225,10 @@ namespace EasyAsset.Factor
                 for(int i = Constants.IntZero; i < FactorListView.SelectedItems.Count; i++)
                 {
                     int id = (int)FactorListView.SelectedItems[i].Tag;
-                    // For each invoice, the detail rows are deleted before the header row, so
-                    // detail lines never point to a header that no longer exists.
-                    DeleteFactor(id);
+                    // For each invoice, RemoveFactorStock first removes its stock rows; then the
+                    // detail rows are deleted before the header row, so detail lines never point
+                    // to a header that no longer exists.
+                    RemoveFactorStock(id);
                     // The table name comes from DocumentCode, and the id is an int taken from the
                     // row Tag, so only a number is joined into the SQL text.
                     DatabaseHelper.ExecuteCommand("Delete from " + DocumentCode + "Details where FactorId = " + id.ToString());
@@ -246,14 +247,14 @@ namespace EasyAsset.Factor
                     #endregion
                 }
                 DatabaseHelper.Connection.Close();
-                RefreshList();
+                LoadList();
             }
         }
 
         private void OnPrintClick(object c, EventArgs e)
         {
-            // The second argument picks the print mode: 1 here, 2 for preview, 3 for the
-            // third-copy print.
+            // The second argument picks FactorPrintForm's layout: 1 here for the A4/A5 page,
+            // 2 for the thermal slip, 3 for the official layout.
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, Constants.IntOne, docType).ShowDialog();
         }
 
@@ -273,7 +274,7 @@ namespace EasyAsset.Factor
             }
         }
 
-        private void OnPrintPreviewClick(object c, EventArgs e)
+        private void OnThermalPrintClick(object c, EventArgs e)
         {
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, Constants.IntTwo, docType).ShowDialog();
         }
@@ -286,12 +287,12 @@ namespace EasyAsset.Factor
         private void OnFactorListKeyDown(object c, KeyEventArgs e)
         {
             #region Key down global
-            // Unlike the clear-search button, F5 clears the search text and reloads the list
-            // without needing a selection.
+            // Like the clear-search button, F5 clears the search text and reloads the list; it
+            // does not need a selection.
             if(e.KeyCode == Keys.F5)
             {
                 SearchBox.Text = "";
-                RefreshList();
+                LoadList();
             }
             else
             if(e.Control && e.KeyCode == Keys.N)
@@ -333,13 +334,13 @@ namespace EasyAsset.Factor
 
                 if(e.Control && e.KeyCode == Keys.Q)
                 {
-                    OnPrintPreviewClick(c, e);
+                    OnThermalPrintClick(c, e);
                     return;
                 }
 
                 if(e.Control && e.KeyCode == Keys.R)
                 {
-                    OnPrintThirdCopyClick(c, e);
+                    OnOfficialPrintClick(c, e);
                     return;
                 }
 
@@ -349,7 +350,7 @@ namespace EasyAsset.Factor
                 {
                     // Ctrl+O does nothing in the Factor and Taxpayer editions.
                     if(AppSettings.SelectedSoftware != Constants.Softwares.Factor && AppSettings.SelectedSoftware != Constants.Softwares.Taxpayer)
-                        AdditionalDataTSButton_Click(c, e);
+                        OnAdditionalDataClick(c, e);
                 }
                 else
                 if(e.Control && e.KeyCode == Keys.C)
@@ -359,16 +360,17 @@ namespace EasyAsset.Factor
                 else
                 if(e.Control && e.KeyCode == Keys.M)
                 {
-                    ProducingLettersTSButton_Click(c, e);
+                    SendSmsMessages(c, e);
                 }
                 else
                 if(e.Control && e.KeyCode == Keys.T)
                 {
-                    // On pre-sales, Ctrl+T opens the transaction action; on other types it runs
-                    // only in the AccountingPlus and AS editions.
+                    // On pre-sales, Ctrl+T deletes the selected pre-sale (DeleteSelectedFactor); on
+                    // other types it runs the reserved action, and only in the AccountingPlus and
+                    // AS editions.
                     if(docType == DocTypes.PreSellFactor)
                     {
-                        TransactionVpcTsButton_Click(c, e);
+                        DeleteSelectedFactor(c, e);
                     }
                     else
                     if(AppSettings.SelectedSoftware == Constants.Softwares.AccountingPlus || AppSettings.SelectedSoftware == Constants.Softwares.AS)
@@ -385,7 +387,7 @@ namespace EasyAsset.Factor
                     }
                 }
                 else
-                if(e.Control && e.KeyCode == Keys.V && ClearSelectionButton.Visible)
+                if(e.Control && e.KeyCode == Keys.V && profitReportButton.Visible)
                 {
                     if(docType == DocTypes.SellFactor)
                     {
@@ -408,7 +410,7 @@ namespace EasyAsset.Factor
         {
         }
 
-        private void OnPrintThirdCopyClick(object c, EventArgs e)
+        private void OnOfficialPrintClick(object c, EventArgs e)
         {
             new FactorPrintForm((int)FactorListView.SelectedItems[0].Tag, 3, docType).ShowDialog();
         }
@@ -442,7 +444,7 @@ namespace EasyAsset.Factor
                     break;
             }
             if(frm.ShowDialog() == DialogResult.OK)
-                RefreshList();
+                LoadList();
         }
     }
 }

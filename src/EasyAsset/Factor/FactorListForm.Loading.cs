@@ -23,12 +23,12 @@ namespace EasyAsset.Factor
 
             string LocalSelector = string.Empty;
             // Only indexes 1 and 2 add a filter expression after DocLocal.
-            if (sortOrderCombo.SelectedIndex == 1)
+            if (sendStatusComboBox.SelectedIndex == 1)
             {    
                 LocalSelector = AppStaticExpressions.NotSent;
             }
             else
-                if (sortOrderCombo.SelectedIndex == 2)
+                if (sendStatusComboBox.SelectedIndex == 2)
             {             
                 LocalSelector = AppStaticExpressions.Sent;
             }
@@ -51,8 +51,8 @@ namespace EasyAsset.Factor
 
             while (dr.Read())
             {
-                string PercentFirst = "";
-                string PercentSecond = "";
+                string GottenPayPercent = "";
+                string ReturnPayPercent = "";
                 string TaxPercent = "";
                 string DutyPercent = "";
 
@@ -72,7 +72,7 @@ namespace EasyAsset.Factor
                     if (GottenPay != 0)
                     {
                         percentOne = (GottenPay * 100) / AllPay;
-                        PercentFirst = " (" + ValdaLor.Code.Utils.ToNumberString(percentOne, false) + " %)";
+                        GottenPayPercent = " (" + ValdaLor.Code.Utils.ToNumberString(percentOne, false) + " %)";
                     }
 
                     double percentSecond = 0;
@@ -81,7 +81,7 @@ namespace EasyAsset.Factor
                     {
                         percentSecond = (ReturnPay * 100) / (AllPay - GottenPay);
 
-                        PercentSecond = " (" + ValdaLor.Code.Utils.ToNumberString(percentSecond, false) + " %)";
+                        ReturnPayPercent = " (" + ValdaLor.Code.Utils.ToNumberString(percentSecond, false) + " %)";
                     }
 
                     double TaxSum = double.Parse(dr["TaxSum"].ToString());
@@ -160,11 +160,11 @@ namespace EasyAsset.Factor
                         // This column takes the suffix built from ReturnPay, and the next takes
                         // the one built from GottenPay.
                         case "مالیات سیستمی":
-                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentSecond;
+                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + ReturnPayPercent;
                             break;
 
                         case "عوارض سیستمی":
-                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentFirst;
+                            Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + GottenPayPercent;
                             break;
 
                         case AppStaticExpressions.DocDesc:
@@ -226,20 +226,20 @@ namespace EasyAsset.Factor
 
                             // Each header is tested against both texts separately. A header
                             // matching neither uses no slot.
-                            string TaxText = ValdaLor.Code.Utils.DisplayData.TaxText + AppStaticExpressions.TaxText;
-                            string DutyText = ValdaLor.Code.Utils.DisplayData.TaxText;
+                            string FactorTaxHeader = ValdaLor.Code.Utils.DisplayData.TaxText + AppStaticExpressions.TaxText;
+                            string TaxHeader = ValdaLor.Code.Utils.DisplayData.TaxText;
 
 
-                            if (HeaderText == TaxText)
+                            if (HeaderText == FactorTaxHeader)
                             {
 
                                 Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + DutyPercent;
 
                             }
-                            if (HeaderText == DutyText)
+                            if (HeaderText == TaxHeader)
                             {
 
-                                Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + PercentSecond;
+                                Items[Index++] = ValdaLor.Code.Utils.ToNumberStringList(double.Parse(dr[DBCol].ToString()), true) + ReturnPayPercent;
 
                             }
                             break;
@@ -268,20 +268,20 @@ namespace EasyAsset.Factor
             this.SummaryLabel.Text = "جمع فاکتورها:" + ValdaLor.Code.Utils.ToNumberStringList(TotalAmount, true) + " " + ValdaLor.Controls.CurrencyLabel.Currency;
             // The count is taken before ApplyFilter, so it reflects all loaded rows.
             this.CountLabel.Text = this.FactorListView.Items.Count.ToString();
-            // All toolbar buttons start disabled after a reload.
-            this.DeleteButton.Enabled = this.EditButton.Enabled = this.SettingsButton.Enabled = this.AddButton.Enabled = this.ViewButton.Enabled = false;
-            this.PrintButton.Enabled = this.exportButton.Enabled = this.FirstPageButton.Enabled = this.NextPageButton.Enabled = false;
-            this.LastPageButton.Enabled = this.ExportButton.Enabled = this.RefreshButton.Enabled = this.SelectAllButton.Enabled = this.ClearSelectionButton.Enabled = false;
+            // Every selection-dependent toolbar button starts disabled after a reload.
+            this.DeleteButton.Enabled = this.EditButton.Enabled = this.markButton.Enabled = this.pagePrintButton.Enabled = this.thermalPrintButton.Enabled = false;
+            this.additionalDataButton.Enabled = this.officialPrintButton.Enabled = this.reservedActionButton.Enabled = this.duplicateButton.Enabled = false;
+            this.sendSmsButton.Enabled = this.deleteSelectedFactorButton.Enabled = this.postPrintButton.Enabled = this.emptyActionButton.Enabled = this.profitReportButton.Enabled = false;
             this.FactorListView.Visible = true;
             // These controls are shown only when SearchCount is positive and fewer than the number
             // of loaded items.
             if (ValdaLor.Code.Utils.DisplayData.SearchCount > 0 && this.listItems.Count > ValdaLor.Code.Utils.DisplayData.SearchCount)
             {
-                this.copyButton.Visible = this.dateLabel.Visible = true;
+                this.applySearchButton.Visible = this.dateLabel.Visible = true;
             }
             else
             {
-                this.copyButton.Visible = this.dateLabel.Visible = false;
+                this.applySearchButton.Visible = this.dateLabel.Visible = false;
             }
             if (!string.IsNullOrEmpty(this.SearchBox.Text))
             {
@@ -293,13 +293,13 @@ namespace EasyAsset.Factor
             }
         }
 
-        private string BuildDifferenceText(double FactorChecked, double factorSum)
+        private string BuildDifferenceText(double factorSum, double factorTax)
         {
             string State = "";
 
 
             // Equal amounts give 0, which matches neither branch and returns an empty string.
-            double diff = factorSum - FactorChecked;
+            double diff = factorTax - factorSum;
 
             if (diff > 0)
             {

@@ -100,7 +100,7 @@ namespace EasyAsset.Factor
             new SMSSendingForm(smsMessages).ShowDialog();
         }
 
-        private void HandleEmptyEvent(object c, EventArgs e)
+        private void OnAdditionalDataClick(object c, EventArgs e)
         {
         }
 
@@ -341,7 +341,7 @@ namespace EasyAsset.Factor
             }
         }
 
-        private void RefreshFactorList(object c, EventArgs e)
+        private void ApplySearchFilter(object c, EventArgs e)
         {
             // Hiding the list while ApplyFilter refills it keeps it from repainting during the
             // refill.
