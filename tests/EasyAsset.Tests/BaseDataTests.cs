@@ -120,8 +120,8 @@ namespace EasyAsset.Tests
             var groups = TestApp.Field<ComboBox>(dialog, "CategoryComboBox");
             groups.SelectedIndex = groups.FindStringExact(group);
             TestApp.Field<TextBox>(dialog, "txtProductId").Text = code;
-            TestApp.Field<TextBox>(dialog, "SerialNumberBox").Text = name;
-            TestApp.Field<TextBox>(dialog, "ConfirmSerialNumberBox").Text = productClass;
+            TestApp.Field<TextBox>(dialog, "ProductNameBox").Text = name;
+            TestApp.Field<TextBox>(dialog, "ProductClassBox").Text = productClass;
             texts.AddRange(AnswerBoxes(() => PressButton(dialog, "ثبت"), dialog));
             if (dialog.DialogResult != DialogResult.OK)
             {

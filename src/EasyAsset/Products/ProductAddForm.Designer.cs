@@ -21,8 +21,8 @@ namespace EasyAsset.Products
         private TextBox LowerBoundBox;
         private TextBox UpperBoundBox;
         private TextBox QuantityBox;
-        private TextBox SerialNumberBox;
-        private TextBox ConfirmSerialNumberBox;
+        private TextBox ProductNameBox;
+        private TextBox ProductClassBox;
         private TextBox CountBox;
         private TextBox WeightBox;
         private TextBox ExtraBox;
@@ -33,7 +33,7 @@ namespace EasyAsset.Products
         /// <summary>
         /// Id of the record being edited; 0 for a new one. The duplicate checks skip this id.
         /// </summary>
-        private int CurrentUserId;
+        private int EditedProductId;
 
         /// <summary>
         /// The entries of ItemComboBox, in the same order.
@@ -53,7 +53,7 @@ namespace EasyAsset.Products
         public ProductAddForm(int id)
             : this()
         {
-            CurrentUserId = id;
+            EditedProductId = id;
         }
 
         private int nextRow;
@@ -98,8 +98,8 @@ namespace EasyAsset.Products
             this.CategoryComboBox = this.AddField(new ComboBox(), "cboProductBrand", "گروه");
             this.CategoryComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.txtProductId = this.AddField(new TextBox(), "txtProductId", "کد کالا");
-            this.SerialNumberBox = this.AddField(new TextBox(), "txtProductName", "نام کالا");
-            this.ConfirmSerialNumberBox = this.AddField(new TextBox(), "txtProductClassName", "دسته کالا");
+            this.ProductNameBox = this.AddField(new TextBox(), "txtProductName", "نام کالا");
+            this.ProductClassBox = this.AddField(new TextBox(), "txtProductClassName", "دسته کالا");
             Button btnOk = new Button();
             btnOk.Location = new Point(204, 12 + nextRow * 28);
             btnOk.Size = new Size(75, 28);

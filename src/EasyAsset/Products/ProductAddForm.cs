@@ -70,7 +70,7 @@ namespace EasyAsset.Products
 					strFields = "ModelStyle";
 					strKey = NameBox.Text.Trim();
 					strBrand = item.Id.ToString();
-					if (DatabaseHelper.RecordExists(strTable, strFields, strKey, "ModelClassStyle", strBrand, "ID", CurrentUserId)) {
+					if (DatabaseHelper.RecordExists(strTable, strFields, strKey, "ModelClassStyle", strBrand, "ID", EditedProductId)) {
 						e.ErrorString = "机型名称不能重复！";
 						e.ValidateOK = false;
 						return;
@@ -80,7 +80,7 @@ namespace EasyAsset.Products
 					strFields = "ModelStyle";
 					strKey = NameBox.Text.Trim();
 					ProductItem item = ItemEntries[ItemComboBox.SelectedIndex];
-					if (DatabaseHelper.RecordExists(strTable, strFields, strKey, "ModelStyleClass", item.Id.ToString(), "ID", CurrentUserId)) {
+					if (DatabaseHelper.RecordExists(strTable, strFields, strKey, "ModelStyleClass", item.Id.ToString(), "ID", EditedProductId)) {
 						e.ErrorString = "机型名称不能重复！";
 						e.ValidateOK = false;
 						return;
@@ -206,7 +206,7 @@ namespace EasyAsset.Products
 				e.PerformDefault = false;
 				// An empty product code skips the uniqueness lookup, so the code is optional, and
 				// a blank code never counts as a duplicate.
-				if (txtProductId.Text.Trim() != "" && DatabaseHelper.RecordExists("Products", "ProductId", txtProductId.Text.Trim(), "ID", CurrentUserId)) {
+				if (txtProductId.Text.Trim() != "" && DatabaseHelper.RecordExists("Products", "ProductId", txtProductId.Text.Trim(), "ID", EditedProductId)) {
 					e.ErrorString = "产品编码不能重复！";
 					e.ValidateOK = false;
 					return;
@@ -216,14 +216,14 @@ namespace EasyAsset.Products
 					e.PerformDefault = false;
 					// The lookup runs only when the name is non-empty. An empty name therefore
 					// passes here.
-					if (SerialNumberBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductName", SerialNumberBox.Text.Trim(), "Brand", SerialNumberBox.Text.Trim(), "ID", CurrentUserId)) {
+					if (ProductNameBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductName", ProductNameBox.Text.Trim(), "Brand", ProductNameBox.Text.Trim(), "ID", EditedProductId)) {
 						e.ErrorString = "产品名称与品牌必须唯一！";
 						e.ValidateOK = false;
 						return;
 					}
 				} else {
 					e.PerformDefault = false;
-					if (SerialNumberBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductName", SerialNumberBox.Text.Trim(), "ProductName", SerialNumberBox.Text.Trim(), "ID", CurrentUserId)) {
+					if (ProductNameBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductName", ProductNameBox.Text.Trim(), "ProductName", ProductNameBox.Text.Trim(), "ID", EditedProductId)) {
 						e.ErrorString = "产品名称不能重复！";
 						e.ValidateOK = false;
 						return;
@@ -232,26 +232,26 @@ namespace EasyAsset.Products
 			} else if (e.Control.Name == "txtProductClassName") {
 				if (AppSettings.SelectedSoftware == Constants.Softwares.Order) {
 					e.PerformDefault = false;
-					if (ConfirmSerialNumberBox.Text.Trim() != "" && SerialNumberBox.Text.Trim() == ConfirmSerialNumberBox.Text.Trim() && DatabaseHelper.RecordExistsCompact("Products", "ProductClassName", ConfirmSerialNumberBox.Text.Trim(), "ProductClassName", ConfirmSerialNumberBox.Text.Trim(), "ID", CurrentUserId)) {
+					if (ProductClassBox.Text.Trim() != "" && ProductNameBox.Text.Trim() == ProductClassBox.Text.Trim() && DatabaseHelper.RecordExistsCompact("Products", "ProductClassName", ProductClassBox.Text.Trim(), "ProductClassName", ProductClassBox.Text.Trim(), "ID", EditedProductId)) {
 						e.ErrorString = "产品大类不能重复！";
 						e.ValidateOK = false;
 						return;
 					}
 					// This check runs after the database lookup, so an equal pair that is also
 					// found in the database reports the duplicate message instead.
-					if (ConfirmSerialNumberBox.Text.Trim() != "" && SerialNumberBox.Text.Trim() == ConfirmSerialNumberBox.Text.Trim()) {
+					if (ProductClassBox.Text.Trim() != "" && ProductNameBox.Text.Trim() == ProductClassBox.Text.Trim()) {
 						e.ErrorString = "产品大类不能与产品名称相同！";
 						e.ValidateOK = false;
 						return;
 					}
 				} else {
 					e.PerformDefault = false;
-					if (ConfirmSerialNumberBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductClassName", ConfirmSerialNumberBox.Text.Trim(), "ProductClassName", ConfirmSerialNumberBox.Text.Trim(), "ID", CurrentUserId)) {
+					if (ProductClassBox.Text.Trim() != "" && DatabaseHelper.RecordExistsCompact("Products", "ProductClassName", ProductClassBox.Text.Trim(), "ProductClassName", ProductClassBox.Text.Trim(), "ID", EditedProductId)) {
 						e.ErrorString = "产品大类不能重复！";
 						e.ValidateOK = false;
 						return;
 					}
-					if (ConfirmSerialNumberBox.Text.Trim() != "" && SerialNumberBox.Text.Trim() == ConfirmSerialNumberBox.Text.Trim()) {
+					if (ProductClassBox.Text.Trim() != "" && ProductNameBox.Text.Trim() == ProductClassBox.Text.Trim()) {
 						e.ErrorString = "产品大类不能与产品名称相同！";
 						e.ValidateOK = false;
 						return;
@@ -374,14 +374,14 @@ namespace EasyAsset.Products
 			while (reader.Read())
 				CategoryComboBox.Items.Add(new ProductItem { Id = (int)reader["ID"], Name = reader["ModelClass"].ToString() });
 			reader.Close();
-			if (CurrentUserId != 0) {
+			if (EditedProductId != 0) {
 				OleDbCommand cmd = new OleDbCommand("SELECT ProductId, ProductName, Brand, ProductClassName FROM Products WHERE ID = ?", DatabaseHelper.Connection);
-				cmd.Parameters.AddWithValue("@ID", CurrentUserId);
+				cmd.Parameters.AddWithValue("@ID", EditedProductId);
 				reader = cmd.ExecuteReader();
 				if (reader.Read()) {
 					txtProductId.Text = reader["ProductId"].ToString();
-					SerialNumberBox.Text = reader["ProductName"].ToString();
-					ConfirmSerialNumberBox.Text = reader["ProductClassName"].ToString();
+					ProductNameBox.Text = reader["ProductName"].ToString();
+					ProductClassBox.Text = reader["ProductClassName"].ToString();
 					CategoryComboBox.SelectedIndex = CategoryComboBox.FindStringExact(reader["Brand"].ToString());
 				}
 				reader.Close();
@@ -397,19 +397,19 @@ namespace EasyAsset.Products
 			if (!validator.Validate()) {
 				return;
 			}
-			if (SerialNumberBox.Text.Trim() == "") {
+			if (ProductNameBox.Text.Trim() == "") {
 				MessageBoxFa.Show("نام کالا را وارد کنید", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Warning);
 				return;
 			}
 			List<DBQueryField> fields = new List<DBQueryField>
 			{
-				new DBQueryField("ID", CurrentUserId, DBDataType.Integer),
+				new DBQueryField("ID", EditedProductId, DBDataType.Integer),
 				new DBQueryField("ProductId", txtProductId.Text.Trim() == "" ? null : txtProductId.Text, DBDataType.StringTrim),
-				new DBQueryField("ProductName", SerialNumberBox.Text, DBDataType.StringTrim),
+				new DBQueryField("ProductName", ProductNameBox.Text, DBDataType.StringTrim),
 				new DBQueryField("Brand", CategoryComboBox.Text, DBDataType.StringTrim),
-				new DBQueryField("ProductClassName", ConfirmSerialNumberBox.Text, DBDataType.StringTrim)
+				new DBQueryField("ProductClassName", ProductClassBox.Text, DBDataType.StringTrim)
 			};
-			if (CurrentUserId == 0) {
+			if (EditedProductId == 0) {
 				DatabaseHelper.InsertWithNextId(fields, "Products");
 			} else {
 				DatabaseHelper.UpdateRecord(fields, "Products");
