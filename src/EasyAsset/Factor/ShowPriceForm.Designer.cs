@@ -83,7 +83,7 @@ namespace EasyAsset.Factor
             this.MinimumSize = new System.Drawing.Size(500, 250);
             this.Name = "ShowPriceForm";
             this.Text = "قیمت هر کیلوگرم از این جنس";
-            this.Load += new System.EventHandler(this.ShowVorudForm_Load);
+            this.Load += new System.EventHandler(this.ShowPriceForm_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ShowPriceForm_KeyDown);
             this.ResumeLayout(false);
 

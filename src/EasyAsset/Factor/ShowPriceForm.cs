@@ -26,7 +26,7 @@ namespace EasyAsset.Factor
 
 		#endregion
 
-        private void ShowVorudForm_Load(object sender, EventArgs e)
+        private void ShowPriceForm_Load(object sender, EventArgs e)
 		{
 
             double satherVorudanbar = 0;
