@@ -251,10 +251,10 @@ namespace EasyAsset.Factor
 
         /// <summary>
         /// Recalculates the row amounts. Total = quantity × price, the discount rate is forced to
-        /// 6, and the extra tax is applied to the net amount. Example: 10 × 5 = 50, net 50 − 3 =
+        /// 6, and the tax is applied to the net amount. Example: 10 × 5 = 50, net 50 − 3 =
         /// 47, at a rate of 9 the tax is 4.23.
         /// </summary>
-        private void ShowTotal7(object sender, EventArgs e)
+        private void OnQuantityChanged(object sender, EventArgs e)
         {
             double d = 0;
             // TryParse only acts as a validity check here; d is overwritten and not used.
@@ -283,15 +283,15 @@ namespace EasyAsset.Factor
                     double r = double.Parse(this.taxPercentBox.Text);
                     // unitPriceBox is not checked in the condition above, so bad text there is
                     // absorbed by the catch.
-                    double tatol = double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text) - double.Parse(this.discountBox.Text);
+                    double netAmount = double.Parse(this.quantityBox.Text) * double.Parse(this.unitPriceBox.Text) - double.Parse(this.discountBox.Text);
 
-                    this.taxBox.Text = (tatol * r / 100).ToString();
+                    this.taxBox.Text = (netAmount * r / 100).ToString();
                 }
                 catch { }
             }
         }
 
-        private void ShowTotal(object sender, EventArgs e)
+        private void UpdateTotal(object sender, EventArgs e)
         {
             double d = 0;
             try
@@ -307,10 +307,10 @@ namespace EasyAsset.Factor
         }
 
         /// <summary>
-        /// Final amount = total − discount + extra tax. The result is left unchanged unless all
+        /// Final amount = total − discount + tax. The result is left unchanged unless all
         /// three fields parse.
         /// </summary>
-        private void CaculateOtherTax(object sender, EventArgs e)
+        private void UpdateFinalAmount(object sender, EventArgs e)
         {
             double d = 0;
             if (double.TryParse(this.totalBox.Text, out d) && double.TryParse(this.discountBox.Text,
@@ -333,7 +333,7 @@ namespace EasyAsset.Factor
         /// Caps the rate at 100 so the discount can never be more than the total. If parsing fails,
         /// d or n stays 0 and the discount shows as 0.
         /// </summary>
-        private void OtherTaxRatio(object sender, EventArgs e)
+        private void UpdateDiscountFromPercent(object sender, EventArgs e)
         {
             double d = 0, n = 0;
             try
@@ -370,7 +370,7 @@ namespace EasyAsset.Factor
             }
         }
 
-        private void txtTaxRatio_TextChanged(object sender, EventArgs e)
+        private void txtDiscountPercent_TextChanged(object sender, EventArgs e)
         {
         }
 
@@ -379,10 +379,10 @@ namespace EasyAsset.Factor
         }
 
         /// <summary>
-        /// Extra tax = (quantity × price − discount) × rate / 100. Any field that fails to parse
+        /// Tax = (quantity × price − discount) × rate / 100. Any field that fails to parse
         /// leaves the result at 0 instead of the old value.
         /// </summary>
-        private void txtOtherTax_TextChanged(object sender, EventArgs e)
+        private void UpdateTaxFromPercent(object sender, EventArgs e)
         {
             double d = 0, n = 0;
             try
