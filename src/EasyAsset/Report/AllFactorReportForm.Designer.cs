@@ -23,7 +23,7 @@ namespace EasyAsset.Report
         private ComboBox FifthFilterBox;
         private ComboBox SixthFilterBox;
         private ComboBox SeventhFilterBox;
-        private ComboBox PeriodBox;
+        private ComboBox ReportTypeBox;
         private ComboBox TargetTypeBox;
         private ComboBox ViewModeBox;
         private ComboBox periodCombo;
@@ -84,7 +84,7 @@ namespace EasyAsset.Report
             this.ViewModeBox.SelectedIndex = 0;
             this.TargetTypeBox.SelectedIndex = 0;
             this.periodCombo.SelectedIndex = 0;
-            this.PeriodBox.SelectedIndex = 0;
+            this.ReportTypeBox.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -277,8 +277,8 @@ namespace EasyAsset.Report
             this.filterPanel.WrapContents = false;
             this.periodCombo = this.AddCombo(this.filterPanel, "دوره", 180, "دلخواه", "امروز", "هفته جاری", "ماه جاری", "سال جاری", "از تاریخ", "تا تاریخ", "همه تاریخ ها");
             this.periodCombo.SelectedIndexChanged += this.OnPeriodChanged;
-            this.PeriodBox = this.AddCombo(this.filterPanel, "نوع گزارش", 180, "فهرست فاکتورها", "همه", "دارای ترتیب", "بدون ترتیب");
-            this.PeriodBox.SelectedIndexChanged += this.OnModeChanged;
+            this.ReportTypeBox = this.AddCombo(this.filterPanel, "نوع گزارش", 180, "فهرست فاکتورها", "همه", "دارای ترتیب", "بدون ترتیب");
+            this.ReportTypeBox.SelectedIndexChanged += this.OnModeChanged;
             this.ViewModeBox = this.AddCombo(this.filterPanel, "نمایش", 180, "کامل", "خلاصه");
             this.FirstFilterBox = this.AddCombo(this.filterPanel, "گروه طرف حساب", 180, "همه");
             this.FirstFilterBox.SelectedIndexChanged += this.LoadPartnerOptions;

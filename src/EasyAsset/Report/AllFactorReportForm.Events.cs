@@ -35,7 +35,7 @@ namespace EasyAsset.Report
         {     
             // Mode 0 uses the lowercase columnChecklist, and the other modes use ColumnCheckList.
             // The names differ only in case, so keep them straight.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 // Mode 0 shows the column list and disables every filter below. It returns early
                 // so the combo lists below are not rebuilt.
@@ -66,7 +66,7 @@ namespace EasyAsset.Report
 
             // In every mode but 0, the first entry "همه" fills index 0, so index 0 means no filter
             // and the SelectedIndex = 0 calls at the end always have an item to select.
-            if (PeriodBox.SelectedIndex == 1)
+            if (ReportTypeBox.SelectedIndex == 1)
             {
                 SixthFilterBox.Items.Add("همه");
                 SeventhFilterBox.Items.Add("همه");
@@ -88,7 +88,7 @@ namespace EasyAsset.Report
                     }
                 }
             }
-            else if (PeriodBox.SelectedIndex == 2)
+            else if (ReportTypeBox.SelectedIndex == 2)
             {
                 SixthFilterBox.Items.Add("همه");
                 SeventhFilterBox.Items.Add("همه");
@@ -112,7 +112,7 @@ namespace EasyAsset.Report
                     }
                 }
             }
-            else if (PeriodBox.SelectedIndex == 3)
+            else if (ReportTypeBox.SelectedIndex == 3)
             {
                 // Mode 3 turns the detail and value filters off again after the shared block above
                 // turned them on. Keep this after that block or they stay enabled.
@@ -455,7 +455,7 @@ namespace EasyAsset.Report
         {
             // Check All and Uncheck All act only on the checklist for the current mode and leave
             // the other list untouched.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 for (int i = 0; i < columnChecklist.Items.Count; i++)
                 {
@@ -473,7 +473,7 @@ namespace EasyAsset.Report
 
         private void UncheckAllItems(object sender, EventArgs e)
         {
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 for (int i = 0; i < columnChecklist.Items.Count; i++)
                 {
@@ -493,7 +493,7 @@ namespace EasyAsset.Report
         {
             // Stored settings list the hidden columns. So everything is checked first, and then
             // each saved name is unchecked.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 // Mode 0 settings are keyed by the form's Text, and other modes by
                 // alternateFormName. Saving must use the same key or the settings will not be
@@ -577,7 +577,7 @@ namespace EasyAsset.Report
         {
             // Mode 0 saves under the form's Text. Other modes save under alternateFormName, which
             // matches the key that ApplyCustomShow reads.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 SaveSortSettings();
             }

@@ -113,10 +113,10 @@ namespace EasyAsset.Report
             string sqlFlag = "";
             string dataStatusName = "";
             string flagName = "";
-            // The flag and status filters are ignored when period choice 3 is selected. The fourth
+            // The flag and status filters are ignored when report type 3 is selected. The fourth
             // box supplies the flag column only when the fifth box also has a choice; otherwise
             // the fifth box supplies the column.
-            if (PeriodBox.SelectedIndex != 3 && FifthFilterBox.SelectedIndex > 0)
+            if (ReportTypeBox.SelectedIndex != 3 && FifthFilterBox.SelectedIndex > 0)
             {
                 if (FourthFilterBox.SelectedIndex > 0)
                 {
@@ -185,15 +185,15 @@ namespace EasyAsset.Report
                 }
             }
 
-            // With no item filter selected, period choice 2 groups by a flag count and choice 3
-            // adds a constant empty field. Like every optional field, each ends with a comma, and
+            // With no item filter selected, report type 2 groups by a flag count and type 3 adds
+            // a constant empty field. Like every optional field, each ends with a comma, and
             // the last comma of the select list is trimmed below.
             if (dataItemCode == "")
             {
-                if (PeriodBox.SelectedIndex == 2)
+                if (ReportTypeBox.SelectedIndex == 2)
                 {
                     dataItemCode = " count(DG.IsFlag),";
-                } else if (PeriodBox.SelectedIndex == 3)
+                } else if (ReportTypeBox.SelectedIndex == 3)
                 {
                     dataItemCode = " iif(1 = 1,'',NULL),";
                 }

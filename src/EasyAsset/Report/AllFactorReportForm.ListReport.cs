@@ -85,9 +85,9 @@ namespace EasyAsset.Report
 
         private void OnRunReport(object sender, EventArgs e)
         {
-            // Index 0 of the period box runs the column-chosen query report; every other index
-            // goes to the generated report.
-            if (this.PeriodBox.SelectedIndex == 0)
+            // Index 0 of the report-type box (the invoice list) runs the column-chosen query
+            // report; every other index goes to the generated report.
+            if (this.ReportTypeBox.SelectedIndex == 0)
             {
                 this.QueryReport();
                 return;
