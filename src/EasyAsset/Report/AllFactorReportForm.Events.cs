@@ -42,56 +42,56 @@ namespace EasyAsset.Report
                 columnGroup.Visible = columnChecklist.Visible = true;
                 customGroup.Visible = ColumnCheckList.Visible = false;
 
-                TargetTypeBox.Enabled = SixthFilterBox.Enabled = false;
-                SeventhFilterBox.Enabled = KeywordTextBox.Enabled = false;
+                FilterByBox.Enabled = ProductFilterBox.Enabled = false;
+                DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = false;
 
-                detailLabel.Enabled = FifthFilterBox.Enabled = false;
-                valueLabel.Enabled = FourthFilterBox.Enabled = false;
+                personLabel.Enabled = PersonBox.Enabled = false;
+                documentLabel.Enabled = PersonDocumentBox.Enabled = false;
                 return;
             }
 
             columnGroup.Visible = columnChecklist.Visible = false;
             customGroup.Visible = ColumnCheckList.Visible = true;
 
-            TargetTypeBox.Enabled = SixthFilterBox.Enabled = true;
-            SeventhFilterBox.Enabled = KeywordTextBox.Enabled = true;
+            FilterByBox.Enabled = ProductFilterBox.Enabled = true;
+            DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = true;
 
-            detailLabel.Enabled = FifthFilterBox.Enabled = true;
-            valueLabel.Enabled = FourthFilterBox.Enabled = true;
+            personLabel.Enabled = PersonBox.Enabled = true;
+            documentLabel.Enabled = PersonDocumentBox.Enabled = true;
 
             // Both lists are rebuilt from scratch on every mode change, so any selection made in
             // an earlier mode is dropped.
-            SixthFilterBox.Items.Clear();
-            SeventhFilterBox.Items.Clear();
+            ProductFilterBox.Items.Clear();
+            DescriptionFilterBox.Items.Clear();
 
             // In every mode but 0, the first entry "همه" fills index 0, so index 0 means no filter
             // and the SelectedIndex = 0 calls at the end always have an item to select.
             if (ReportTypeBox.SelectedIndex == 1)
             {
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
-                    SixthFilterBox.Items.Add(p);
+                    ProductFilterBox.Items.Add(p);
 
-                    // Only records with a non-empty Note go into SeventhFilterBox, so its indexes
-                    // do not line up with SixthFilterBox. Read the ComboItem Value (the record Id)
-                    // rather than matching positions.
+                    // Only records with a non-empty Note go into DescriptionFilterBox, so its
+                    // indexes do not line up with ProductFilterBox. Read the ComboItem Value (the
+                    // record Id) rather than matching positions.
                     if (p.Note != "")
                     {
                         ComboItem h = new ComboItem();
                         h.Text = p.Note;
                         h.Value = p.Id;
 
-                        SeventhFilterBox.Items.Add(h);
+                        DescriptionFilterBox.Items.Add(h);
                     }
                 }
             }
             else if (ReportTypeBox.SelectedIndex == 2)
             {
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
@@ -99,7 +99,7 @@ namespace EasyAsset.Report
                     // Order == 0. Together they split the full set that mode 1 lists.
                     if (p.Order > 0)
                     {
-                        SixthFilterBox.Items.Add(p);
+                        ProductFilterBox.Items.Add(p);
 
                         if (p.Note != "")
                         {
@@ -107,26 +107,26 @@ namespace EasyAsset.Report
                             h.Text = p.Note;
                             h.Value = p.Id;
 
-                            SeventhFilterBox.Items.Add(h);
+                            DescriptionFilterBox.Items.Add(h);
                         }
                     }
                 }
             }
             else if (ReportTypeBox.SelectedIndex == 3)
             {
-                // Mode 3 turns the detail and value filters off again after the shared block above
-                // turned them on. Keep this after that block or they stay enabled.
-                detailLabel.Enabled = FifthFilterBox.Enabled = false;
-                valueLabel.Enabled = FourthFilterBox.Enabled = false;
+                // Mode 3 turns the person and document filters off again after the shared block
+                // above turned them on. Keep this after that block or they stay enabled.
+                personLabel.Enabled = PersonBox.Enabled = false;
+                documentLabel.Enabled = PersonDocumentBox.Enabled = false;
 
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
                     if (p.Order == 0)
                     {
-                        SixthFilterBox.Items.Add(p);
+                        ProductFilterBox.Items.Add(p);
 
                         if (p.Note != "")
                         {
@@ -134,14 +134,14 @@ namespace EasyAsset.Report
                             h.Text = p.Note;
                             h.Value = p.Id;
 
-                            SeventhFilterBox.Items.Add(h);
+                            DescriptionFilterBox.Items.Add(h);
                         }
                     }
                 }
             }
 
-            SixthFilterBox.SelectedIndex = 0;
-            SeventhFilterBox.SelectedIndex = 0;
+            ProductFilterBox.SelectedIndex = 0;
+            DescriptionFilterBox.SelectedIndex = 0;
         }
 
         private void ExportPdfClick(object sender, EventArgs e)
@@ -308,20 +308,20 @@ namespace EasyAsset.Report
             }
         }
 
-        private void LoadValueOptions(object sender, EventArgs e)
+        private void LoadPersonDocuments(object sender, EventArgs e)
         {
             // The box is reset to just "همه" before the early return, so it never keeps values
             // from an earlier person.
-            FourthFilterBox.Items.Clear();
-            FourthFilterBox.Items.Add("همه");
-            FourthFilterBox.SelectedIndex = 0;
+            PersonDocumentBox.Items.Clear();
+            PersonDocumentBox.Items.Add("همه");
+            PersonDocumentBox.SelectedIndex = 0;
 
             // Index 0 is the "همه" entry and -1 is no selection. In either case no single person
             // is chosen, so nothing is loaded.
-            if (FifthFilterBox.SelectedIndex <= 0)
+            if (PersonBox.SelectedIndex <= 0)
                 return;
 
-            ComboItem Per = (ComboItem)FifthFilterBox.SelectedItem;
+            ComboItem Per = (ComboItem)PersonBox.SelectedItem;
             Utils.OpenConnection();
 
             OleDbDataReader Dr = new OleDbCommand(@"SELECT * FROM [FloorDoc] WHERE [PersonSerNo_FK]=" + Per.Value.ToString(), DatabaseHelper.Connection).ExecuteReader();
@@ -332,7 +332,7 @@ namespace EasyAsset.Report
                 P.Text = Dr["DocNumber"].ToString();
                 P.Value = (int)Dr["SerialNo"];
 
-                FourthFilterBox.Items.Add(P);
+                PersonDocumentBox.Items.Add(P);
             }
 
             // The reader is closed before the connection because the connection cannot close
@@ -345,20 +345,20 @@ namespace EasyAsset.Report
         {
             // Exactly one of the three inputs is visible at a time. Any index other than 0 or 1,
             // including -1, shows the keyword box.
-            if (TargetTypeBox.SelectedIndex == 0)
+            if (FilterByBox.SelectedIndex == 0)
             {
-                SixthFilterBox.Visible = true;
-                SeventhFilterBox.Visible = KeywordTextBox.Visible = false;
+                ProductFilterBox.Visible = true;
+                DescriptionFilterBox.Visible = KeywordTextBox.Visible = false;
             }
-            else if (TargetTypeBox.SelectedIndex == 1)
+            else if (FilterByBox.SelectedIndex == 1)
             {
-                SeventhFilterBox.Visible = true;
-                SixthFilterBox.Visible = KeywordTextBox.Visible = false;
+                DescriptionFilterBox.Visible = true;
+                ProductFilterBox.Visible = KeywordTextBox.Visible = false;
             }
             else
             {
                 KeywordTextBox.Visible = true;
-                SixthFilterBox.Visible = SeventhFilterBox.Visible = false;
+                ProductFilterBox.Visible = DescriptionFilterBox.Visible = false;
             }
         }
 
@@ -376,19 +376,19 @@ namespace EasyAsset.Report
 
             // A bond-type condition is added only when a real entry past "همه" is picked. If the
             // cast fails, the catch leaves s empty, so the list is simply not narrowed.
-            if (FirstFilterBox.SelectedIndex > 0)
+            if (PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord Rec = (FactorRecord)FirstFilterBox.SelectedItem;
+                    FactorRecord Rec = (FactorRecord)PartyGroupBox.SelectedItem;
 
                     s = " AND [BondType]=" + Rec.Id.ToString();
                 }
                 catch { }
             }
 
-            SecondFilterBox.Items.Clear();
-            SecondFilterBox.Items.Add("همه");
+            PartyBox.Items.Clear();
+            PartyBox.Items.Add("همه");
 
             Utils.OpenConnection();
             OleDbDataReader Dr = new OleDbCommand("SELECT * FROM [Persons]" + s + w + " ORDER BY [Name]", DatabaseHelper.Connection).ExecuteReader();
@@ -406,14 +406,14 @@ namespace EasyAsset.Report
                     Per.Title += " - " + Dr["Mobil"].ToString();
                 }
 
-                SecondFilterBox.Items.Add(Per);
+                PartyBox.Items.Add(Per);
             }
             Dr.Close();
             DatabaseHelper.Connection.Close();
 
             // This selects "همه", which is always present because it is added before the query
             // runs.
-            SecondFilterBox.SelectedIndex = 0;
+            PartyBox.SelectedIndex = 0;
         }
 
         void OnKeyDown(object sender, KeyEventArgs e)

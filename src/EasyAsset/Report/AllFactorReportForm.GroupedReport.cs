@@ -73,11 +73,11 @@ namespace EasyAsset.Report
             string sortColumnName = "";
             // Index 0 means no choice. A failed cast is swallowed, leaving both fragments empty so
             // the query and title go without this filter.
-            if (FirstFilterBox.SelectedIndex > 0)
+            if (PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)FirstFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)PartyGroupBox.SelectedItem;
                     sqlSort = " DG." + item.Id.ToString() + ",";
                     sortColumnName = " " + item.Title;
                 }
@@ -86,11 +86,11 @@ namespace EasyAsset.Report
 
             string sqlCategory = "";
             string dataCategoryName = "";
-            if (SecondFilterBox.SelectedIndex > 0)
+            if (PartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)SecondFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)PartyBox.SelectedItem;
                     sqlCategory = " DG." + item.Id.ToString() + ",";
                     dataCategoryName = " " + item.Title;
                 }
@@ -99,11 +99,11 @@ namespace EasyAsset.Report
 
             string sqlSub = "";
             string dataCategorySubName = "";
-            if (ThirdFilterBox.SelectedIndex > 0)
+            if (ThirdPartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)ThirdFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)ThirdPartyBox.SelectedItem;
                     sqlSub = " DG." + item.Id.ToString() + ",";
                     dataCategorySubName = " " + item.Title;
                 }
@@ -113,23 +113,23 @@ namespace EasyAsset.Report
             string sqlFlag = "";
             string dataStatusName = "";
             string flagName = "";
-            // The flag and status filters are ignored when report type 3 is selected. The fourth
-            // box supplies the flag column only when the fifth box also has a choice; otherwise
-            // the fifth box supplies the column.
-            if (ReportTypeBox.SelectedIndex != 3 && FifthFilterBox.SelectedIndex > 0)
+            // The person and document filters are ignored when report type 3 is selected. The
+            // document box supplies the flag column only when the person box also has a choice;
+            // otherwise the person box supplies the column.
+            if (ReportTypeBox.SelectedIndex != 3 && PersonBox.SelectedIndex > 0)
             {
-                if (FourthFilterBox.SelectedIndex > 0)
+                if (PersonDocumentBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)FourthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonDocumentBox.SelectedItem;
                         sqlFlag = " DG." + item.Value.ToString() + ",";
                         flagName = " " + item.Text;
                     }
                     catch { }
                     try
                     {
-                        ComboItem item = (ComboItem)FifthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonBox.SelectedItem;
                         dataStatusName = " " + item.Text;
                     }
                     catch { }
@@ -138,7 +138,7 @@ namespace EasyAsset.Report
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)FifthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonBox.SelectedItem;
                         sqlFlag = " DG." + item.Value.ToString() + ",";
                         dataStatusName = " " + item.Text;
                     }
@@ -148,26 +148,26 @@ namespace EasyAsset.Report
 
             string dataItemCode = "";
             string dataItemName = "";
-            if (TargetTypeBox.SelectedIndex == 0)
+            if (FilterByBox.SelectedIndex == 0)
             {
-                if (SixthFilterBox.SelectedIndex > 0)
+                if (ProductFilterBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        FactorRecord item = (FactorRecord)SixthFilterBox.SelectedItem;
+                        FactorRecord item = (FactorRecord)ProductFilterBox.SelectedItem;
                         dataItemCode = " DG." + item.Id.ToString() + ",";
                         dataItemName = " " + item.Title;
                     }
                     catch { }
                 }
             }
-            else if (TargetTypeBox.SelectedIndex == 1)
+            else if (FilterByBox.SelectedIndex == 1)
             {
-                if (SeventhFilterBox.SelectedIndex > 0)
+                if (DescriptionFilterBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)SeventhFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)DescriptionFilterBox.SelectedItem;
                         dataItemCode = " DG." + item.Value.ToString() + ",";
                         dataItemName = " " + item.Text;
                     }

@@ -112,11 +112,11 @@ namespace EasyAsset.Report
             string subtitle = "";
             // Index 0 of each filter box means no party is chosen. Any failure while casting the
             // selection is swallowed, which leaves that filter and its title part empty.
-            if (this.FirstFilterBox.SelectedIndex > 0)
+            if (this.PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis = (FactorRecord)this.FirstFilterBox.SelectedItem;
+                    FactorRecord subtitleMis = (FactorRecord)this.PartyGroupBox.SelectedItem;
                     // Each chosen party adds another equality on the same subtitle ID column. All
                     // three are joined with "and", so picking two different parties yields a
                     // condition no single row can satisfy.
@@ -129,11 +129,11 @@ namespace EasyAsset.Report
             }
             string subtitleFilter2 = "";
             string filterItemSubtitle = "";
-            if (this.SecondFilterBox.SelectedIndex > 0)
+            if (this.PartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis2 = (FactorRecord)this.SecondFilterBox.SelectedItem;
+                    FactorRecord subtitleMis2 = (FactorRecord)this.PartyBox.SelectedItem;
                     subtitleFilter2 = " and subtitle.subtitleID = " + subtitleMis2.Id.ToString() + " ";
                     filterItemSubtitle = " طرف حساب دوم : " + subtitleMis2.Title;
                 }
@@ -143,11 +143,11 @@ namespace EasyAsset.Report
             }
             string subtitleFilter3 = "";
             string filterItemSubtitle2 = "";
-            if (this.ThirdFilterBox.SelectedIndex > 0)
+            if (this.ThirdPartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis3 = (FactorRecord)this.ThirdFilterBox.SelectedItem;
+                    FactorRecord subtitleMis3 = (FactorRecord)this.ThirdPartyBox.SelectedItem;
                     subtitleFilter3 = " and subtitle.subtitleID = " + subtitleMis3.Id.ToString() + " ";
                     filterItemSubtitle2 = " طرف حساب سوم : " + subtitleMis3.Title;
                 }
