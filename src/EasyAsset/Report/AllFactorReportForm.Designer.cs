@@ -30,8 +30,8 @@ namespace EasyAsset.Report
         private ComboBox sortLevel1Combo;
         private ComboBox sortLevel2Combo;
         private TextBox KeywordTextBox;
-        private TextBox fromAccountBox;
-        private TextBox toAccountBox;
+        private TextBox groupSortLevel1Box;
+        private TextBox groupSortLevel2Box;
         private Label personLabel;
         private Label documentLabel;
         private SaveFileDialog exportSaveDialog;
@@ -128,14 +128,6 @@ namespace EasyAsset.Report
         }
 
         /// <summary>
-        /// The conditions from the two account boxes that end the query.
-        /// </summary>
-        private string getQuerySuffix()
-        {
-            return this.BuildAccountRange();
-        }
-
-        /// <summary>
         /// Saves the detail sort and the hidden columns of ColumnCheckList under formName, the
         /// key that ApplyCustomShow reads outside mode 0.
         /// </summary>
@@ -144,9 +136,9 @@ namespace EasyAsset.Report
             CustomSort sort = CustomSort.Get(formName);
             CustomSort cs = new CustomSort(0, formName)
             {
-                Level1Name = fromAccountBox.Text,
+                Level1Name = groupSortLevel1Box.Text,
                 Level1Asc = Asc1Detail,
-                Level2Name = toAccountBox.Text,
+                Level2Name = groupSortLevel2Box.Text,
                 Level2Asc = Asc2Detail,
                 UseCustomShow = true
             };
@@ -332,9 +324,9 @@ namespace EasyAsset.Report
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1AscClick);
             this.sortLevel2Combo = this.AddCombo(this.filterPanel, "مرتب سازی دوم", 180);
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2AscClick);
-            this.fromAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی اول (گروهی)");
+            this.groupSortLevel1Box = this.AddTextBox(this.filterPanel, "مرتب سازی اول (گروهی)");
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1DetailAscClick);
-            this.toAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی دوم (گروهی)");
+            this.groupSortLevel2Box = this.AddTextBox(this.filterPanel, "مرتب سازی دوم (گروهی)");
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2DetailAscClick);
             this.AddButton(this.filterPanel, "ذخیره تنظیمات", this.OnSaveSortClick);
 

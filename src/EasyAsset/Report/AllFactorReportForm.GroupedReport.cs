@@ -228,7 +228,7 @@ namespace EasyAsset.Report
             // The reader maps fields by position, so the select list that GetFactorGroupName
             // returns must yield at least 27 columns in the order read below; the optional
             // fragments appended after it only add fields past that point.
-            OleDbDataReader dr = Utils.GetDateCmd("Select " + (GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub).TrimEnd(' ', ',') + " from " + BuildAccountRange(), "buydate", start, end).ExecuteReader();
+            OleDbDataReader dr = Utils.GetDateCmd("Select " + (GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub).TrimEnd(' ', ',') + " from " + BuildGroupSortCondition(), "buydate", start, end).ExecuteReader();
             while (dr.Read())
             {
                 FactorReportRow result = new FactorReportRow();

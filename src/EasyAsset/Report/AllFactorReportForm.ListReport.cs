@@ -17,13 +17,13 @@ namespace EasyAsset.Report
     public partial class AllFactorReportForm : LocalForm
     {
         /// <summary>
-        /// Builds an extra " and (" condition from the two account boxes. It returns an empty
-        /// string when neither box resolves to a name.
+        /// Builds an extra " and (" condition from the two group-sort level boxes. It returns an
+        /// empty string when neither box resolves to a name.
         /// </summary>
-        private string BuildAccountRange()
+        private string BuildGroupSortCondition()
         {
-            string item = this.fromAccountBox.Text;
-            string item2 = this.toAccountBox.Text;
+            string item = this.groupSortLevel1Box.Text;
+            string item2 = this.groupSortLevel2Box.Text;
             // Text from the separator onward is cut off, together with the one character before
             // it. A separator at position 0 is ignored, so the text is kept whole.
             int position = item.IndexOf(StringTable.DecodeString(289490046 ^ 289532480));
@@ -177,10 +177,10 @@ namespace EasyAsset.Report
             // The query text is built from decoded fragments around the ordering and the party
             // filters. These three software modes use a different base query and suffix in place
             // of it.
-            string cmd = StringTable.DecodeString(84961653 ^ 85205601) + this.getOrderBy() + StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167399165) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973501641) + this.getQuerySuffix();
+            string cmd = StringTable.DecodeString(84961653 ^ 85205601) + this.getOrderBy() + StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167399165) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973501641) + this.BuildGroupSortCondition();
             if (AppSettings.SelectedSoftware == Constants.Softwares.Factor || AppSettings.SelectedSoftware == Constants.Softwares.Asset || AppSettings.SelectedSoftware == Constants.Softwares.Taxpayer)
             {
-                cmd = StringTable.DecodeString(-171134637 >> 4 ^ -10977279) + this.GetFactorSuffix() + StringTable.DecodeString(1938386198 ^ 1938630190) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(-399512616 ^ -399794026) + this.getQuerySuffix();
+                cmd = StringTable.DecodeString(-171134637 >> 4 ^ -10977279) + this.GetFactorSuffix() + StringTable.DecodeString(1938386198 ^ 1938630190) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(-399512616 ^ -399794026) + this.BuildGroupSortCondition();
             }
             // The date range is passed as parameters rather than concatenated. A null start or end
             // date is passed on to the helper as it stands.
