@@ -12,8 +12,8 @@ namespace EasyAsset.Report
     {
         private DocTypes docType;
         private WebBrowser reportBrowser;
-        private CheckedListBox columnChecklist;
-        private CheckedListBox ColumnCheckList;
+        private CheckedListBox listColumnsChecklist;
+        private CheckedListBox groupedColumnsChecklist;
         private ValdaLor.ToolStripEasyDateTime StartDatePicker;
         private ValdaLor.ToolStripEasyDateTime EndDatePicker;
         private ComboBox PartyGroupBox;
@@ -38,8 +38,8 @@ namespace EasyAsset.Report
         private SplitContainer mainSplitter;
         private ToolStripButton togglePanelButton;
         private ToolStripButton toolbarToggleButton;
-        private GroupBox columnGroup;
-        private GroupBox customGroup;
+        private GroupBox listColumnsGroup;
+        private GroupBox groupedColumnsGroup;
         private ToolStrip topToolStrip;
         private ToolStrip filterToolStrip;
         private FlowLayoutPanel filterPanel;
@@ -93,7 +93,7 @@ namespace EasyAsset.Report
         /// </summary>
         private string getEntityName(string title)
         {
-            if (title == "" || (!this.columnChecklist.Items.Contains(title) && !this.ColumnCheckList.Items.Contains(title)))
+            if (title == "" || (!this.listColumnsChecklist.Items.Contains(title) && !this.groupedColumnsChecklist.Items.Contains(title)))
             {
                 return "";
             }
@@ -128,8 +128,8 @@ namespace EasyAsset.Report
         }
 
         /// <summary>
-        /// Saves the detail sort and the hidden columns of ColumnCheckList under formName, the
-        /// key that ApplyCustomShow reads outside mode 0.
+        /// Saves the detail sort and the hidden columns of groupedColumnsChecklist under formName,
+        /// the key that ApplyCustomShow reads outside mode 0.
         /// </summary>
         private void SaveSort(string formName)
         {
@@ -153,11 +153,11 @@ namespace EasyAsset.Report
             }
 
             List<CustomShow> list = new List<CustomShow>();
-            for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+            for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
             {
-                if (!ColumnCheckList.GetItemChecked(i))
+                if (!groupedColumnsChecklist.GetItemChecked(i))
                 {
-                    list.Add(new CustomShow() { FormName = formName, ColumnNameFa = (string)ColumnCheckList.Items[i] });
+                    list.Add(new CustomShow() { FormName = formName, ColumnNameFa = (string)groupedColumnsChecklist.Items[i] });
                 }
             }
             CustomShow.InsertGroup(formName, list);
@@ -222,10 +222,10 @@ namespace EasyAsset.Report
             this.topToolStrip = new ToolStrip();
             this.filterToolStrip = new ToolStrip();
             this.filterPanel = new FlowLayoutPanel();
-            this.columnGroup = new GroupBox();
-            this.customGroup = new GroupBox();
-            this.columnChecklist = new CheckedListBox();
-            this.ColumnCheckList = new CheckedListBox();
+            this.listColumnsGroup = new GroupBox();
+            this.groupedColumnsGroup = new GroupBox();
+            this.listColumnsChecklist = new CheckedListBox();
+            this.groupedColumnsChecklist = new CheckedListBox();
             this.StartDatePicker = new ValdaLor.ToolStripEasyDateTime();
             this.EndDatePicker = new ValdaLor.ToolStripEasyDateTime();
             ((System.ComponentModel.ISupportInitialize)this.mainSplitter).BeginInit();
@@ -303,19 +303,19 @@ namespace EasyAsset.Report
             this.KeywordTextBox.Size = new Size(180, 21);
             this.filterPanel.Controls.Add(this.KeywordTextBox);
 
-            this.columnChecklist.CheckOnClick = true;
-            this.columnChecklist.Dock = DockStyle.Fill;
-            this.columnGroup.Controls.Add(this.columnChecklist);
-            this.columnGroup.Size = new Size(190, 160);
-            this.columnGroup.Text = "ستون ها";
-            this.filterPanel.Controls.Add(this.columnGroup);
-            this.ColumnCheckList.CheckOnClick = true;
-            this.ColumnCheckList.Dock = DockStyle.Fill;
-            this.customGroup.Controls.Add(this.ColumnCheckList);
-            this.customGroup.Size = new Size(190, 160);
-            this.customGroup.Text = "ستون ها";
-            this.customGroup.Visible = false;
-            this.filterPanel.Controls.Add(this.customGroup);
+            this.listColumnsChecklist.CheckOnClick = true;
+            this.listColumnsChecklist.Dock = DockStyle.Fill;
+            this.listColumnsGroup.Controls.Add(this.listColumnsChecklist);
+            this.listColumnsGroup.Size = new Size(190, 160);
+            this.listColumnsGroup.Text = "ستون ها";
+            this.filterPanel.Controls.Add(this.listColumnsGroup);
+            this.groupedColumnsChecklist.CheckOnClick = true;
+            this.groupedColumnsChecklist.Dock = DockStyle.Fill;
+            this.groupedColumnsGroup.Controls.Add(this.groupedColumnsChecklist);
+            this.groupedColumnsGroup.Size = new Size(190, 160);
+            this.groupedColumnsGroup.Text = "ستون ها";
+            this.groupedColumnsGroup.Visible = false;
+            this.filterPanel.Controls.Add(this.groupedColumnsGroup);
             this.AddButton(this.filterPanel, "انتخاب همه", this.CheckAllItems);
             this.AddButton(this.filterPanel, "حذف انتخاب ها", this.UncheckAllItems);
             this.AddButton(this.filterPanel, "ستون های ذخیره شده", this.ApplyCustomShow);

@@ -33,14 +33,13 @@ namespace EasyAsset.Report
 
         private void OnModeChanged(object sender, EventArgs e)
         {     
-            // Mode 0 uses the lowercase columnChecklist, and the other modes use ColumnCheckList.
-            // The names differ only in case, so keep them straight.
+            // Mode 0 uses listColumnsChecklist, and the other modes use groupedColumnsChecklist.
             if (ReportTypeBox.SelectedIndex == 0)
             {
                 // Mode 0 shows the column list and disables every filter below. It returns early
                 // so the combo lists below are not rebuilt.
-                columnGroup.Visible = columnChecklist.Visible = true;
-                customGroup.Visible = ColumnCheckList.Visible = false;
+                listColumnsGroup.Visible = listColumnsChecklist.Visible = true;
+                groupedColumnsGroup.Visible = groupedColumnsChecklist.Visible = false;
 
                 FilterByBox.Enabled = ProductFilterBox.Enabled = false;
                 DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = false;
@@ -50,8 +49,8 @@ namespace EasyAsset.Report
                 return;
             }
 
-            columnGroup.Visible = columnChecklist.Visible = false;
-            customGroup.Visible = ColumnCheckList.Visible = true;
+            listColumnsGroup.Visible = listColumnsChecklist.Visible = false;
+            groupedColumnsGroup.Visible = groupedColumnsChecklist.Visible = true;
 
             FilterByBox.Enabled = ProductFilterBox.Enabled = true;
             DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = true;
@@ -457,16 +456,16 @@ namespace EasyAsset.Report
             // the other list untouched.
             if (ReportTypeBox.SelectedIndex == 0)
             {
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, true);
+                    listColumnsChecklist.SetItemChecked(i, true);
                 }
             }
             else
             {
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, true);
+                    groupedColumnsChecklist.SetItemChecked(i, true);
                 }
             }
         }
@@ -475,16 +474,16 @@ namespace EasyAsset.Report
         {
             if (ReportTypeBox.SelectedIndex == 0)
             {
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, false);
+                    listColumnsChecklist.SetItemChecked(i, false);
                 }
             }
             else
             {
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, false);
+                    groupedColumnsChecklist.SetItemChecked(i, false);
                 }
             }
         }
@@ -500,19 +499,19 @@ namespace EasyAsset.Report
                 // found here.
                 List<CustomShow> Custom = CustomShow.GetList(this.Text);
 
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, true);
+                    listColumnsChecklist.SetItemChecked(i, true);
                 }
 
                 foreach (CustomShow C in Custom)
                 {
                     // A saved column name that is no longer in the list gives -1 and is skipped.
-                    int Index = columnChecklist.Items.IndexOf(C.ColumnNameFa);
+                    int Index = listColumnsChecklist.Items.IndexOf(C.ColumnNameFa);
 
                     if (Index >= 0)
                     {
-                        columnChecklist.SetItemChecked(Index, false);
+                        listColumnsChecklist.SetItemChecked(Index, false);
                     }
                 }
             }
@@ -520,18 +519,18 @@ namespace EasyAsset.Report
             {
                 List<CustomShow> Custom = CustomShow.GetList(alternateFormName);
 
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, true);
+                    groupedColumnsChecklist.SetItemChecked(i, true);
                 }
 
                 foreach (CustomShow C in Custom)
                 {
-                    int Index = ColumnCheckList.Items.IndexOf(C.ColumnNameFa);
+                    int Index = groupedColumnsChecklist.Items.IndexOf(C.ColumnNameFa);
 
                     if (Index >= 0)
                     {
-                        ColumnCheckList.SetItemChecked(Index, false);
+                        groupedColumnsChecklist.SetItemChecked(Index, false);
                     }
                 }
             }
@@ -620,11 +619,11 @@ namespace EasyAsset.Report
 
             // Only unchecked columns are stored. An empty list therefore means every column is
             // shown.
-            for ( int i=0;i<columnChecklist.Items.Count;i++)
+            for ( int i=0;i<listColumnsChecklist.Items.Count;i++)
             {
-                if (!columnChecklist.GetItemChecked(i))
+                if (!listColumnsChecklist.GetItemChecked(i))
                 {
-                    CustomShow C = new CustomShow() { FormName = this.Text, ColumnNameFa = (string)columnChecklist.Items[i] };
+                    CustomShow C = new CustomShow() { FormName = this.Text, ColumnNameFa = (string)listColumnsChecklist.Items[i] };
                     CList.Add(C);
                 }
             }

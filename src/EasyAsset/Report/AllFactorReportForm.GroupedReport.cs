@@ -58,7 +58,7 @@ namespace EasyAsset.Report
         {
             List<FactorReportRow> list = new List<FactorReportRow>();
 
-            int itemCheck = ColumnCheckList.CheckedItems.Count;
+            int itemCheck = groupedColumnsChecklist.CheckedItems.Count;
             if (itemCheck == 0)
             {
                 MessageBoxFa.Show(Lang.EasyAssistant.Get("EasyAsset_SelectItem"), Lang.EasyAssistant.Get("MsgBox_Information"), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
@@ -219,7 +219,7 @@ namespace EasyAsset.Report
                 isAdd = false;
             }
 
-            foreach (object item in ColumnCheckList.CheckedItems)
+            foreach (object item in groupedColumnsChecklist.CheckedItems)
             {
                 cols.Add(item.ToString());
             }
@@ -281,9 +281,9 @@ namespace EasyAsset.Report
             {
                 int j = 0;
                 // The row is sized to the full column list but filled with 28 fixed entries; the
-                // order here must match the order of items in ColumnCheckList, because the loop
-                // below picks values by checklist index.
-                string[] row = new string[ColumnCheckList.Items.Count];
+                // order here must match the order of items in groupedColumnsChecklist, because the
+                // loop below picks values by checklist index.
+                string[] row = new string[groupedColumnsChecklist.Items.Count];
                 row[j++] = (i + 1).ToString();
                 row[j++] = list[i].Version;
                 row[j++] = PersianDateConverter.FormatDisplayDateTime(list[i].StartDate);
@@ -316,9 +316,9 @@ namespace EasyAsset.Report
                 string[] rowFactor = new string[cols.Count];
                 // Keeps only the checked columns, in checklist order, so each rowFactor lines up
                 // with the headers collected in cols.
-                for (int n = 0; n < ColumnCheckList.Items.Count; n++)
+                for (int n = 0; n < groupedColumnsChecklist.Items.Count; n++)
                 {
-                    if (ColumnCheckList.GetItemChecked(n))
+                    if (groupedColumnsChecklist.GetItemChecked(n))
                     {
                         rowFactor[k] = row[n];
                         k++;
@@ -354,39 +354,39 @@ namespace EasyAsset.Report
                 // The last nine checklist items are the summary columns; each footer cell is
                 // filled only when its column is shown and the report has more than one column.
                 // For example, with 28 items, index 19 here is the opening value.
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 9) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 9) && itemCheck > 1)
                 {
                     rowTotal[1] = Utils.ToNumberString(numTotal, false);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 8) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 8) && itemCheck > 1)
                 {
                     rowTotal[2] = company;
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 7) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 7) && itemCheck > 1)
                 {
                     rowTotal[3] = Utils.ToNumberString(costOldTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 6) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 6) && itemCheck > 1)
                 {
                     rowTotal[4] = Utils.ToNumberString(salesPriceTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 5) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 5) && itemCheck > 1)
                 {
                     rowTotal[5] = Utils.ToNumberString(costTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 4) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 4) && itemCheck > 1)
                 {
                     rowTotal[6] = Utils.ToNumberString(costOldTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 3) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 3) && itemCheck > 1)
                 {
                     rowTotal[7] = Utils.ToNumberString(salesPriceTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 2) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 2) && itemCheck > 1)
                 {
                     rowTotal[8] = Utils.ToNumberString(residualValueTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 1) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 1) && itemCheck > 1)
                 {
                     rowTotal[9] = Utils.ToNumberString(costTotal, true);
                 }
@@ -410,19 +410,19 @@ namespace EasyAsset.Report
                 // With mixed accounts, the averages per opening unit would mix rows from different
                 // accounts, so only the four plain sums are offered.
                 string[] rowTotal = new string[] { Lang.EasyAssistant.Get("EasyAsset_Total"), "", "", "", "" };
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 4) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 4) && itemCheck > 1)
                 {
                     rowTotal[1] = Utils.ToNumberString(costOldTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 3) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 3) && itemCheck > 1)
                 {
                     rowTotal[2] = Utils.ToNumberString(salesPriceTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 2) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 2) && itemCheck > 1)
                 {
                     rowTotal[3] = Utils.ToNumberString(residualValueTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 1) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 1) && itemCheck > 1)
                 {
                     rowTotal[4] = Utils.ToNumberString(costTotal, true);
                 }

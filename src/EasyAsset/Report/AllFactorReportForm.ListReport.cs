@@ -99,7 +99,7 @@ namespace EasyAsset.Report
         {
             // With nothing checked there would be no headings and every row would be empty, so the
             // run stops before opening the connection.
-            if (this.columnChecklist.CheckedItems.Count == 0)
+            if (this.listColumnsChecklist.CheckedItems.Count == 0)
             {
                 MessageBoxFa.Show("لطفا فیلد هایی را که مد نظر دارید انتخاب کنید", "توجه", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                 return;
@@ -169,7 +169,7 @@ namespace EasyAsset.Report
             {
                 fullView = false;
             }
-            foreach (object checkedItem in this.columnChecklist.CheckedItems)
+            foreach (object checkedItem in this.listColumnsChecklist.CheckedItems)
             {
                 this.cols.Add(checkedItem.ToString());
             }
@@ -201,7 +201,7 @@ namespace EasyAsset.Report
                 // Sized to the full checklist, not to the checked count, so the indexes stay
                 // positional. When the status and amount pair below is not filled, the last two
                 // slots stay null and are copied as null if those items are checked.
-                string[] values = new string[this.columnChecklist.Items.Count];
+                string[] values = new string[this.listColumnsChecklist.Items.Count];
                 values[index++] = rowNumber.ToString();
                 values[index++] = dataReader[StringTable.DecodeString(1609719594 ^ 1609963198)].ToString();
                 // Each values slot lines up by position with the checklist item of the same index;
@@ -254,9 +254,9 @@ namespace EasyAsset.Report
                 // Holds only the checked columns, in checklist order, so it lines up with the
                 // headings gathered in cols.
                 string[] selected = new string[this.cols.Count];
-                for (int i = 0; i < this.columnChecklist.Items.Count; i++)
+                for (int i = 0; i < this.listColumnsChecklist.Items.Count; i++)
                 {
-                    if (this.columnChecklist.GetItemChecked(i))
+                    if (this.listColumnsChecklist.GetItemChecked(i))
                     {
                         selected[selectedIndex] = values[i];
                         selectedIndex++;
@@ -299,37 +299,37 @@ namespace EasyAsset.Report
                     ""
                 };
                 bool noAmounts = true;
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 9))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 9))
                 {
                     fullTotals[1] = Utils.ToNumberString(total1, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 8))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 8))
                 {
                     fullTotals[2] = Utils.ToNumberString(total2, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 7))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 7))
                 {
                     fullTotals[3] = Utils.ToNumberString(total3, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 6))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 6))
                 {
                     fullTotals[4] = Utils.ToNumberString(total4, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 5))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 5))
                 {
                     fullTotals[5] = Utils.ToNumberString(total5, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 4))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 4))
                 {
                     fullTotals[6] = Utils.ToNumberString(total6, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 3))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 3))
                 {
                     fullTotals[7] = Utils.ToNumberString(total7, true);
                     noAmounts = false;
@@ -338,22 +338,22 @@ namespace EasyAsset.Report
                 // shows "0" so the footer row lines up with the filled amount cells.
                 if (noAmounts)
                 {
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
                     {
                         fullTotals[8] = "";
                     }
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
                     {
                         fullTotals[9] = Utils.ToNumberString(total8, true);
                     }
                 }
                 else
                 {
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
                     {
                         fullTotals[8] = "0";
                     }
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
                     {
                         fullTotals[9] = Utils.ToNumberString(total8, true);
                     }
@@ -384,31 +384,31 @@ namespace EasyAsset.Report
             // The totals are checked in reverse of their accumulation names: Count - 7 gets total1
             // and Count - 1 gets total7, matching the order the accumulating lines read their
             // fields.
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 7))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 7))
             {
                 totals[1] = Utils.ToNumberString(total1, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 6))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 6))
             {
                 totals[2] = Utils.ToNumberString(total2, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 5))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 5))
             {
                 totals[3] = Utils.ToNumberString(total3, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 4))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 4))
             {
                 totals[4] = Utils.ToNumberString(total4, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 3))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 3))
             {
                 totals[5] = Utils.ToNumberString(total5, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
             {
                 totals[6] = Utils.ToNumberString(total6, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
             {
                 totals[7] = Utils.ToNumberString(total7, true);
             }
