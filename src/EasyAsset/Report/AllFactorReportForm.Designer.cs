@@ -128,10 +128,10 @@ namespace EasyAsset.Report
         }
 
         /// <summary>
-        /// Saves the detail sort and the hidden columns of groupedColumnsChecklist under formName,
-        /// the key that ApplyCustomShow reads outside mode 0.
+        /// Saves the grouped sort levels and the hidden columns of groupedColumnsChecklist under
+        /// formName, the key that ApplyCustomShow reads outside mode 0.
         /// </summary>
-        private void SaveSort(string formName)
+        private void SaveGroupedLayout(string formName)
         {
             CustomSort sort = CustomSort.Get(formName);
             CustomSort cs = new CustomSort(0, formName)

@@ -578,18 +578,18 @@ namespace EasyAsset.Report
             // matches the key that ApplyCustomShow reads.
             if (ReportTypeBox.SelectedIndex == 0)
             {
-                SaveSortSettings();
+                SaveListLayout();
             }
             else
             {
-                SaveSort(alternateFormName);
+                SaveGroupedLayout(alternateFormName);
             }
         }
         #endregion Evs
 
         #region Methods
 
-        private void SaveSortSettings()
+        private void SaveListLayout()
         {
             // If a row already exists for this form, its ID is reused so it gets updated.
             // Otherwise a new row is inserted and the ID passed to the constructor is replaced by
