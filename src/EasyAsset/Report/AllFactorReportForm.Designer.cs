@@ -59,15 +59,6 @@ namespace EasyAsset.Report
         /// </summary>
         private List<string> cols = new List<string>();
 
-        /// <summary>
-        /// The same list as cols.
-        /// </summary>
-        private List<string> Header
-        {
-            get { return cols; }
-            set { cols = value; }
-        }
-
         private List<string[]> ReportRows = new List<string[]>();
         private List<FactorRecord> factorRecords = new List<FactorRecord>();
 

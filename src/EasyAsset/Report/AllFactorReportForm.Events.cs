@@ -17,9 +17,9 @@ namespace EasyAsset.Report
 
         private void ExportExcelClick(object sender, EventArgs e)
         {
-            // Excel export needs both rendered output and Header columns. PDF export below checks
+            // Excel export needs both rendered output and cols headers. PDF export below checks
             // only the rendered page, because it prints the browser's content directly.
-            if (reportBrowser.DocumentText == "" || Header.Count == 0)
+            if (reportBrowser.DocumentText == "" || cols.Count == 0)
             {
                 MessageBoxFa.Show("گزارش هنوز اجرا نشده است", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
@@ -27,7 +27,7 @@ namespace EasyAsset.Report
 
             if (exportSaveDialog.ShowDialog() == DialogResult.OK)
             {
-                Utils.ExportExcel(exportSaveDialog.FileName, Header, ReportRows);
+                Utils.ExportExcel(exportSaveDialog.FileName, cols, ReportRows);
             }          
         }
 
