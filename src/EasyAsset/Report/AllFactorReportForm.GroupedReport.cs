@@ -21,7 +21,7 @@ namespace EasyAsset.Report
         /// Maps a type caption and a text caption to an SQL expression or column name. Null CP
         /// values count as 0 in the sum, and an unmatched type returns an empty string.
         /// </summary>
-        private string ResolveCaption(string type, string text)
+        private string ResolveAggregateExpression(string type, string text)
         {
             if (type == Lang.EasyAssistant.Get("EasyAsset_Multi"))
             {

@@ -238,15 +238,16 @@ namespace EasyAsset.Report
                     int mode = int.Parse(dataReader[StringTable.DecodeString(-515668498 ^ -515389100)].ToString());
                     string label = dataReader[StringTable.DecodeString(~1174663199 ^ -1174912204)].ToString();
                     // A row gets the computed status text when the state is positive or when the
-                    // other column matches the fixed value; otherwise its caption is resolved from
-                    // the kind alone.
+                    // other column matches the fixed value; otherwise the cell gets what
+                    // ResolveAggregateExpression gives for another column and the kind, which is
+                    // an SQL expression, a column name or an empty string, not a caption.
                     if (state > 0 || dataReader[StringTable.DecodeString(1596598874 ^ 1596876456)].ToString() == StringTable.DecodeString(173215339 ^ 173216483))
                     {
                         values[index++] = this.FormatStatusText(state, amount, compareAmount, mode, label, kind);
                     }
                     else
                     {
-                        values[index++] = this.ResolveCaption(dataReader[StringTable.DecodeString(-583195304 ^ -583439958)].ToString(), kind);
+                        values[index++] = this.ResolveAggregateExpression(dataReader[StringTable.DecodeString(-583195304 ^ -583439958)].ToString(), kind);
                     }
                     values[index++] = Utils.ToNumberString(amount, true);
                 }
