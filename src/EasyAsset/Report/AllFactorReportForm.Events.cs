@@ -173,89 +173,89 @@ namespace EasyAsset.Report
 
         string GetFactorTitle()
         {
-            string PdfName = "";
+            string FactorTitle = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "FactorReportBuy";
+                    FactorTitle = "FactorReportBuy";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "FactorReportSell";
+                    FactorTitle = "FactorReportSell";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "FactorReportRturn";
+                    FactorTitle = "FactorReportRturn";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "FactorReportBack";
+                    FactorTitle = "FactorReportBack";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "FactorReportPreSell";
+                    FactorTitle = "FactorReportPreSell";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "FactorReport";
+                    FactorTitle = "FactorReport";
                     break;
             }
 
-            return PdfName;
+            return FactorTitle;
         }
 
         string GetWeeklyName()
         {
-            string PdfName = "";
+            string WeeklyName = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "هفتگی خرید";
+                    WeeklyName = "هفتگی خرید";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "هفتگی فروش";
+                    WeeklyName = "هفتگی فروش";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "هفتگی مرجوع خرید";
+                    WeeklyName = "هفتگی مرجوع خرید";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "هفتگی مرجوع فروش";
+                    WeeklyName = "هفتگی مرجوع فروش";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "هفتگی پیش فاکتور";
+                    WeeklyName = "هفتگی پیش فاکتور";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "هفتگی";
+                    WeeklyName = "هفتگی";
                     break;
             }
 
-            return PdfName;
+            return WeeklyName;
         }
 
         string GetFactorSuffix()
         {
-            string PdfName = "";
+            string FactorSuffix = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "AllBuyFactorForm";
+                    FactorSuffix = "AllBuyFactorForm";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "AllSellFactorWithChargeForm";
+                    FactorSuffix = "AllSellFactorWithChargeForm";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "AllBuyeReturnForm";
+                    FactorSuffix = "AllBuyeReturnForm";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "AllSelleReturnForm";
+                    FactorSuffix = "AllSelleReturnForm";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "AllPreSellFactorForm";
+                    FactorSuffix = "AllPreSellFactorForm";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "AllFactorForm";
+                    FactorSuffix = "AllFactorForm";
                     break;
             }
 
-            return PdfName;
+            return FactorSuffix;
         }
 
         string GetFactorGroupName()
