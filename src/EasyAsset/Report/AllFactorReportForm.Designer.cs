@@ -12,34 +12,34 @@ namespace EasyAsset.Report
     {
         private DocTypes docType;
         private WebBrowser reportBrowser;
-        private CheckedListBox columnChecklist;
-        private CheckedListBox ColumnCheckList;
+        private CheckedListBox listColumnsChecklist;
+        private CheckedListBox groupedColumnsChecklist;
         private ValdaLor.ToolStripEasyDateTime StartDatePicker;
         private ValdaLor.ToolStripEasyDateTime EndDatePicker;
-        private ComboBox FirstFilterBox;
-        private ComboBox SecondFilterBox;
-        private ComboBox ThirdFilterBox;
-        private ComboBox FourthFilterBox;
-        private ComboBox FifthFilterBox;
-        private ComboBox SixthFilterBox;
-        private ComboBox SeventhFilterBox;
-        private ComboBox PeriodBox;
-        private ComboBox TargetTypeBox;
+        private ComboBox PartyGroupBox;
+        private ComboBox PartyBox;
+        private ComboBox ThirdPartyBox;
+        private ComboBox PersonDocumentBox;
+        private ComboBox PersonBox;
+        private ComboBox ProductFilterBox;
+        private ComboBox DescriptionFilterBox;
+        private ComboBox ReportTypeBox;
+        private ComboBox FilterByBox;
         private ComboBox ViewModeBox;
         private ComboBox periodCombo;
         private ComboBox sortLevel1Combo;
         private ComboBox sortLevel2Combo;
         private TextBox KeywordTextBox;
-        private TextBox fromAccountBox;
-        private TextBox toAccountBox;
-        private Label detailLabel;
-        private Label valueLabel;
+        private TextBox groupSortLevel1Box;
+        private TextBox groupSortLevel2Box;
+        private Label personLabel;
+        private Label documentLabel;
         private SaveFileDialog exportSaveDialog;
         private SplitContainer mainSplitter;
         private ToolStripButton togglePanelButton;
         private ToolStripButton toolbarToggleButton;
-        private GroupBox columnGroup;
-        private GroupBox customGroup;
+        private GroupBox listColumnsGroup;
+        private GroupBox groupedColumnsGroup;
         private ToolStrip topToolStrip;
         private ToolStrip filterToolStrip;
         private FlowLayoutPanel filterPanel;
@@ -59,15 +59,6 @@ namespace EasyAsset.Report
         /// </summary>
         private List<string> cols = new List<string>();
 
-        /// <summary>
-        /// The same list as cols.
-        /// </summary>
-        private List<string> Header
-        {
-            get { return cols; }
-            set { cols = value; }
-        }
-
         private List<string[]> ReportRows = new List<string[]>();
         private List<FactorRecord> factorRecords = new List<FactorRecord>();
 
@@ -82,9 +73,9 @@ namespace EasyAsset.Report
         private void AllFactorReportForm_Load(object sender, EventArgs e)
         {
             this.ViewModeBox.SelectedIndex = 0;
-            this.TargetTypeBox.SelectedIndex = 0;
+            this.FilterByBox.SelectedIndex = 0;
             this.periodCombo.SelectedIndex = 0;
-            this.PeriodBox.SelectedIndex = 0;
+            this.ReportTypeBox.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -93,7 +84,7 @@ namespace EasyAsset.Report
         /// </summary>
         private string getEntityName(string title)
         {
-            if (title == "" || (!this.columnChecklist.Items.Contains(title) && !this.ColumnCheckList.Items.Contains(title)))
+            if (title == "" || (!this.listColumnsChecklist.Items.Contains(title) && !this.groupedColumnsChecklist.Items.Contains(title)))
             {
                 return "";
             }
@@ -128,25 +119,17 @@ namespace EasyAsset.Report
         }
 
         /// <summary>
-        /// The conditions from the two account boxes that end the query.
+        /// Saves the grouped sort levels and the hidden columns of groupedColumnsChecklist under
+        /// formName, the key that ApplyCustomShow reads outside mode 0.
         /// </summary>
-        private string getQuerySuffix()
-        {
-            return this.BuildAccountRange();
-        }
-
-        /// <summary>
-        /// Saves the detail sort and the hidden columns of ColumnCheckList under formName, the
-        /// key that ApplyCustomShow reads outside mode 0.
-        /// </summary>
-        private void SaveSort(string formName)
+        private void SaveGroupedLayout(string formName)
         {
             CustomSort sort = CustomSort.Get(formName);
             CustomSort cs = new CustomSort(0, formName)
             {
-                Level1Name = fromAccountBox.Text,
+                Level1Name = groupSortLevel1Box.Text,
                 Level1Asc = Asc1Detail,
-                Level2Name = toAccountBox.Text,
+                Level2Name = groupSortLevel2Box.Text,
                 Level2Asc = Asc2Detail,
                 UseCustomShow = true
             };
@@ -161,11 +144,11 @@ namespace EasyAsset.Report
             }
 
             List<CustomShow> list = new List<CustomShow>();
-            for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+            for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
             {
-                if (!ColumnCheckList.GetItemChecked(i))
+                if (!groupedColumnsChecklist.GetItemChecked(i))
                 {
-                    list.Add(new CustomShow() { FormName = formName, ColumnNameFa = (string)ColumnCheckList.Items[i] });
+                    list.Add(new CustomShow() { FormName = formName, ColumnNameFa = (string)groupedColumnsChecklist.Items[i] });
                 }
             }
             CustomShow.InsertGroup(formName, list);
@@ -230,10 +213,10 @@ namespace EasyAsset.Report
             this.topToolStrip = new ToolStrip();
             this.filterToolStrip = new ToolStrip();
             this.filterPanel = new FlowLayoutPanel();
-            this.columnGroup = new GroupBox();
-            this.customGroup = new GroupBox();
-            this.columnChecklist = new CheckedListBox();
-            this.ColumnCheckList = new CheckedListBox();
+            this.listColumnsGroup = new GroupBox();
+            this.groupedColumnsGroup = new GroupBox();
+            this.listColumnsChecklist = new CheckedListBox();
+            this.groupedColumnsChecklist = new CheckedListBox();
             this.StartDatePicker = new ValdaLor.ToolStripEasyDateTime();
             this.EndDatePicker = new ValdaLor.ToolStripEasyDateTime();
             ((System.ComponentModel.ISupportInitialize)this.mainSplitter).BeginInit();
@@ -277,53 +260,53 @@ namespace EasyAsset.Report
             this.filterPanel.WrapContents = false;
             this.periodCombo = this.AddCombo(this.filterPanel, "دوره", 180, "دلخواه", "امروز", "هفته جاری", "ماه جاری", "سال جاری", "از تاریخ", "تا تاریخ", "همه تاریخ ها");
             this.periodCombo.SelectedIndexChanged += this.OnPeriodChanged;
-            this.PeriodBox = this.AddCombo(this.filterPanel, "نوع گزارش", 180, "فهرست فاکتورها", "همه", "دارای ترتیب", "بدون ترتیب");
-            this.PeriodBox.SelectedIndexChanged += this.OnModeChanged;
+            this.ReportTypeBox = this.AddCombo(this.filterPanel, "نوع گزارش", 180, "فهرست فاکتورها", "همه", "دارای ترتیب", "بدون ترتیب");
+            this.ReportTypeBox.SelectedIndexChanged += this.OnModeChanged;
             this.ViewModeBox = this.AddCombo(this.filterPanel, "نمایش", 180, "کامل", "خلاصه");
-            this.FirstFilterBox = this.AddCombo(this.filterPanel, "گروه طرف حساب", 180, "همه");
-            this.FirstFilterBox.SelectedIndexChanged += this.LoadPartnerOptions;
-            this.SecondFilterBox = this.AddCombo(this.filterPanel, "طرف حساب", 180, "همه");
-            this.ThirdFilterBox = this.AddCombo(this.filterPanel, "طرف حساب سوم", 180, "همه");
-            this.detailLabel = this.AddLabel(this.filterPanel, "شخص");
-            this.FifthFilterBox = new ComboBox();
-            this.FifthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.FifthFilterBox.Items.Add("همه");
-            this.FifthFilterBox.Size = new Size(180, 21);
-            this.FifthFilterBox.SelectedIndexChanged += this.LoadValueOptions;
-            this.filterPanel.Controls.Add(this.FifthFilterBox);
-            this.valueLabel = this.AddLabel(this.filterPanel, "سند");
-            this.FourthFilterBox = new ComboBox();
-            this.FourthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.FourthFilterBox.Items.Add("همه");
-            this.FourthFilterBox.Size = new Size(180, 21);
-            this.filterPanel.Controls.Add(this.FourthFilterBox);
-            this.TargetTypeBox = this.AddCombo(this.filterPanel, "فیلتر بر اساس", 180, "کالا", "شرح", "عبارت");
-            this.TargetTypeBox.SelectedIndexChanged += this.OnFilterModeChanged;
-            this.SixthFilterBox = new ComboBox();
-            this.SixthFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.SixthFilterBox.Size = new Size(180, 21);
-            this.filterPanel.Controls.Add(this.SixthFilterBox);
-            this.SeventhFilterBox = new ComboBox();
-            this.SeventhFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.SeventhFilterBox.Size = new Size(180, 21);
-            this.filterPanel.Controls.Add(this.SeventhFilterBox);
+            this.PartyGroupBox = this.AddCombo(this.filterPanel, "گروه طرف حساب", 180, "همه");
+            this.PartyGroupBox.SelectedIndexChanged += this.LoadPartnerOptions;
+            this.PartyBox = this.AddCombo(this.filterPanel, "طرف حساب", 180, "همه");
+            this.ThirdPartyBox = this.AddCombo(this.filterPanel, "طرف حساب سوم", 180, "همه");
+            this.personLabel = this.AddLabel(this.filterPanel, "شخص");
+            this.PersonBox = new ComboBox();
+            this.PersonBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.PersonBox.Items.Add("همه");
+            this.PersonBox.Size = new Size(180, 21);
+            this.PersonBox.SelectedIndexChanged += this.LoadPersonDocuments;
+            this.filterPanel.Controls.Add(this.PersonBox);
+            this.documentLabel = this.AddLabel(this.filterPanel, "سند");
+            this.PersonDocumentBox = new ComboBox();
+            this.PersonDocumentBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.PersonDocumentBox.Items.Add("همه");
+            this.PersonDocumentBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.PersonDocumentBox);
+            this.FilterByBox = this.AddCombo(this.filterPanel, "فیلتر بر اساس", 180, "کالا", "شرح", "عبارت");
+            this.FilterByBox.SelectedIndexChanged += this.OnFilterModeChanged;
+            this.ProductFilterBox = new ComboBox();
+            this.ProductFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.ProductFilterBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.ProductFilterBox);
+            this.DescriptionFilterBox = new ComboBox();
+            this.DescriptionFilterBox.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.DescriptionFilterBox.Size = new Size(180, 21);
+            this.filterPanel.Controls.Add(this.DescriptionFilterBox);
             this.KeywordTextBox = new TextBox();
             this.KeywordTextBox.Size = new Size(180, 21);
             this.filterPanel.Controls.Add(this.KeywordTextBox);
 
-            this.columnChecklist.CheckOnClick = true;
-            this.columnChecklist.Dock = DockStyle.Fill;
-            this.columnGroup.Controls.Add(this.columnChecklist);
-            this.columnGroup.Size = new Size(190, 160);
-            this.columnGroup.Text = "ستون ها";
-            this.filterPanel.Controls.Add(this.columnGroup);
-            this.ColumnCheckList.CheckOnClick = true;
-            this.ColumnCheckList.Dock = DockStyle.Fill;
-            this.customGroup.Controls.Add(this.ColumnCheckList);
-            this.customGroup.Size = new Size(190, 160);
-            this.customGroup.Text = "ستون ها";
-            this.customGroup.Visible = false;
-            this.filterPanel.Controls.Add(this.customGroup);
+            this.listColumnsChecklist.CheckOnClick = true;
+            this.listColumnsChecklist.Dock = DockStyle.Fill;
+            this.listColumnsGroup.Controls.Add(this.listColumnsChecklist);
+            this.listColumnsGroup.Size = new Size(190, 160);
+            this.listColumnsGroup.Text = "ستون ها";
+            this.filterPanel.Controls.Add(this.listColumnsGroup);
+            this.groupedColumnsChecklist.CheckOnClick = true;
+            this.groupedColumnsChecklist.Dock = DockStyle.Fill;
+            this.groupedColumnsGroup.Controls.Add(this.groupedColumnsChecklist);
+            this.groupedColumnsGroup.Size = new Size(190, 160);
+            this.groupedColumnsGroup.Text = "ستون ها";
+            this.groupedColumnsGroup.Visible = false;
+            this.filterPanel.Controls.Add(this.groupedColumnsGroup);
             this.AddButton(this.filterPanel, "انتخاب همه", this.CheckAllItems);
             this.AddButton(this.filterPanel, "حذف انتخاب ها", this.UncheckAllItems);
             this.AddButton(this.filterPanel, "ستون های ذخیره شده", this.ApplyCustomShow);
@@ -332,9 +315,9 @@ namespace EasyAsset.Report
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1AscClick);
             this.sortLevel2Combo = this.AddCombo(this.filterPanel, "مرتب سازی دوم", 180);
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2AscClick);
-            this.fromAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی اول (گروهی)");
+            this.groupSortLevel1Box = this.AddTextBox(this.filterPanel, "مرتب سازی اول (گروهی)");
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel1DetailAscClick);
-            this.toAccountBox = this.AddTextBox(this.filterPanel, "مرتب سازی دوم (گروهی)");
+            this.groupSortLevel2Box = this.AddTextBox(this.filterPanel, "مرتب سازی دوم (گروهی)");
             this.AddButton(this.filterPanel, "صعودی / نزولی", this.OnLevel2DetailAscClick);
             this.AddButton(this.filterPanel, "ذخیره تنظیمات", this.OnSaveSortClick);
 

@@ -17,9 +17,9 @@ namespace EasyAsset.Report
 
         private void ExportExcelClick(object sender, EventArgs e)
         {
-            // Excel export needs both rendered output and Header columns. PDF export below checks
+            // Excel export needs both rendered output and cols headers. PDF export below checks
             // only the rendered page, because it prints the browser's content directly.
-            if (reportBrowser.DocumentText == "" || Header.Count == 0)
+            if (reportBrowser.DocumentText == "" || cols.Count == 0)
             {
                 MessageBoxFa.Show("گزارش هنوز اجرا نشده است", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
@@ -27,71 +27,70 @@ namespace EasyAsset.Report
 
             if (exportSaveDialog.ShowDialog() == DialogResult.OK)
             {
-                Utils.ExportExcel(exportSaveDialog.FileName, Header, ReportRows);
+                Utils.ExportExcel(exportSaveDialog.FileName, cols, ReportRows);
             }          
         }
 
         private void OnModeChanged(object sender, EventArgs e)
         {     
-            // Mode 0 uses the lowercase columnChecklist, and the other modes use ColumnCheckList.
-            // The names differ only in case, so keep them straight.
-            if (PeriodBox.SelectedIndex == 0)
+            // Mode 0 uses listColumnsChecklist, and the other modes use groupedColumnsChecklist.
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 // Mode 0 shows the column list and disables every filter below. It returns early
                 // so the combo lists below are not rebuilt.
-                columnGroup.Visible = columnChecklist.Visible = true;
-                customGroup.Visible = ColumnCheckList.Visible = false;
+                listColumnsGroup.Visible = listColumnsChecklist.Visible = true;
+                groupedColumnsGroup.Visible = groupedColumnsChecklist.Visible = false;
 
-                TargetTypeBox.Enabled = SixthFilterBox.Enabled = false;
-                SeventhFilterBox.Enabled = KeywordTextBox.Enabled = false;
+                FilterByBox.Enabled = ProductFilterBox.Enabled = false;
+                DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = false;
 
-                detailLabel.Enabled = FifthFilterBox.Enabled = false;
-                valueLabel.Enabled = FourthFilterBox.Enabled = false;
+                personLabel.Enabled = PersonBox.Enabled = false;
+                documentLabel.Enabled = PersonDocumentBox.Enabled = false;
                 return;
             }
 
-            columnGroup.Visible = columnChecklist.Visible = false;
-            customGroup.Visible = ColumnCheckList.Visible = true;
+            listColumnsGroup.Visible = listColumnsChecklist.Visible = false;
+            groupedColumnsGroup.Visible = groupedColumnsChecklist.Visible = true;
 
-            TargetTypeBox.Enabled = SixthFilterBox.Enabled = true;
-            SeventhFilterBox.Enabled = KeywordTextBox.Enabled = true;
+            FilterByBox.Enabled = ProductFilterBox.Enabled = true;
+            DescriptionFilterBox.Enabled = KeywordTextBox.Enabled = true;
 
-            detailLabel.Enabled = FifthFilterBox.Enabled = true;
-            valueLabel.Enabled = FourthFilterBox.Enabled = true;
+            personLabel.Enabled = PersonBox.Enabled = true;
+            documentLabel.Enabled = PersonDocumentBox.Enabled = true;
 
             // Both lists are rebuilt from scratch on every mode change, so any selection made in
             // an earlier mode is dropped.
-            SixthFilterBox.Items.Clear();
-            SeventhFilterBox.Items.Clear();
+            ProductFilterBox.Items.Clear();
+            DescriptionFilterBox.Items.Clear();
 
             // In every mode but 0, the first entry "همه" fills index 0, so index 0 means no filter
             // and the SelectedIndex = 0 calls at the end always have an item to select.
-            if (PeriodBox.SelectedIndex == 1)
+            if (ReportTypeBox.SelectedIndex == 1)
             {
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
-                    SixthFilterBox.Items.Add(p);
+                    ProductFilterBox.Items.Add(p);
 
-                    // Only records with a non-empty Note go into SeventhFilterBox, so its indexes
-                    // do not line up with SixthFilterBox. Read the ComboItem Value (the record Id)
-                    // rather than matching positions.
+                    // Only records with a non-empty Note go into DescriptionFilterBox, so its
+                    // indexes do not line up with ProductFilterBox. Read the ComboItem Value (the
+                    // record Id) rather than matching positions.
                     if (p.Note != "")
                     {
                         ComboItem h = new ComboItem();
                         h.Text = p.Note;
                         h.Value = p.Id;
 
-                        SeventhFilterBox.Items.Add(h);
+                        DescriptionFilterBox.Items.Add(h);
                     }
                 }
             }
-            else if (PeriodBox.SelectedIndex == 2)
+            else if (ReportTypeBox.SelectedIndex == 2)
             {
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
@@ -99,7 +98,7 @@ namespace EasyAsset.Report
                     // Order == 0. Together they split the full set that mode 1 lists.
                     if (p.Order > 0)
                     {
-                        SixthFilterBox.Items.Add(p);
+                        ProductFilterBox.Items.Add(p);
 
                         if (p.Note != "")
                         {
@@ -107,26 +106,26 @@ namespace EasyAsset.Report
                             h.Text = p.Note;
                             h.Value = p.Id;
 
-                            SeventhFilterBox.Items.Add(h);
+                            DescriptionFilterBox.Items.Add(h);
                         }
                     }
                 }
             }
-            else if (PeriodBox.SelectedIndex == 3)
+            else if (ReportTypeBox.SelectedIndex == 3)
             {
-                // Mode 3 turns the detail and value filters off again after the shared block above
-                // turned them on. Keep this after that block or they stay enabled.
-                detailLabel.Enabled = FifthFilterBox.Enabled = false;
-                valueLabel.Enabled = FourthFilterBox.Enabled = false;
+                // Mode 3 turns the person and document filters off again after the shared block
+                // above turned them on. Keep this after that block or they stay enabled.
+                personLabel.Enabled = PersonBox.Enabled = false;
+                documentLabel.Enabled = PersonDocumentBox.Enabled = false;
 
-                SixthFilterBox.Items.Add("همه");
-                SeventhFilterBox.Items.Add("همه");
+                ProductFilterBox.Items.Add("همه");
+                DescriptionFilterBox.Items.Add("همه");
 
                 foreach (FactorRecord p in factorRecords)
                 {
                     if (p.Order == 0)
                     {
-                        SixthFilterBox.Items.Add(p);
+                        ProductFilterBox.Items.Add(p);
 
                         if (p.Note != "")
                         {
@@ -134,14 +133,14 @@ namespace EasyAsset.Report
                             h.Text = p.Note;
                             h.Value = p.Id;
 
-                            SeventhFilterBox.Items.Add(h);
+                            DescriptionFilterBox.Items.Add(h);
                         }
                     }
                 }
             }
 
-            SixthFilterBox.SelectedIndex = 0;
-            SeventhFilterBox.SelectedIndex = 0;
+            ProductFilterBox.SelectedIndex = 0;
+            DescriptionFilterBox.SelectedIndex = 0;
         }
 
         private void ExportPdfClick(object sender, EventArgs e)
@@ -174,89 +173,89 @@ namespace EasyAsset.Report
 
         string GetFactorTitle()
         {
-            string PdfName = "";
+            string FactorTitle = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "FactorReportBuy";
+                    FactorTitle = "FactorReportBuy";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "FactorReportSell";
+                    FactorTitle = "FactorReportSell";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "FactorReportRturn";
+                    FactorTitle = "FactorReportRturn";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "FactorReportBack";
+                    FactorTitle = "FactorReportBack";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "FactorReportPreSell";
+                    FactorTitle = "FactorReportPreSell";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "FactorReport";
+                    FactorTitle = "FactorReport";
                     break;
             }
 
-            return PdfName;
+            return FactorTitle;
         }
 
         string GetWeeklyName()
         {
-            string PdfName = "";
+            string WeeklyName = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "هفتگی خرید";
+                    WeeklyName = "هفتگی خرید";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "هفتگی فروش";
+                    WeeklyName = "هفتگی فروش";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "هفتگی مرجوع خرید";
+                    WeeklyName = "هفتگی مرجوع خرید";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "هفتگی مرجوع فروش";
+                    WeeklyName = "هفتگی مرجوع فروش";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "هفتگی پیش فاکتور";
+                    WeeklyName = "هفتگی پیش فاکتور";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "هفتگی";
+                    WeeklyName = "هفتگی";
                     break;
             }
 
-            return PdfName;
+            return WeeklyName;
         }
 
         string GetFactorSuffix()
         {
-            string PdfName = "";
+            string FactorSuffix = "";
 
             switch (docType)
             {
                 case DocTypes.BuyFactor:
-                    PdfName = "AllBuyFactorForm";
+                    FactorSuffix = "AllBuyFactorForm";
                     break;
                 case DocTypes.SellFactor:
-                    PdfName = "AllSellFactorWithChargeForm";
+                    FactorSuffix = "AllSellFactorWithChargeForm";
                     break;
                 case DocTypes.ReturnFactor:
-                    PdfName = "AllBuyeReturnForm";
+                    FactorSuffix = "AllBuyeReturnForm";
                     break;
                 case DocTypes.BackFactor:
-                    PdfName = "AllSelleReturnForm";
+                    FactorSuffix = "AllSelleReturnForm";
                     break;
                 case DocTypes.PreSellFactor:
-                    PdfName = "AllPreSellFactorForm";
+                    FactorSuffix = "AllPreSellFactorForm";
                     break;
                 case DocTypes.Factor:
-                    PdfName = "AllFactorForm";
+                    FactorSuffix = "AllFactorForm";
                     break;
             }
 
-            return PdfName;
+            return FactorSuffix;
         }
 
         string GetFactorGroupName()
@@ -308,20 +307,20 @@ namespace EasyAsset.Report
             }
         }
 
-        private void LoadValueOptions(object sender, EventArgs e)
+        private void LoadPersonDocuments(object sender, EventArgs e)
         {
             // The box is reset to just "همه" before the early return, so it never keeps values
             // from an earlier person.
-            FourthFilterBox.Items.Clear();
-            FourthFilterBox.Items.Add("همه");
-            FourthFilterBox.SelectedIndex = 0;
+            PersonDocumentBox.Items.Clear();
+            PersonDocumentBox.Items.Add("همه");
+            PersonDocumentBox.SelectedIndex = 0;
 
             // Index 0 is the "همه" entry and -1 is no selection. In either case no single person
             // is chosen, so nothing is loaded.
-            if (FifthFilterBox.SelectedIndex <= 0)
+            if (PersonBox.SelectedIndex <= 0)
                 return;
 
-            ComboItem Per = (ComboItem)FifthFilterBox.SelectedItem;
+            ComboItem Per = (ComboItem)PersonBox.SelectedItem;
             Utils.OpenConnection();
 
             OleDbDataReader Dr = new OleDbCommand(@"SELECT * FROM [FloorDoc] WHERE [PersonSerNo_FK]=" + Per.Value.ToString(), DatabaseHelper.Connection).ExecuteReader();
@@ -332,7 +331,7 @@ namespace EasyAsset.Report
                 P.Text = Dr["DocNumber"].ToString();
                 P.Value = (int)Dr["SerialNo"];
 
-                FourthFilterBox.Items.Add(P);
+                PersonDocumentBox.Items.Add(P);
             }
 
             // The reader is closed before the connection because the connection cannot close
@@ -345,20 +344,20 @@ namespace EasyAsset.Report
         {
             // Exactly one of the three inputs is visible at a time. Any index other than 0 or 1,
             // including -1, shows the keyword box.
-            if (TargetTypeBox.SelectedIndex == 0)
+            if (FilterByBox.SelectedIndex == 0)
             {
-                SixthFilterBox.Visible = true;
-                SeventhFilterBox.Visible = KeywordTextBox.Visible = false;
+                ProductFilterBox.Visible = true;
+                DescriptionFilterBox.Visible = KeywordTextBox.Visible = false;
             }
-            else if (TargetTypeBox.SelectedIndex == 1)
+            else if (FilterByBox.SelectedIndex == 1)
             {
-                SeventhFilterBox.Visible = true;
-                SixthFilterBox.Visible = KeywordTextBox.Visible = false;
+                DescriptionFilterBox.Visible = true;
+                ProductFilterBox.Visible = KeywordTextBox.Visible = false;
             }
             else
             {
                 KeywordTextBox.Visible = true;
-                SixthFilterBox.Visible = SeventhFilterBox.Visible = false;
+                ProductFilterBox.Visible = DescriptionFilterBox.Visible = false;
             }
         }
 
@@ -376,19 +375,19 @@ namespace EasyAsset.Report
 
             // A bond-type condition is added only when a real entry past "همه" is picked. If the
             // cast fails, the catch leaves s empty, so the list is simply not narrowed.
-            if (FirstFilterBox.SelectedIndex > 0)
+            if (PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord Rec = (FactorRecord)FirstFilterBox.SelectedItem;
+                    FactorRecord Rec = (FactorRecord)PartyGroupBox.SelectedItem;
 
                     s = " AND [BondType]=" + Rec.Id.ToString();
                 }
                 catch { }
             }
 
-            SecondFilterBox.Items.Clear();
-            SecondFilterBox.Items.Add("همه");
+            PartyBox.Items.Clear();
+            PartyBox.Items.Add("همه");
 
             Utils.OpenConnection();
             OleDbDataReader Dr = new OleDbCommand("SELECT * FROM [Persons]" + s + w + " ORDER BY [Name]", DatabaseHelper.Connection).ExecuteReader();
@@ -406,14 +405,14 @@ namespace EasyAsset.Report
                     Per.Title += " - " + Dr["Mobil"].ToString();
                 }
 
-                SecondFilterBox.Items.Add(Per);
+                PartyBox.Items.Add(Per);
             }
             Dr.Close();
             DatabaseHelper.Connection.Close();
 
             // This selects "همه", which is always present because it is added before the query
             // runs.
-            SecondFilterBox.SelectedIndex = 0;
+            PartyBox.SelectedIndex = 0;
         }
 
         void OnKeyDown(object sender, KeyEventArgs e)
@@ -455,36 +454,36 @@ namespace EasyAsset.Report
         {
             // Check All and Uncheck All act only on the checklist for the current mode and leave
             // the other list untouched.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, true);
+                    listColumnsChecklist.SetItemChecked(i, true);
                 }
             }
             else
             {
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, true);
+                    groupedColumnsChecklist.SetItemChecked(i, true);
                 }
             }
         }
 
         private void UncheckAllItems(object sender, EventArgs e)
         {
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, false);
+                    listColumnsChecklist.SetItemChecked(i, false);
                 }
             }
             else
             {
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, false);
+                    groupedColumnsChecklist.SetItemChecked(i, false);
                 }
             }
         }
@@ -493,26 +492,26 @@ namespace EasyAsset.Report
         {
             // Stored settings list the hidden columns. So everything is checked first, and then
             // each saved name is unchecked.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
                 // Mode 0 settings are keyed by the form's Text, and other modes by
                 // alternateFormName. Saving must use the same key or the settings will not be
                 // found here.
                 List<CustomShow> Custom = CustomShow.GetList(this.Text);
 
-                for (int i = 0; i < columnChecklist.Items.Count; i++)
+                for (int i = 0; i < listColumnsChecklist.Items.Count; i++)
                 {
-                    columnChecklist.SetItemChecked(i, true);
+                    listColumnsChecklist.SetItemChecked(i, true);
                 }
 
                 foreach (CustomShow C in Custom)
                 {
                     // A saved column name that is no longer in the list gives -1 and is skipped.
-                    int Index = columnChecklist.Items.IndexOf(C.ColumnNameFa);
+                    int Index = listColumnsChecklist.Items.IndexOf(C.ColumnNameFa);
 
                     if (Index >= 0)
                     {
-                        columnChecklist.SetItemChecked(Index, false);
+                        listColumnsChecklist.SetItemChecked(Index, false);
                     }
                 }
             }
@@ -520,18 +519,18 @@ namespace EasyAsset.Report
             {
                 List<CustomShow> Custom = CustomShow.GetList(alternateFormName);
 
-                for (int i = 0; i < ColumnCheckList.Items.Count; i++)
+                for (int i = 0; i < groupedColumnsChecklist.Items.Count; i++)
                 {
-                    ColumnCheckList.SetItemChecked(i, true);
+                    groupedColumnsChecklist.SetItemChecked(i, true);
                 }
 
                 foreach (CustomShow C in Custom)
                 {
-                    int Index = ColumnCheckList.Items.IndexOf(C.ColumnNameFa);
+                    int Index = groupedColumnsChecklist.Items.IndexOf(C.ColumnNameFa);
 
                     if (Index >= 0)
                     {
-                        ColumnCheckList.SetItemChecked(Index, false);
+                        groupedColumnsChecklist.SetItemChecked(Index, false);
                     }
                 }
             }
@@ -577,20 +576,20 @@ namespace EasyAsset.Report
         {
             // Mode 0 saves under the form's Text. Other modes save under alternateFormName, which
             // matches the key that ApplyCustomShow reads.
-            if (PeriodBox.SelectedIndex == 0)
+            if (ReportTypeBox.SelectedIndex == 0)
             {
-                SaveSortSettings();
+                SaveListLayout();
             }
             else
             {
-                SaveSort(alternateFormName);
+                SaveGroupedLayout(alternateFormName);
             }
         }
         #endregion Evs
 
         #region Methods
 
-        private void SaveSortSettings()
+        private void SaveListLayout()
         {
             // If a row already exists for this form, its ID is reused so it gets updated.
             // Otherwise a new row is inserted and the ID passed to the constructor is replaced by
@@ -620,11 +619,11 @@ namespace EasyAsset.Report
 
             // Only unchecked columns are stored. An empty list therefore means every column is
             // shown.
-            for ( int i=0;i<columnChecklist.Items.Count;i++)
+            for ( int i=0;i<listColumnsChecklist.Items.Count;i++)
             {
-                if (!columnChecklist.GetItemChecked(i))
+                if (!listColumnsChecklist.GetItemChecked(i))
                 {
-                    CustomShow C = new CustomShow() { FormName = this.Text, ColumnNameFa = (string)columnChecklist.Items[i] };
+                    CustomShow C = new CustomShow() { FormName = this.Text, ColumnNameFa = (string)listColumnsChecklist.Items[i] };
                     CList.Add(C);
                 }
             }

@@ -21,7 +21,7 @@ namespace EasyAsset.Report
         /// Maps a type caption and a text caption to an SQL expression or column name. Null CP
         /// values count as 0 in the sum, and an unmatched type returns an empty string.
         /// </summary>
-        private string ResolveCaption(string type, string text)
+        private string ResolveAggregateExpression(string type, string text)
         {
             if (type == Lang.EasyAssistant.Get("EasyAsset_Multi"))
             {
@@ -58,7 +58,7 @@ namespace EasyAsset.Report
         {
             List<FactorReportRow> list = new List<FactorReportRow>();
 
-            int itemCheck = ColumnCheckList.CheckedItems.Count;
+            int itemCheck = groupedColumnsChecklist.CheckedItems.Count;
             if (itemCheck == 0)
             {
                 MessageBoxFa.Show(Lang.EasyAssistant.Get("EasyAsset_SelectItem"), Lang.EasyAssistant.Get("MsgBox_Information"), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
@@ -73,11 +73,11 @@ namespace EasyAsset.Report
             string sortColumnName = "";
             // Index 0 means no choice. A failed cast is swallowed, leaving both fragments empty so
             // the query and title go without this filter.
-            if (FirstFilterBox.SelectedIndex > 0)
+            if (PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)FirstFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)PartyGroupBox.SelectedItem;
                     sqlSort = " DG." + item.Id.ToString() + ",";
                     sortColumnName = " " + item.Title;
                 }
@@ -86,11 +86,11 @@ namespace EasyAsset.Report
 
             string sqlCategory = "";
             string dataCategoryName = "";
-            if (SecondFilterBox.SelectedIndex > 0)
+            if (PartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)SecondFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)PartyBox.SelectedItem;
                     sqlCategory = " DG." + item.Id.ToString() + ",";
                     dataCategoryName = " " + item.Title;
                 }
@@ -99,11 +99,11 @@ namespace EasyAsset.Report
 
             string sqlSub = "";
             string dataCategorySubName = "";
-            if (ThirdFilterBox.SelectedIndex > 0)
+            if (ThirdPartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord item = (FactorRecord)ThirdFilterBox.SelectedItem;
+                    FactorRecord item = (FactorRecord)ThirdPartyBox.SelectedItem;
                     sqlSub = " DG." + item.Id.ToString() + ",";
                     dataCategorySubName = " " + item.Title;
                 }
@@ -113,23 +113,23 @@ namespace EasyAsset.Report
             string sqlFlag = "";
             string dataStatusName = "";
             string flagName = "";
-            // The flag and status filters are ignored when period choice 3 is selected. The fourth
-            // box supplies the flag column only when the fifth box also has a choice; otherwise
-            // the fifth box supplies the column.
-            if (PeriodBox.SelectedIndex != 3 && FifthFilterBox.SelectedIndex > 0)
+            // The person and document filters are ignored when report type 3 is selected. The
+            // document box supplies the flag column only when the person box also has a choice;
+            // otherwise the person box supplies the column.
+            if (ReportTypeBox.SelectedIndex != 3 && PersonBox.SelectedIndex > 0)
             {
-                if (FourthFilterBox.SelectedIndex > 0)
+                if (PersonDocumentBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)FourthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonDocumentBox.SelectedItem;
                         sqlFlag = " DG." + item.Value.ToString() + ",";
                         flagName = " " + item.Text;
                     }
                     catch { }
                     try
                     {
-                        ComboItem item = (ComboItem)FifthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonBox.SelectedItem;
                         dataStatusName = " " + item.Text;
                     }
                     catch { }
@@ -138,7 +138,7 @@ namespace EasyAsset.Report
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)FifthFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)PersonBox.SelectedItem;
                         sqlFlag = " DG." + item.Value.ToString() + ",";
                         dataStatusName = " " + item.Text;
                     }
@@ -148,26 +148,26 @@ namespace EasyAsset.Report
 
             string dataItemCode = "";
             string dataItemName = "";
-            if (TargetTypeBox.SelectedIndex == 0)
+            if (FilterByBox.SelectedIndex == 0)
             {
-                if (SixthFilterBox.SelectedIndex > 0)
+                if (ProductFilterBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        FactorRecord item = (FactorRecord)SixthFilterBox.SelectedItem;
+                        FactorRecord item = (FactorRecord)ProductFilterBox.SelectedItem;
                         dataItemCode = " DG." + item.Id.ToString() + ",";
                         dataItemName = " " + item.Title;
                     }
                     catch { }
                 }
             }
-            else if (TargetTypeBox.SelectedIndex == 1)
+            else if (FilterByBox.SelectedIndex == 1)
             {
-                if (SeventhFilterBox.SelectedIndex > 0)
+                if (DescriptionFilterBox.SelectedIndex > 0)
                 {
                     try
                     {
-                        ComboItem item = (ComboItem)SeventhFilterBox.SelectedItem;
+                        ComboItem item = (ComboItem)DescriptionFilterBox.SelectedItem;
                         dataItemCode = " DG." + item.Value.ToString() + ",";
                         dataItemName = " " + item.Text;
                     }
@@ -185,15 +185,15 @@ namespace EasyAsset.Report
                 }
             }
 
-            // With no item filter selected, period choice 2 groups by a flag count and choice 3
-            // adds a constant empty field. Like every optional field, each ends with a comma, and
+            // With no item filter selected, report type 2 groups by a flag count and type 3 adds
+            // a constant empty field. Like every optional field, each ends with a comma, and
             // the last comma of the select list is trimmed below.
             if (dataItemCode == "")
             {
-                if (PeriodBox.SelectedIndex == 2)
+                if (ReportTypeBox.SelectedIndex == 2)
                 {
                     dataItemCode = " count(DG.IsFlag),";
-                } else if (PeriodBox.SelectedIndex == 3)
+                } else if (ReportTypeBox.SelectedIndex == 3)
                 {
                     dataItemCode = " iif(1 = 1,'',NULL),";
                 }
@@ -219,7 +219,7 @@ namespace EasyAsset.Report
                 isAdd = false;
             }
 
-            foreach (object item in ColumnCheckList.CheckedItems)
+            foreach (object item in groupedColumnsChecklist.CheckedItems)
             {
                 cols.Add(item.ToString());
             }
@@ -228,7 +228,7 @@ namespace EasyAsset.Report
             // The reader maps fields by position, so the select list that GetFactorGroupName
             // returns must yield at least 27 columns in the order read below; the optional
             // fragments appended after it only add fields past that point.
-            OleDbDataReader dr = Utils.GetDateCmd("Select " + (GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub).TrimEnd(' ', ',') + " from " + BuildAccountRange(), "buydate", start, end).ExecuteReader();
+            OleDbDataReader dr = Utils.GetDateCmd("Select " + (GetFactorGroupName() + ", " + sqlSort + sqlCategory + sqlFlag + dataItemCode + sqlSub).TrimEnd(' ', ',') + " from " + BuildGroupSortCondition(), "buydate", start, end).ExecuteReader();
             while (dr.Read())
             {
                 FactorReportRow result = new FactorReportRow();
@@ -281,9 +281,9 @@ namespace EasyAsset.Report
             {
                 int j = 0;
                 // The row is sized to the full column list but filled with 28 fixed entries; the
-                // order here must match the order of items in ColumnCheckList, because the loop
-                // below picks values by checklist index.
-                string[] row = new string[ColumnCheckList.Items.Count];
+                // order here must match the order of items in groupedColumnsChecklist, because the
+                // loop below picks values by checklist index.
+                string[] row = new string[groupedColumnsChecklist.Items.Count];
                 row[j++] = (i + 1).ToString();
                 row[j++] = list[i].Version;
                 row[j++] = PersianDateConverter.FormatDisplayDateTime(list[i].StartDate);
@@ -316,9 +316,9 @@ namespace EasyAsset.Report
                 string[] rowFactor = new string[cols.Count];
                 // Keeps only the checked columns, in checklist order, so each rowFactor lines up
                 // with the headers collected in cols.
-                for (int n = 0; n < ColumnCheckList.Items.Count; n++)
+                for (int n = 0; n < groupedColumnsChecklist.Items.Count; n++)
                 {
-                    if (ColumnCheckList.GetItemChecked(n))
+                    if (groupedColumnsChecklist.GetItemChecked(n))
                     {
                         rowFactor[k] = row[n];
                         k++;
@@ -354,39 +354,39 @@ namespace EasyAsset.Report
                 // The last nine checklist items are the summary columns; each footer cell is
                 // filled only when its column is shown and the report has more than one column.
                 // For example, with 28 items, index 19 here is the opening value.
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 9) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 9) && itemCheck > 1)
                 {
                     rowTotal[1] = Utils.ToNumberString(numTotal, false);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 8) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 8) && itemCheck > 1)
                 {
                     rowTotal[2] = company;
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 7) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 7) && itemCheck > 1)
                 {
                     rowTotal[3] = Utils.ToNumberString(costOldTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 6) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 6) && itemCheck > 1)
                 {
                     rowTotal[4] = Utils.ToNumberString(salesPriceTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 5) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 5) && itemCheck > 1)
                 {
                     rowTotal[5] = Utils.ToNumberString(costTotal / numTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 4) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 4) && itemCheck > 1)
                 {
                     rowTotal[6] = Utils.ToNumberString(costOldTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 3) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 3) && itemCheck > 1)
                 {
                     rowTotal[7] = Utils.ToNumberString(salesPriceTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 2) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 2) && itemCheck > 1)
                 {
                     rowTotal[8] = Utils.ToNumberString(residualValueTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 1) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 1) && itemCheck > 1)
                 {
                     rowTotal[9] = Utils.ToNumberString(costTotal, true);
                 }
@@ -410,19 +410,19 @@ namespace EasyAsset.Report
                 // With mixed accounts, the averages per opening unit would mix rows from different
                 // accounts, so only the four plain sums are offered.
                 string[] rowTotal = new string[] { Lang.EasyAssistant.Get("EasyAsset_Total"), "", "", "", "" };
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 4) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 4) && itemCheck > 1)
                 {
                     rowTotal[1] = Utils.ToNumberString(costOldTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 3) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 3) && itemCheck > 1)
                 {
                     rowTotal[2] = Utils.ToNumberString(salesPriceTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 2) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 2) && itemCheck > 1)
                 {
                     rowTotal[3] = Utils.ToNumberString(residualValueTotal, true);
                 }
-                if (ColumnCheckList.GetItemChecked(ColumnCheckList.Items.Count - 1) && itemCheck > 1)
+                if (groupedColumnsChecklist.GetItemChecked(groupedColumnsChecklist.Items.Count - 1) && itemCheck > 1)
                 {
                     rowTotal[4] = Utils.ToNumberString(costTotal, true);
                 }

@@ -17,13 +17,13 @@ namespace EasyAsset.Report
     public partial class AllFactorReportForm : LocalForm
     {
         /// <summary>
-        /// Builds an extra " and (" condition from the two account boxes. It returns an empty
-        /// string when neither box resolves to a name.
+        /// Builds an extra " and (" condition from the two group-sort level boxes. It returns an
+        /// empty string when neither box resolves to a name.
         /// </summary>
-        private string BuildAccountRange()
+        private string BuildGroupSortCondition()
         {
-            string item = this.fromAccountBox.Text;
-            string item2 = this.toAccountBox.Text;
+            string item = this.groupSortLevel1Box.Text;
+            string item2 = this.groupSortLevel2Box.Text;
             // Text from the separator onward is cut off, together with the one character before
             // it. A separator at position 0 is ignored, so the text is kept whole.
             int position = item.IndexOf(StringTable.DecodeString(289490046 ^ 289532480));
@@ -85,9 +85,9 @@ namespace EasyAsset.Report
 
         private void OnRunReport(object sender, EventArgs e)
         {
-            // Index 0 of the period box runs the column-chosen query report; every other index
-            // goes to the generated report.
-            if (this.PeriodBox.SelectedIndex == 0)
+            // Index 0 of the report-type box (the invoice list) runs the column-chosen query
+            // report; every other index goes to the generated report.
+            if (this.ReportTypeBox.SelectedIndex == 0)
             {
                 this.QueryReport();
                 return;
@@ -99,7 +99,7 @@ namespace EasyAsset.Report
         {
             // With nothing checked there would be no headings and every row would be empty, so the
             // run stops before opening the connection.
-            if (this.columnChecklist.CheckedItems.Count == 0)
+            if (this.listColumnsChecklist.CheckedItems.Count == 0)
             {
                 MessageBoxFa.Show("لطفا فیلد هایی را که مد نظر دارید انتخاب کنید", "توجه", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                 return;
@@ -112,11 +112,11 @@ namespace EasyAsset.Report
             string subtitle = "";
             // Index 0 of each filter box means no party is chosen. Any failure while casting the
             // selection is swallowed, which leaves that filter and its title part empty.
-            if (this.FirstFilterBox.SelectedIndex > 0)
+            if (this.PartyGroupBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis = (FactorRecord)this.FirstFilterBox.SelectedItem;
+                    FactorRecord subtitleMis = (FactorRecord)this.PartyGroupBox.SelectedItem;
                     // Each chosen party adds another equality on the same subtitle ID column. All
                     // three are joined with "and", so picking two different parties yields a
                     // condition no single row can satisfy.
@@ -129,11 +129,11 @@ namespace EasyAsset.Report
             }
             string subtitleFilter2 = "";
             string filterItemSubtitle = "";
-            if (this.SecondFilterBox.SelectedIndex > 0)
+            if (this.PartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis2 = (FactorRecord)this.SecondFilterBox.SelectedItem;
+                    FactorRecord subtitleMis2 = (FactorRecord)this.PartyBox.SelectedItem;
                     subtitleFilter2 = " and subtitle.subtitleID = " + subtitleMis2.Id.ToString() + " ";
                     filterItemSubtitle = " طرف حساب دوم : " + subtitleMis2.Title;
                 }
@@ -143,11 +143,11 @@ namespace EasyAsset.Report
             }
             string subtitleFilter3 = "";
             string filterItemSubtitle2 = "";
-            if (this.ThirdFilterBox.SelectedIndex > 0)
+            if (this.ThirdPartyBox.SelectedIndex > 0)
             {
                 try
                 {
-                    FactorRecord subtitleMis3 = (FactorRecord)this.ThirdFilterBox.SelectedItem;
+                    FactorRecord subtitleMis3 = (FactorRecord)this.ThirdPartyBox.SelectedItem;
                     subtitleFilter3 = " and subtitle.subtitleID = " + subtitleMis3.Id.ToString() + " ";
                     filterItemSubtitle2 = " طرف حساب سوم : " + subtitleMis3.Title;
                 }
@@ -169,7 +169,7 @@ namespace EasyAsset.Report
             {
                 fullView = false;
             }
-            foreach (object checkedItem in this.columnChecklist.CheckedItems)
+            foreach (object checkedItem in this.listColumnsChecklist.CheckedItems)
             {
                 this.cols.Add(checkedItem.ToString());
             }
@@ -177,10 +177,10 @@ namespace EasyAsset.Report
             // The query text is built from decoded fragments around the ordering and the party
             // filters. These three software modes use a different base query and suffix in place
             // of it.
-            string cmd = StringTable.DecodeString(84961653 ^ 85205601) + this.getOrderBy() + StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167399165) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973501641) + this.getQuerySuffix();
+            string cmd = StringTable.DecodeString(84961653 ^ 85205601) + this.getOrderBy() + StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167399165) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973501641) + this.BuildGroupSortCondition();
             if (AppSettings.SelectedSoftware == Constants.Softwares.Factor || AppSettings.SelectedSoftware == Constants.Softwares.Asset || AppSettings.SelectedSoftware == Constants.Softwares.Taxpayer)
             {
-                cmd = StringTable.DecodeString(-171134637 >> 4 ^ -10977279) + this.GetFactorSuffix() + StringTable.DecodeString(1938386198 ^ 1938630190) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(-399512616 ^ -399794026) + this.getQuerySuffix();
+                cmd = StringTable.DecodeString(-171134637 >> 4 ^ -10977279) + this.GetFactorSuffix() + StringTable.DecodeString(1938386198 ^ 1938630190) + subtitleFilter + subtitleFilter2 + subtitleFilter3 + StringTable.DecodeString(-399512616 ^ -399794026) + this.BuildGroupSortCondition();
             }
             // The date range is passed as parameters rather than concatenated. A null start or end
             // date is passed on to the helper as it stands.
@@ -201,7 +201,7 @@ namespace EasyAsset.Report
                 // Sized to the full checklist, not to the checked count, so the indexes stay
                 // positional. When the status and amount pair below is not filled, the last two
                 // slots stay null and are copied as null if those items are checked.
-                string[] values = new string[this.columnChecklist.Items.Count];
+                string[] values = new string[this.listColumnsChecklist.Items.Count];
                 values[index++] = rowNumber.ToString();
                 values[index++] = dataReader[StringTable.DecodeString(1609719594 ^ 1609963198)].ToString();
                 // Each values slot lines up by position with the checklist item of the same index;
@@ -238,15 +238,16 @@ namespace EasyAsset.Report
                     int mode = int.Parse(dataReader[StringTable.DecodeString(-515668498 ^ -515389100)].ToString());
                     string label = dataReader[StringTable.DecodeString(~1174663199 ^ -1174912204)].ToString();
                     // A row gets the computed status text when the state is positive or when the
-                    // other column matches the fixed value; otherwise its caption is resolved from
-                    // the kind alone.
+                    // other column matches the fixed value; otherwise the cell gets what
+                    // ResolveAggregateExpression gives for another column and the kind, which is
+                    // an SQL expression, a column name or an empty string, not a caption.
                     if (state > 0 || dataReader[StringTable.DecodeString(1596598874 ^ 1596876456)].ToString() == StringTable.DecodeString(173215339 ^ 173216483))
                     {
                         values[index++] = this.FormatStatusText(state, amount, compareAmount, mode, label, kind);
                     }
                     else
                     {
-                        values[index++] = this.ResolveCaption(dataReader[StringTable.DecodeString(-583195304 ^ -583439958)].ToString(), kind);
+                        values[index++] = this.ResolveAggregateExpression(dataReader[StringTable.DecodeString(-583195304 ^ -583439958)].ToString(), kind);
                     }
                     values[index++] = Utils.ToNumberString(amount, true);
                 }
@@ -254,9 +255,9 @@ namespace EasyAsset.Report
                 // Holds only the checked columns, in checklist order, so it lines up with the
                 // headings gathered in cols.
                 string[] selected = new string[this.cols.Count];
-                for (int i = 0; i < this.columnChecklist.Items.Count; i++)
+                for (int i = 0; i < this.listColumnsChecklist.Items.Count; i++)
                 {
-                    if (this.columnChecklist.GetItemChecked(i))
+                    if (this.listColumnsChecklist.GetItemChecked(i))
                     {
                         selected[selectedIndex] = values[i];
                         selectedIndex++;
@@ -299,37 +300,37 @@ namespace EasyAsset.Report
                     ""
                 };
                 bool noAmounts = true;
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 9))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 9))
                 {
                     fullTotals[1] = Utils.ToNumberString(total1, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 8))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 8))
                 {
                     fullTotals[2] = Utils.ToNumberString(total2, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 7))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 7))
                 {
                     fullTotals[3] = Utils.ToNumberString(total3, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 6))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 6))
                 {
                     fullTotals[4] = Utils.ToNumberString(total4, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 5))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 5))
                 {
                     fullTotals[5] = Utils.ToNumberString(total5, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 4))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 4))
                 {
                     fullTotals[6] = Utils.ToNumberString(total6, true);
                     noAmounts = false;
                 }
-                if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 3))
+                if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 3))
                 {
                     fullTotals[7] = Utils.ToNumberString(total7, true);
                     noAmounts = false;
@@ -338,22 +339,22 @@ namespace EasyAsset.Report
                 // shows "0" so the footer row lines up with the filled amount cells.
                 if (noAmounts)
                 {
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
                     {
                         fullTotals[8] = "";
                     }
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
                     {
                         fullTotals[9] = Utils.ToNumberString(total8, true);
                     }
                 }
                 else
                 {
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
                     {
                         fullTotals[8] = "0";
                     }
-                    if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+                    if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
                     {
                         fullTotals[9] = Utils.ToNumberString(total8, true);
                     }
@@ -384,31 +385,31 @@ namespace EasyAsset.Report
             // The totals are checked in reverse of their accumulation names: Count - 7 gets total1
             // and Count - 1 gets total7, matching the order the accumulating lines read their
             // fields.
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 7))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 7))
             {
                 totals[1] = Utils.ToNumberString(total1, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 6))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 6))
             {
                 totals[2] = Utils.ToNumberString(total2, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 5))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 5))
             {
                 totals[3] = Utils.ToNumberString(total3, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 4))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 4))
             {
                 totals[4] = Utils.ToNumberString(total4, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 3))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 3))
             {
                 totals[5] = Utils.ToNumberString(total5, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 2))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 2))
             {
                 totals[6] = Utils.ToNumberString(total6, true);
             }
-            if (this.columnChecklist.GetItemChecked(this.columnChecklist.Items.Count - 1))
+            if (this.listColumnsChecklist.GetItemChecked(this.listColumnsChecklist.Items.Count - 1))
             {
                 totals[7] = Utils.ToNumberString(total7, true);
             }
