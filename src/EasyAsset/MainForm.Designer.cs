@@ -293,7 +293,7 @@ namespace EasyAsset
             this.personsButton.Tag = "i";
             this.personsButton.Text = "محصولات";
             this.personsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.personsButton.Click += new global::System.EventHandler(this.OpenProductList);
+            this.personsButton.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
             // groupsButton
             // 
@@ -394,7 +394,7 @@ namespace EasyAsset
             this.licenseButton.Tag = "";
             this.licenseButton.Text = "تسویه پایانه";
             this.licenseButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.licenseButton.Click += new global::System.EventHandler(this.ShowRegisterDialog);
+            this.licenseButton.Click += new global::System.EventHandler(this.ShowExtensionLicenseDialog);
             // 
             // menuStrip1
             // 
@@ -481,7 +481,7 @@ namespace EasyAsset
             this.userAdminMenu.Name = "tsMnuUserLogout";
             this.userAdminMenu.Size = new global::System.Drawing.Size(177, 22);
             this.userAdminMenu.Text = "خروج از حساب کاربری";
-            this.userAdminMenu.Click += new global::System.EventHandler(this.LogOffUser);
+            this.userAdminMenu.Click += new global::System.EventHandler(this.RestartApplication);
             // 
             // adminSyncMenu
             // 
@@ -543,7 +543,7 @@ namespace EasyAsset
             this.exportMenu.Size = new global::System.Drawing.Size(136, 22);
             this.exportMenu.Tag = "i";
             this.exportMenu.Text = "مدیریت محصولات";
-            this.exportMenu.Click += new global::System.EventHandler(this.OpenProductList);
+            this.exportMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
             // ledgerMenu
             // 
@@ -716,7 +716,7 @@ namespace EasyAsset
             this.notesMenu.Size = new global::System.Drawing.Size(201, 22);
             this.notesMenu.Tag = "p";
             this.notesMenu.Text = "تنظیمات حسابداری";
-            this.notesMenu.Click += new global::System.EventHandler(this.ShowSmsSettingsDialog);
+            this.notesMenu.Click += new global::System.EventHandler(this.OpenSettingsPageSeven);
             // 
             // contextCloseMenu
             // 
@@ -724,7 +724,7 @@ namespace EasyAsset
             this.contextCloseMenu.Size = new global::System.Drawing.Size(201, 22);
             this.contextCloseMenu.Tag = "";
             this.contextCloseMenu.Text = "";
-            this.contextCloseMenu.Click += new global::System.EventHandler(this.ShowOtherSettingsDialog);
+            this.contextCloseMenu.Click += new global::System.EventHandler(this.OpenSettingsPageEight);
             // 
             // toolsMenu
             // 
@@ -806,7 +806,7 @@ namespace EasyAsset
             this.contextCopyMenu.Size = new global::System.Drawing.Size(187, 22);
             this.contextCopyMenu.Tag = "6";
             this.contextCopyMenu.Text = "گزارش تتر";
-            this.contextCopyMenu.Click += new global::System.EventHandler(this.ShowAccountReport);
+            this.contextCopyMenu.Click += new global::System.EventHandler(this.ShowFullReport);
             // 
             // supportMenu
             // 
@@ -1120,7 +1120,7 @@ namespace EasyAsset
             this.trialMenuItem.Name = "trialMenuItem";
             this.trialMenuItem.Size = new global::System.Drawing.Size(192, 22);
             this.trialMenuItem.Text = "تسویه پایانه";
-            this.trialMenuItem.Click += new global::System.EventHandler(this.ShowRegisterDialog);
+            this.trialMenuItem.Click += new global::System.EventHandler(this.ShowExtensionLicenseDialog);
             // 
             // updateCheckMenu
             // 
@@ -1164,7 +1164,7 @@ namespace EasyAsset
             this.taskMenu.Name = "taskMenu";
             this.taskMenu.Size = new global::System.Drawing.Size(183, 22);
             this.taskMenu.Text = "";
-            this.taskMenu.Click += new global::System.EventHandler(this.ShowContactDialog);
+            this.taskMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
             // 
             // commentsMenu
             // 
@@ -1251,7 +1251,7 @@ namespace EasyAsset
             this.tabCloseAllMenu.Size = new global::System.Drawing.Size(208, 22);
             this.tabCloseAllMenu.Tag = "i";
             this.tabCloseAllMenu.Text = "مدیریت محصولات";
-            this.tabCloseAllMenu.Click += new global::System.EventHandler(this.OpenProductList);
+            this.tabCloseAllMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
             // tabCloseOthersMenu
             // 

@@ -433,6 +433,10 @@ namespace EasyAsset
             new UserLogReportForm() { MdiParent = this }.Show();
         }
 
+        /// <summary>
+        /// The log-off item uses this too: restarting brings the login form back, which logs the
+        /// current user off.
+        /// </summary>
         private void RestartApplication(object sender, EventArgs e)
         {
             Utils.RestartApp();
@@ -474,13 +478,13 @@ namespace EasyAsset
             this.menuStrip1.Items.Remove(this.adminImportMenu);
             this.menuStrip1.Items.Remove(this.adminMaintenanceMenu);
             this.menuStrip1.Items.Remove(this.adminLogsMenu);
-            this.menuStrip1.Items.Remove(this.XQIAGForcK);
+            this.menuStrip1.Items.Remove(this.mainSettingsMenu);
 
             // Flow adds these items in the reverse order of the stacked layout, so the same item
             // ends up first or last depending on the style.
             if (this.menuStrip1.LayoutStyle == ToolStripLayoutStyle.Flow)
             {
-                this.menuStrip1.Items.Add(this.XQIAGForcK);
+                this.menuStrip1.Items.Add(this.mainSettingsMenu);
                 this.menuStrip1.Items.Add(this.adminLogsMenu);
                 this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
                 this.menuStrip1.Items.Add(this.adminImportMenu);
@@ -490,7 +494,7 @@ namespace EasyAsset
                 this.menuStrip1.Items.Add(this.adminImportMenu);
                 this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
                 this.menuStrip1.Items.Add(this.adminLogsMenu);
-                this.menuStrip1.Items.Add(this.XQIAGForcK);
+                this.menuStrip1.Items.Add(this.mainSettingsMenu);
             }
         }
 

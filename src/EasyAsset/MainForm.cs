@@ -135,6 +135,13 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem languageArabicMenu;
         System.Windows.Forms.ToolStripStatusLabel nameStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel nameValueLabel;
+        System.Windows.Forms.ToolStripMenuItem secondPdfMenu;
+        System.Windows.Forms.ToolStripMenuItem profileMenu;
+        System.Windows.Forms.ToolStripMenuItem commentsMenu;
+        System.Windows.Forms.ToolStripMenuItem mainSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem assetAllocMenu;
+        System.Windows.Forms.ToolStripMenuItem backFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem factorReportMenu;
         public MainForm()
         {
             InitializeComponent();
