@@ -716,7 +716,7 @@ namespace EasyAsset
             this.notesMenu.Size = new global::System.Drawing.Size(201, 22);
             this.notesMenu.Tag = "p";
             this.notesMenu.Text = "تنظیمات حسابداری";
-            this.notesMenu.Click += new global::System.EventHandler(this.OpenSettingsPageSeven);
+            this.notesMenu.Click += new global::System.EventHandler(this.OpenSmsSettings);
             // 
             // contextCloseMenu
             // 
@@ -724,7 +724,7 @@ namespace EasyAsset
             this.contextCloseMenu.Size = new global::System.Drawing.Size(201, 22);
             this.contextCloseMenu.Tag = "";
             this.contextCloseMenu.Text = "";
-            this.contextCloseMenu.Click += new global::System.EventHandler(this.OpenSettingsPageEight);
+            this.contextCloseMenu.Click += new global::System.EventHandler(this.OpenPatternSettings);
             // 
             // toolsMenu
             // 
@@ -1106,14 +1106,14 @@ namespace EasyAsset
             this.statisticsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F1;
             this.statisticsMenu.Size = new global::System.Drawing.Size(192, 22);
             this.statisticsMenu.Text = "پیام های پوز";
-            this.statisticsMenu.Click += new global::System.EventHandler(this.OpenFirstPdfDocument);
+            this.statisticsMenu.Click += new global::System.EventHandler(this.OpenChangeLogPdf);
             // 
             // secondPdfMenu
             // 
             this.secondPdfMenu.Name = "helpToolStripMenuItem1";
             this.secondPdfMenu.Size = new global::System.Drawing.Size(192, 22);
             this.secondPdfMenu.Text = "پشتیبانی";
-            this.secondPdfMenu.Click += new global::System.EventHandler(this.OpenSecondPdfDocument);
+            this.secondPdfMenu.Click += new global::System.EventHandler(this.OpenHelpPdf);
             // 
             // trialMenuItem
             // 
@@ -1187,7 +1187,7 @@ namespace EasyAsset
             this.adminImportMenu.Image = global::EasyAsset.Properties.Resources.up_1_16;
             this.adminImportMenu.Name = "adminImportMenu";
             this.adminImportMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminImportMenu.Click += new global::System.EventHandler(this.ToggleMenuBar);
+            this.adminImportMenu.Click += new global::System.EventHandler(this.ToggleToolBar);
             // 
             // adminMaintenanceMenu
             // 

@@ -83,8 +83,9 @@ namespace EasyAsset
         }
 
         /// <summary>
-        /// The integer passed to MainSettingsForm selects the page shown. OpenSettingsPageSeven and
-        /// OpenSettingsPageEight pass 7 and 8 under their own window keys.
+        /// The integer passed to MainSettingsForm selects the page shown. OpenSmsSettings and
+        /// OpenPatternSettings pass 7 (the SMS page) and 8 (the pattern page) under their own
+        /// window keys.
         /// </summary>
         private void OpenMainSettings(object c, EventArgs e)
         {
@@ -103,13 +104,13 @@ namespace EasyAsset
             new ExtensionLicenseForm(ActivationType.Extension, Launcher.Startup.License, DatabaseHelper.BackupConnection).ShowDialog();
         }
 
-        private void OpenFirstPdfDocument(object c, EventArgs e)
+        private void OpenChangeLogPdf(object c, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-1570727199 ^ -1570544605)))
                 new PdfForm(Strings.StringTable.DecodeString(-579774131 ^ -579688539), "آخرین تغییرات") { MdiParent = this }.Show();
         }
 
-        private void OpenSecondPdfDocument(object c, EventArgs e)
+        private void OpenHelpPdf(object c, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053619182)))
                 new PdfForm(Strings.StringTable.DecodeString(579874084 ^ 580112954), "راهنمای برنامه") { MdiParent = this }.Show();
@@ -225,7 +226,7 @@ namespace EasyAsset
             new PrintSettingForm().ShowDialog();
         }
 
-        private void OpenSettingsPageSeven(object sender, EventArgs e)
+        private void OpenSmsSettings(object sender, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877969972)))
                 new MainSettingsForm(7) { MdiParent = this }.Show();
@@ -265,7 +266,7 @@ namespace EasyAsset
             }
         }
 
-        private void OpenSettingsPageEight(object sender, EventArgs e)
+        private void OpenPatternSettings(object sender, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-192258647 ^ -192221853)))
                 new MainSettingsForm(8) { MdiParent = this }.Show();
@@ -365,7 +366,7 @@ namespace EasyAsset
         /// <summary>
         /// The arrow image tracks the toolbar state: down while it is hidden, up while it is shown.
         /// </summary>
-        private void ToggleMenuBar(object sender, EventArgs e)
+        private void ToggleToolBar(object sender, EventArgs e)
         {
             if (this.mainToolBar.Visible)
             {
@@ -524,7 +525,7 @@ namespace EasyAsset
         }
 
         /// <summary>
-        /// The clock uses the opposite mapping to ToggleMenuBar: up while hidden, down while shown.
+        /// The clock uses the opposite mapping to ToggleToolBar: up while hidden, down while shown.
         /// </summary>
         private void ToggleClockPanel(object sender, EventArgs e)
         {

@@ -41,7 +41,7 @@ namespace ValdaLor.Forms
             SuspendLayout();
             ClientSize = new Size(800, 560);
             Controls.Add(view);
-            // The opener's key: the first document is the one MainForm.2.cs:109 opens.
+            // The opener's key: the first document is the one MainForm.OpenChangeLogPdf opens.
             Name = file == Strings.StringTable.DecodeString(-579774131 ^ -579688539)
                 ? Strings.StringTable.DecodeString(-1570727199 ^ -1570544605)
                 : Strings.StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053619182);
