@@ -23,15 +23,15 @@ namespace EasyAsset
             this.lastBackupLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.clockStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.mainToolBar = new global::System.Windows.Forms.ToolStrip();
-            this.productsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.personsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.groupsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.scheduleButton = new global::System.Windows.Forms.ToolStripButton();
-            this.helpButton = new global::System.Windows.Forms.ToolStripButton();
-            this.printButton = new global::System.Windows.Forms.ToolStripButton();
-            this.notesButton = new global::System.Windows.Forms.ToolStripButton();
-            this.aboutButton = new global::System.Windows.Forms.ToolStripButton();
-            this.searchButton = new global::System.Windows.Forms.ToolStripButton();
+            this.personListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.productListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.buyFactorListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetEntryListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetAllocListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.buyFactorReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetEntryReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetAllocReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.backupButton = new global::System.Windows.Forms.ToolStripButton();
             this.licenseButton = new global::System.Windows.Forms.ToolStripButton();
             this.menuStrip1 = new global::System.Windows.Forms.MenuStrip();
             this.fileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -254,15 +254,15 @@ namespace EasyAsset
             this.mainToolBar.ImageScalingSize = new global::System.Drawing.Size(96, 48);
             this.mainToolBar.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.productsButton,
-                this.personsButton,
-                this.groupsButton,
-                this.scheduleButton,
-                this.helpButton,
-                this.printButton,
-                this.notesButton,
-                this.aboutButton,
-                this.searchButton,
+                this.personListButton,
+                this.productListButton,
+                this.buyFactorListButton,
+                this.assetEntryListButton,
+                this.assetAllocListButton,
+                this.buyFactorReportButton,
+                this.assetEntryReportButton,
+                this.assetAllocReportButton,
+                this.backupButton,
                 this.licenseButton
             });
             this.mainToolBar.Location = new global::System.Drawing.Point(0, 24);
@@ -271,118 +271,118 @@ namespace EasyAsset
             this.mainToolBar.TabIndex = 3;
             this.mainToolBar.Text = "toolStrip1";
             // 
-            // productsButton
+            // personListButton
             // 
-            this.productsButton.Image = global::EasyAsset.Properties.Resources.Person_48;
-            this.productsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.productsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.productsButton.Name = "tsbUserManagement";
-            this.productsButton.Size = new global::System.Drawing.Size(60, 66);
-            this.productsButton.Tag = " ";
-            this.productsButton.Text = "کاربران";
-            this.productsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.productsButton.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.personListButton.Image = global::EasyAsset.Properties.Resources.Person_48;
+            this.personListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.personListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.personListButton.Name = "tsbUserManagement";
+            this.personListButton.Size = new global::System.Drawing.Size(60, 66);
+            this.personListButton.Tag = " ";
+            this.personListButton.Text = "کاربران";
+            this.personListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.personListButton.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // personsButton
+            // productListButton
             // 
-            this.personsButton.Image = global::EasyAsset.Properties.Resources.Product_48;
-            this.personsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.personsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.personsButton.Name = "tsbProductManagement";
-            this.personsButton.Size = new global::System.Drawing.Size(64, 66);
-            this.personsButton.Tag = "i";
-            this.personsButton.Text = "محصولات";
-            this.personsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.personsButton.Click += new global::System.EventHandler(this.OnProductsItemClick);
+            this.productListButton.Image = global::EasyAsset.Properties.Resources.Product_48;
+            this.productListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.productListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.productListButton.Name = "tsbProductManagement";
+            this.productListButton.Size = new global::System.Drawing.Size(64, 66);
+            this.productListButton.Tag = "i";
+            this.productListButton.Text = "محصولات";
+            this.productListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.productListButton.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // groupsButton
+            // buyFactorListButton
             // 
-            this.groupsButton.Image = global::EasyAsset.Properties.Resources.Factor_Down_48;
-            this.groupsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.groupsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.groupsButton.Name = "tsbAssetMovement";
-            this.groupsButton.Size = new global::System.Drawing.Size(74, 66);
-            this.groupsButton.Tag = "0";
-            this.groupsButton.Text = "تراکنش ها";
-            this.groupsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.groupsButton.ToolTipText = "انتقال دارایی";
-            this.groupsButton.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.buyFactorListButton.Image = global::EasyAsset.Properties.Resources.Factor_Down_48;
+            this.buyFactorListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.buyFactorListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.buyFactorListButton.Name = "tsbAssetMovement";
+            this.buyFactorListButton.Size = new global::System.Drawing.Size(74, 66);
+            this.buyFactorListButton.Tag = "0";
+            this.buyFactorListButton.Text = "تراکنش ها";
+            this.buyFactorListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.buyFactorListButton.ToolTipText = "انتقال دارایی";
+            this.buyFactorListButton.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // scheduleButton
+            // assetEntryListButton
             // 
-            this.scheduleButton.Image = global::EasyAsset.Properties.Resources.Asset_48;
-            this.scheduleButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.scheduleButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.scheduleButton.Name = "tsbAsset";
-            this.scheduleButton.Size = new global::System.Drawing.Size(52, 66);
-            this.scheduleButton.Tag = "3";
-            this.scheduleButton.Text = "دارایی";
-            this.scheduleButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.scheduleButton.ToolTipText = "لیست دارایی";
-            this.scheduleButton.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.assetEntryListButton.Image = global::EasyAsset.Properties.Resources.Asset_48;
+            this.assetEntryListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetEntryListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetEntryListButton.Name = "tsbAsset";
+            this.assetEntryListButton.Size = new global::System.Drawing.Size(52, 66);
+            this.assetEntryListButton.Tag = "3";
+            this.assetEntryListButton.Text = "دارایی";
+            this.assetEntryListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetEntryListButton.ToolTipText = "لیست دارایی";
+            this.assetEntryListButton.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // helpButton
+            // assetAllocListButton
             // 
-            this.helpButton.Image = global::EasyAsset.Properties.Resources.AssetGreen_48;
-            this.helpButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.helpButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.helpButton.Name = "tsbAssetGreen";
-            this.helpButton.Size = new global::System.Drawing.Size(78, 66);
-            this.helpButton.Tag = "12";
-            this.helpButton.Text = "دارایی تایید";
-            this.helpButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.helpButton.ToolTipText = "لیست دارایی تایید";
-            this.helpButton.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.assetAllocListButton.Image = global::EasyAsset.Properties.Resources.AssetGreen_48;
+            this.assetAllocListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetAllocListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetAllocListButton.Name = "tsbAssetGreen";
+            this.assetAllocListButton.Size = new global::System.Drawing.Size(78, 66);
+            this.assetAllocListButton.Tag = "12";
+            this.assetAllocListButton.Text = "دارایی تایید";
+            this.assetAllocListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetAllocListButton.ToolTipText = "لیست دارایی تایید";
+            this.assetAllocListButton.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // printButton
+            // buyFactorReportButton
             // 
-            this.printButton.Image = global::EasyAsset.Properties.Resources.ReportFactorDown_48;
-            this.printButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.printButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.printButton.Name = "tsbReportFactorDown";
-            this.printButton.Size = new global::System.Drawing.Size(79, 66);
-            this.printButton.Tag = "7";
-            this.printButton.Text = "گزارش بایگانی";
-            this.printButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.printButton.ToolTipText = "گزارش موجودی بایگانی";
-            this.printButton.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.buyFactorReportButton.Image = global::EasyAsset.Properties.Resources.ReportFactorDown_48;
+            this.buyFactorReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.buyFactorReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.buyFactorReportButton.Name = "tsbReportFactorDown";
+            this.buyFactorReportButton.Size = new global::System.Drawing.Size(79, 66);
+            this.buyFactorReportButton.Tag = "7";
+            this.buyFactorReportButton.Text = "گزارش بایگانی";
+            this.buyFactorReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.buyFactorReportButton.ToolTipText = "گزارش موجودی بایگانی";
+            this.buyFactorReportButton.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // notesButton
+            // assetEntryReportButton
             // 
-            this.notesButton.Image = global::EasyAsset.Properties.Resources.Report_48;
-            this.notesButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.notesButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.notesButton.Name = "tsbReport";
-            this.notesButton.Size = new global::System.Drawing.Size(73, 66);
-            this.notesButton.Tag = "2";
-            this.notesButton.Text = "گزارش فروش";
-            this.notesButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.notesButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.assetEntryReportButton.Image = global::EasyAsset.Properties.Resources.Report_48;
+            this.assetEntryReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetEntryReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetEntryReportButton.Name = "tsbReport";
+            this.assetEntryReportButton.Size = new global::System.Drawing.Size(73, 66);
+            this.assetEntryReportButton.Tag = "2";
+            this.assetEntryReportButton.Text = "گزارش فروش";
+            this.assetEntryReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetEntryReportButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // aboutButton
+            // assetAllocReportButton
             // 
-            this.aboutButton.Image = global::EasyAsset.Properties.Resources.Report_48;
-            this.aboutButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.aboutButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.aboutButton.Name = "tsbReportAssetByLastAuditDate";
-            this.aboutButton.Size = new global::System.Drawing.Size(86, 66);
-            this.aboutButton.Tag = "29";
-            this.aboutButton.Text = "گزارش انبار گردان";
-            this.aboutButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.aboutButton.ToolTipText = "گزارش انبار گردان";
-            this.aboutButton.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.assetAllocReportButton.Image = global::EasyAsset.Properties.Resources.Report_48;
+            this.assetAllocReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetAllocReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetAllocReportButton.Name = "tsbReportAssetByLastAuditDate";
+            this.assetAllocReportButton.Size = new global::System.Drawing.Size(86, 66);
+            this.assetAllocReportButton.Tag = "29";
+            this.assetAllocReportButton.Text = "گزارش انبار گردان";
+            this.assetAllocReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetAllocReportButton.ToolTipText = "گزارش انبار گردان";
+            this.assetAllocReportButton.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // searchButton
+            // backupButton
             // 
-            this.searchButton.Image = global::EasyAsset.Properties.Resources.Database_48;
-            this.searchButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.searchButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.searchButton.Name = "tsbReportLog";
-            this.searchButton.Size = new global::System.Drawing.Size(76, 66);
-            this.searchButton.Tag = "15";
-            this.searchButton.Text = "لاگ سیستم";
-            this.searchButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.searchButton.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.backupButton.Image = global::EasyAsset.Properties.Resources.Database_48;
+            this.backupButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.backupButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.backupButton.Name = "tsbReportLog";
+            this.backupButton.Size = new global::System.Drawing.Size(76, 66);
+            this.backupButton.Tag = "15";
+            this.backupButton.Text = "لاگ سیستم";
+            this.backupButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.backupButton.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
             // licenseButton
             // 

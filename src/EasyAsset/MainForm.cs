@@ -26,9 +26,9 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem settingsMenu;
         System.Windows.Forms.ToolStripMenuItem languageMenu;
         System.Windows.Forms.ToolStrip mainToolBar;
-        System.Windows.Forms.ToolStripButton personsButton;
-        System.Windows.Forms.ToolStripButton productsButton;
-        System.Windows.Forms.ToolStripButton groupsButton;
+        System.Windows.Forms.ToolStripButton productListButton;
+        System.Windows.Forms.ToolStripButton personListButton;
+        System.Windows.Forms.ToolStripButton buyFactorListButton;
         System.Windows.Forms.StatusStrip statusStrip;
         System.Windows.Forms.ToolStripStatusLabel dateStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel timeStatusLabel;
@@ -40,9 +40,9 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem exportMenu;
         System.Windows.Forms.ToolStripMenuItem importMenu;
         System.Windows.Forms.ToolStripMenuItem logMenu;
-        System.Windows.Forms.ToolStripButton printButton;
+        System.Windows.Forms.ToolStripButton buyFactorReportButton;
         System.Windows.Forms.ToolStripMenuItem searchMenu;
-        System.Windows.Forms.ToolStripButton searchButton;
+        System.Windows.Forms.ToolStripButton backupButton;
         ValdaLor.MdiTabStrip.MdiTabStrip mdiTabs;
         System.Windows.Forms.ToolStripMenuItem docsMenu;
         System.Windows.Forms.ToolStripMenuItem supportMenu;
@@ -120,8 +120,8 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem reminderEditMenu;
         System.Windows.Forms.ToolStripMenuItem calendarEditMenu;
         System.Windows.Forms.ToolStripMenuItem scheduleMenu;
-        System.Windows.Forms.ToolStripButton scheduleButton;
-        System.Windows.Forms.ToolStripButton notesButton;
+        System.Windows.Forms.ToolStripButton assetEntryListButton;
+        System.Windows.Forms.ToolStripButton assetEntryReportButton;
         System.Windows.Forms.ToolStripMenuItem mailButton;
         System.Windows.Forms.ToolStripMenuItem mailComposeMenu;
         System.Windows.Forms.ToolStripMenuItem mailInboxMenu;
@@ -129,8 +129,8 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem mailDraftMenu;
         System.Windows.Forms.ToolStripMenuItem mailTrashMenu;
         System.Windows.Forms.ToolStripMenuItem mailSignMenu;
-        System.Windows.Forms.ToolStripButton helpButton;
-        System.Windows.Forms.ToolStripButton aboutButton;
+        System.Windows.Forms.ToolStripButton assetAllocListButton;
+        System.Windows.Forms.ToolStripButton assetAllocReportButton;
         System.Windows.Forms.ToolStripMenuItem languagePersianMenu;
         System.Windows.Forms.ToolStripMenuItem languageArabicMenu;
         System.Windows.Forms.ToolStripStatusLabel nameStatusLabel;
