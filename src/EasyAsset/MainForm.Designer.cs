@@ -33,8 +33,8 @@ namespace EasyAsset
             this.assetAllocReportButton = new global::System.Windows.Forms.ToolStripButton();
             this.backupButton = new global::System.Windows.Forms.ToolStripButton();
             this.licenseButton = new global::System.Windows.Forms.ToolStripButton();
-            this.menuStrip1 = new global::System.Windows.Forms.MenuStrip();
-            this.fileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.mainMenuBar = new global::System.Windows.Forms.MenuStrip();
+            this.manageTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.editMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.historyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mailMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -43,12 +43,12 @@ namespace EasyAsset
             this.adminSyncMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.treeDeleteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.viewMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calendarMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.baseDataTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.importMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.printMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.exportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.ledgerMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.recentFilesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.invoicesTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.accountsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.searchMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.docsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -56,17 +56,17 @@ namespace EasyAsset
             this.sendReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.rolesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.treeCollapseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calculatorMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.noteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.reminderEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.calendarEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.scheduleMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.permissionsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.settingsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.adminToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.reminderMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.notesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.contextCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.toolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.reportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.helpMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.logMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.networkMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -75,7 +75,7 @@ namespace EasyAsset
             this.contextPasteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mailSignMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.contextCopyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.supportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.documentReportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.updateMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.licenseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.contextSaveMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -86,7 +86,7 @@ namespace EasyAsset
             this.mailComposeMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mailInboxMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mailSentMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.archiveMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.toolsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.exitMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.pageSetupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.databaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -95,7 +95,7 @@ namespace EasyAsset
             this.treeOpenMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mailTrashMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.tabCopyPathMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.windowMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.databaseTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.settingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.languageMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.stockMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -105,12 +105,12 @@ namespace EasyAsset
             this.treeSortMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.adminDeviceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.adminUsersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.registerMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.helpTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.statisticsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.secondPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.trialMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             this.updateCheckMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.aboutTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.backupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.profileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.taskMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -137,7 +137,7 @@ namespace EasyAsset
             this.treeContextMenu.SuspendLayout();
             this.statusStrip.SuspendLayout();
             this.mainToolBar.SuspendLayout();
-            this.menuStrip1.SuspendLayout();
+            this.mainMenuBar.SuspendLayout();
             this.emptyAreaMenu.SuspendLayout();
             base.SuspendLayout();
             // 
@@ -396,36 +396,36 @@ namespace EasyAsset
             this.licenseButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
             this.licenseButton.Click += new global::System.EventHandler(this.ShowExtensionLicenseDialog);
             // 
-            // menuStrip1
+            // mainMenuBar
             // 
-            this.menuStrip1.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
-            this.menuStrip1.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.mainMenuBar.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+            this.mainMenuBar.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.fileMenu,
-                this.calendarMenu,
-                this.recentFilesMenu,
-                this.calculatorMenu,
-                this.permissionsMenu,
-                this.toolsMenu,
-                this.supportMenu,
-                this.archiveMenu,
-                this.windowMenu,
-                this.registerMenu,
-                this.reportMenu,
+                this.manageTopMenu,
+                this.baseDataTopMenu,
+                this.invoicesTopMenu,
+                this.assetsTopMenu,
+                this.settingsTopMenu,
+                this.reportsTopMenu,
+                this.documentReportsTopMenu,
+                this.toolsTopMenu,
+                this.databaseTopMenu,
+                this.helpTopMenu,
+                this.aboutTopMenu,
                 this.adminImportMenu,
                 this.adminMaintenanceMenu,
                 this.adminLogsMenu,
                 this.mainSettingsMenu
             });
-            this.menuStrip1.Location = new global::System.Drawing.Point(0, 0);
-            this.menuStrip1.Name = "mnuMain";
-            this.menuStrip1.Size = new global::System.Drawing.Size(934, 24);
-            this.menuStrip1.TabIndex = 1;
-            this.menuStrip1.Text = "menuStrip1";
+            this.mainMenuBar.Location = new global::System.Drawing.Point(0, 0);
+            this.mainMenuBar.Name = "mnuMain";
+            this.mainMenuBar.Size = new global::System.Drawing.Size(934, 24);
+            this.mainMenuBar.TabIndex = 1;
+            this.mainMenuBar.Text = "menuStrip1";
             // 
-            // fileMenu
+            // manageTopMenu
             // 
-            this.fileMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.manageTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.editMenu,
                 this.historyMenu,
@@ -436,9 +436,9 @@ namespace EasyAsset
                 this.treeDeleteMenu,
                 this.viewMenu
             });
-            this.fileMenu.Name = "tsMnuManage";
-            this.fileMenu.Size = new global::System.Drawing.Size(50, 20);
-            this.fileMenu.Text = "مدیریت";
+            this.manageTopMenu.Name = "tsMnuManage";
+            this.manageTopMenu.Size = new global::System.Drawing.Size(50, 20);
+            this.manageTopMenu.Text = "مدیریت";
             // 
             // editMenu
             // 
@@ -507,18 +507,18 @@ namespace EasyAsset
             this.viewMenu.Text = "بستن برنامه";
             this.viewMenu.Click += new global::System.EventHandler(this.OnExitClick);
             // 
-            // calendarMenu
+            // baseDataTopMenu
             // 
-            this.calendarMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.baseDataTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.importMenu,
                 this.printMenu,
                 this.exportMenu,
                 this.ledgerMenu
             });
-            this.calendarMenu.Name = "tsMnuServerSetting";
-            this.calendarMenu.Size = new global::System.Drawing.Size(96, 20);
-            this.calendarMenu.Text = "تجهیزات";
+            this.baseDataTopMenu.Name = "tsMnuServerSetting";
+            this.baseDataTopMenu.Size = new global::System.Drawing.Size(96, 20);
+            this.baseDataTopMenu.Text = "تجهیزات";
             // 
             // importMenu
             // 
@@ -553,9 +553,9 @@ namespace EasyAsset
             this.ledgerMenu.Text = "";
             this.ledgerMenu.Click += new global::System.EventHandler(this.OpenServiceList);
             // 
-            // recentFilesMenu
+            // invoicesTopMenu
             // 
-            this.recentFilesMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.invoicesTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.accountsMenu,
                 this.searchMenu,
@@ -565,9 +565,9 @@ namespace EasyAsset
                 this.rolesMenu,
                 this.treeCollapseMenu
             });
-            this.recentFilesMenu.Name = "tsmiAssetMovement";
-            this.recentFilesMenu.Size = new global::System.Drawing.Size(85, 20);
-            this.recentFilesMenu.Text = "تراکنش ها";
+            this.invoicesTopMenu.Name = "tsmiAssetMovement";
+            this.invoicesTopMenu.Size = new global::System.Drawing.Size(85, 20);
+            this.invoicesTopMenu.Text = "تراکنش ها";
             // 
             // accountsMenu
             // 
@@ -634,18 +634,18 @@ namespace EasyAsset
             this.treeCollapseMenu.Text = "گزارش تجمیعی فروش";
             this.treeCollapseMenu.Click += new global::System.EventHandler(this.OpenQuickSellAdd);
             // 
-            // calculatorMenu
+            // assetsTopMenu
             // 
-            this.calculatorMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.assetsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.noteMenu,
                 this.reminderEditMenu,
                 this.calendarEditMenu,
                 this.scheduleMenu
             });
-            this.calculatorMenu.Name = "tsmiStockFactorMovementDown";
-            this.calculatorMenu.Size = new global::System.Drawing.Size(44, 20);
-            this.calculatorMenu.Text = "بایگانی";
+            this.assetsTopMenu.Name = "tsmiStockFactorMovementDown";
+            this.assetsTopMenu.Size = new global::System.Drawing.Size(44, 20);
+            this.assetsTopMenu.Text = "بایگانی";
             // 
             // noteMenu
             // 
@@ -680,18 +680,18 @@ namespace EasyAsset
             this.scheduleMenu.Text = "";
             this.scheduleMenu.Click += new global::System.EventHandler(this.OpenAssetUnallocList);
             // 
-            // permissionsMenu
+            // settingsTopMenu
             // 
-            this.permissionsMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.settingsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.adminToolsMenu,
                 this.reminderMenu,
                 this.notesMenu,
                 this.contextCloseMenu
             });
-            this.permissionsMenu.Name = "tsmiSetting";
-            this.permissionsMenu.Size = new global::System.Drawing.Size(59, 20);
-            this.permissionsMenu.Text = "تنظیمات";
+            this.settingsTopMenu.Name = "tsmiSetting";
+            this.settingsTopMenu.Size = new global::System.Drawing.Size(59, 20);
+            this.settingsTopMenu.Text = "تنظیمات";
             // 
             // adminToolsMenu
             // 
@@ -726,9 +726,9 @@ namespace EasyAsset
             this.contextCloseMenu.Text = "";
             this.contextCloseMenu.Click += new global::System.EventHandler(this.OpenPatternSettings);
             // 
-            // toolsMenu
+            // reportsTopMenu
             // 
-            this.toolsMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.reportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.helpMenu,
                 this.logMenu,
@@ -739,9 +739,9 @@ namespace EasyAsset
                 this.mailSignMenu,
                 this.contextCopyMenu
             });
-            this.toolsMenu.Name = "tsmiReport";
-            this.toolsMenu.Size = new global::System.Drawing.Size(84, 20);
-            this.toolsMenu.Text = "آمار";
+            this.reportsTopMenu.Name = "tsmiReport";
+            this.reportsTopMenu.Size = new global::System.Drawing.Size(84, 20);
+            this.reportsTopMenu.Text = "آمار";
             // 
             // helpMenu
             // 
@@ -808,9 +808,9 @@ namespace EasyAsset
             this.contextCopyMenu.Text = "گزارش تتر";
             this.contextCopyMenu.Click += new global::System.EventHandler(this.ShowFullReport);
             // 
-            // supportMenu
+            // documentReportsTopMenu
             // 
-            this.supportMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.documentReportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.updateMenu,
                 this.licenseMenu,
@@ -823,9 +823,9 @@ namespace EasyAsset
                 this.mailInboxMenu,
                 this.mailSentMenu
             });
-            this.supportMenu.Name = "tsmiReportFactorDown";
-            this.supportMenu.Size = new global::System.Drawing.Size(95, 20);
-            this.supportMenu.Text = "گزارش اضافی";
+            this.documentReportsTopMenu.Name = "tsmiReportFactorDown";
+            this.documentReportsTopMenu.Size = new global::System.Drawing.Size(95, 20);
+            this.documentReportsTopMenu.Text = "گزارش اضافی";
             // 
             // updateMenu
             // 
@@ -910,9 +910,9 @@ namespace EasyAsset
             this.mailSentMenu.Text = "";
             this.mailSentMenu.Click += new global::System.EventHandler(this.ShowAssetUnallocReport);
             // 
-            // archiveMenu
+            // toolsTopMenu
             // 
-            this.archiveMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.toolsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.exitMenu,
                 this.pageSetupMenu,
@@ -923,9 +923,9 @@ namespace EasyAsset
                 this.mailTrashMenu,
                 this.tabCopyPathMenu
             });
-            this.archiveMenu.Name = "tsmiAsset";
-            this.archiveMenu.Size = new global::System.Drawing.Size(55, 20);
-            this.archiveMenu.Text = "دارایی";
+            this.toolsTopMenu.Name = "tsmiAsset";
+            this.toolsTopMenu.Size = new global::System.Drawing.Size(55, 20);
+            this.toolsTopMenu.Text = "دارایی";
             // 
             // exitMenu
             // 
@@ -999,9 +999,9 @@ namespace EasyAsset
             this.tabCopyPathMenu.Text = "";
             this.tabCopyPathMenu.Click += new global::System.EventHandler(this.OpenGameTools);
             // 
-            // windowMenu
+            // databaseTopMenu
             // 
-            this.windowMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.databaseTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.settingsMenu,
                 this.languageMenu,
@@ -1013,9 +1013,9 @@ namespace EasyAsset
                 this.adminDeviceMenu,
                 this.adminUsersMenu
             });
-            this.windowMenu.Name = "windowMenu";
-            this.windowMenu.Size = new global::System.Drawing.Size(66, 20);
-            this.windowMenu.Text = "";
+            this.databaseTopMenu.Name = "windowMenu";
+            this.databaseTopMenu.Size = new global::System.Drawing.Size(66, 20);
+            this.databaseTopMenu.Text = "";
             // 
             // settingsMenu
             // 
@@ -1086,18 +1086,18 @@ namespace EasyAsset
             this.adminUsersMenu.Text = "";
             this.adminUsersMenu.Click += new global::System.EventHandler(this.ShowUserLogReport);
             // 
-            // registerMenu
+            // helpTopMenu
             // 
-            this.registerMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.helpTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.statisticsMenu,
                 this.secondPdfMenu,
                 this.trialMenuItem,
                 this.updateCheckMenu
             });
-            this.registerMenu.Name = "tsmiHelp";
-            this.registerMenu.Size = new global::System.Drawing.Size(49, 20);
-            this.registerMenu.Text = "راهنما";
+            this.helpTopMenu.Name = "tsmiHelp";
+            this.helpTopMenu.Size = new global::System.Drawing.Size(49, 20);
+            this.helpTopMenu.Text = "راهنما";
             // 
             // statisticsMenu
             // 
@@ -1130,9 +1130,9 @@ namespace EasyAsset
             this.updateCheckMenu.Text = "فعالسازی حالت نگهداری";
             this.updateCheckMenu.Click += new global::System.EventHandler(this.ShowUpdateDialog);
             // 
-            // reportMenu
+            // aboutTopMenu
             // 
-            this.reportMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.aboutTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.backupMenu,
                 this.profileMenu,
@@ -1140,9 +1140,9 @@ namespace EasyAsset
                 this.commentsMenu,
                 this.dataMenu
             });
-            this.reportMenu.Name = "tsmiAbout";
-            this.reportMenu.Size = new global::System.Drawing.Size(60, 20);
-            this.reportMenu.Text = "در باره";
+            this.aboutTopMenu.Name = "tsmiAbout";
+            this.aboutTopMenu.Size = new global::System.Drawing.Size(60, 20);
+            this.aboutTopMenu.Text = "در باره";
             // 
             // backupMenu
             // 
@@ -1462,10 +1462,10 @@ namespace EasyAsset
             this.Controls.Add(this.mdiTabs);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.mainToolBar);
-            this.Controls.Add(this.menuStrip1);
+            this.Controls.Add(this.mainMenuBar);
             this.IsMdiContainer = true;
             this.KeyPreview = true;
-            this.MainMenuStrip = this.menuStrip1;
+            this.MainMenuStrip = this.mainMenuBar;
             this.Name = "MainForm";
             this.ShowInTaskbar = true;
             this.Text = "ایزی اسست";
@@ -1480,8 +1480,8 @@ namespace EasyAsset
             this.statusStrip.PerformLayout();
             this.mainToolBar.ResumeLayout(false);
             this.mainToolBar.PerformLayout();
-            this.menuStrip1.ResumeLayout(false);
-            this.menuStrip1.PerformLayout();
+            this.mainMenuBar.ResumeLayout(false);
+            this.mainMenuBar.PerformLayout();
             this.emptyAreaMenu.ResumeLayout(false);
             base.ResumeLayout(false);
             base.PerformLayout();

@@ -451,51 +451,51 @@ namespace EasyAsset
         private void ReflowMenuLayout(object sender, EventArgs e)
         {
             int MenuBarWidth = 0;
-            foreach (ToolStripItem t in this.menuStrip1.Items)
+            foreach (ToolStripItem t in this.mainMenuBar.Items)
                 MenuBarWidth += t.Width;
 
-            ToolStripLayoutStyle prevStyle = this.menuStrip1.LayoutStyle;
+            ToolStripLayoutStyle prevStyle = this.mainMenuBar.LayoutStyle;
             ToolStripLayoutStyle style;
             if (MenuBarWidth >= this.ClientSize.Width)
-                style = this.menuStrip1.LayoutStyle = ToolStripLayoutStyle.Flow;
+                style = this.mainMenuBar.LayoutStyle = ToolStripLayoutStyle.Flow;
             else
-                style = this.menuStrip1.LayoutStyle = ToolStripLayoutStyle.StackWithOverflow;
+                style = this.mainMenuBar.LayoutStyle = ToolStripLayoutStyle.StackWithOverflow;
 
             // The last item moves back one slot, but only on an actual change of style. Doing this
             // on every resize would shuffle the items repeatedly. The code needs at least two
             // items for n - 1 to be a valid index.
             if (prevStyle != style)
             {
-                this.menuStrip1.LayoutStyle = style;
-                int n = this.menuStrip1.Items.Count - 1;
-                ToolStripItem t = this.menuStrip1.Items[n];
-                this.menuStrip1.Items.RemoveAt(n);
-                this.menuStrip1.Items.Insert(n - 1, t);
+                this.mainMenuBar.LayoutStyle = style;
+                int n = this.mainMenuBar.Items.Count - 1;
+                ToolStripItem t = this.mainMenuBar.Items[n];
+                this.mainMenuBar.Items.RemoveAt(n);
+                this.mainMenuBar.Items.Insert(n - 1, t);
             }
 
             // The four admin items are removed and re-added on every call, so their relative order
             // always matches the current layout style. Remove does nothing for an item that is not
             // in the collection.
-            this.menuStrip1.Items.Remove(this.adminImportMenu);
-            this.menuStrip1.Items.Remove(this.adminMaintenanceMenu);
-            this.menuStrip1.Items.Remove(this.adminLogsMenu);
-            this.menuStrip1.Items.Remove(this.mainSettingsMenu);
+            this.mainMenuBar.Items.Remove(this.adminImportMenu);
+            this.mainMenuBar.Items.Remove(this.adminMaintenanceMenu);
+            this.mainMenuBar.Items.Remove(this.adminLogsMenu);
+            this.mainMenuBar.Items.Remove(this.mainSettingsMenu);
 
             // Flow adds these items in the reverse order of the stacked layout, so the same item
             // ends up first or last depending on the style.
-            if (this.menuStrip1.LayoutStyle == ToolStripLayoutStyle.Flow)
+            if (this.mainMenuBar.LayoutStyle == ToolStripLayoutStyle.Flow)
             {
-                this.menuStrip1.Items.Add(this.mainSettingsMenu);
-                this.menuStrip1.Items.Add(this.adminLogsMenu);
-                this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
-                this.menuStrip1.Items.Add(this.adminImportMenu);
+                this.mainMenuBar.Items.Add(this.mainSettingsMenu);
+                this.mainMenuBar.Items.Add(this.adminLogsMenu);
+                this.mainMenuBar.Items.Add(this.adminMaintenanceMenu);
+                this.mainMenuBar.Items.Add(this.adminImportMenu);
             }
             else
             {
-                this.menuStrip1.Items.Add(this.adminImportMenu);
-                this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
-                this.menuStrip1.Items.Add(this.adminLogsMenu);
-                this.menuStrip1.Items.Add(this.mainSettingsMenu);
+                this.mainMenuBar.Items.Add(this.adminImportMenu);
+                this.mainMenuBar.Items.Add(this.adminMaintenanceMenu);
+                this.mainMenuBar.Items.Add(this.adminLogsMenu);
+                this.mainMenuBar.Items.Add(this.mainSettingsMenu);
             }
         }
 

@@ -13,16 +13,16 @@ namespace EasyAsset
     {
         System.Windows.Forms.MdiClient mdiClientArea;
         System.ComponentModel.IContainer components;
-        System.Windows.Forms.ToolStripMenuItem fileMenu;
+        System.Windows.Forms.ToolStripMenuItem manageTopMenu;
         System.Windows.Forms.ToolStripMenuItem editMenu;
         System.Windows.Forms.ToolStripMenuItem userAdminMenu;
         System.Windows.Forms.ToolStripMenuItem viewMenu;
-        System.Windows.Forms.ToolStripMenuItem toolsMenu;
+        System.Windows.Forms.ToolStripMenuItem reportsTopMenu;
         System.Windows.Forms.ToolStripMenuItem helpMenu;
-        System.Windows.Forms.ToolStripMenuItem reportMenu;
+        System.Windows.Forms.ToolStripMenuItem aboutTopMenu;
         System.Windows.Forms.ToolStripMenuItem backupMenu;
         System.Windows.Forms.ToolStripMenuItem dataMenu;
-        System.Windows.Forms.ToolStripMenuItem windowMenu;
+        System.Windows.Forms.ToolStripMenuItem databaseTopMenu;
         System.Windows.Forms.ToolStripMenuItem settingsMenu;
         System.Windows.Forms.ToolStripMenuItem languageMenu;
         System.Windows.Forms.ToolStrip mainToolBar;
@@ -33,9 +33,9 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripStatusLabel dateStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel timeStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel userStatusLabel;
-        System.Windows.Forms.ToolStripMenuItem recentFilesMenu;
+        System.Windows.Forms.ToolStripMenuItem invoicesTopMenu;
         System.Windows.Forms.ToolStripMenuItem accountsMenu;
-        System.Windows.Forms.ToolStripMenuItem calendarMenu;
+        System.Windows.Forms.ToolStripMenuItem baseDataTopMenu;
         System.Windows.Forms.ToolStripMenuItem printMenu;
         System.Windows.Forms.ToolStripMenuItem exportMenu;
         System.Windows.Forms.ToolStripMenuItem importMenu;
@@ -45,13 +45,13 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripButton backupButton;
         ValdaLor.MdiTabStrip.MdiTabStrip mdiTabs;
         System.Windows.Forms.ToolStripMenuItem docsMenu;
-        System.Windows.Forms.ToolStripMenuItem supportMenu;
+        System.Windows.Forms.ToolStripMenuItem documentReportsTopMenu;
         System.Windows.Forms.ToolStripMenuItem updateMenu;
         System.Windows.Forms.ToolStripMenuItem licenseMenu;
-        System.Windows.Forms.ToolStripMenuItem registerMenu;
+        System.Windows.Forms.ToolStripMenuItem helpTopMenu;
         System.Windows.Forms.ToolStripMenuItem statisticsMenu;
         System.Windows.Forms.ToolStripMenuItem extrasMenu;
-        System.Windows.Forms.ToolStripMenuItem archiveMenu;
+        System.Windows.Forms.ToolStripMenuItem toolsTopMenu;
         System.Windows.Forms.ToolStripMenuItem exitMenu;
         System.Windows.Forms.ToolStripMenuItem pageSetupMenu;
         System.Windows.Forms.ToolStripMenuItem trialMenuItem;
@@ -63,14 +63,14 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem onlineMenu;
         System.Windows.Forms.ToolStripMenuItem mailMenu;
         System.Windows.Forms.ToolStripMenuItem taskMenu;
-        public System.Windows.Forms.MenuStrip menuStrip1;
+        public System.Windows.Forms.MenuStrip mainMenuBar;
         System.Windows.Forms.ToolStripMenuItem financeMenu;
         System.Windows.Forms.ToolStripMenuItem stockMenu;
         System.Windows.Forms.ToolStripMenuItem ledgerMenu;
         System.Windows.Forms.ToolStripMenuItem invoiceMenu;
         System.Windows.Forms.ToolStripMenuItem securityMenu = new System.Windows.Forms.ToolStripMenuItem();
         System.Windows.Forms.ToolStripMenuItem rolesMenu;
-        System.Windows.Forms.ToolStripMenuItem permissionsMenu;
+        System.Windows.Forms.ToolStripMenuItem settingsTopMenu;
         System.Windows.Forms.ToolStripMenuItem adminToolsMenu;
         System.Windows.Forms.ToolStripMenuItem reminderMenu;
         System.Windows.Forms.ToolStripMenuItem notesMenu;
@@ -115,7 +115,7 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem treeSortMenu;
         System.Windows.Forms.ToolStripStatusLabel clockStatusLabel;
         ValdaLor.AnalogClock.Clock analogClock;
-        System.Windows.Forms.ToolStripMenuItem calculatorMenu;
+        System.Windows.Forms.ToolStripMenuItem assetsTopMenu;
         System.Windows.Forms.ToolStripMenuItem noteMenu;
         System.Windows.Forms.ToolStripMenuItem reminderEditMenu;
         System.Windows.Forms.ToolStripMenuItem calendarEditMenu;
@@ -323,7 +323,7 @@ namespace EasyAsset
             System.Drawing.Font myFont;
             // One font is shared by the menu, the toolbar and the status strip, taken from the
             // display settings.
-            mainToolBar.Font = myFont = menuStrip1.Font = ValdaLor.Code.Utils.DisplayData.SoftwareFont;
+            mainToolBar.Font = myFont = mainMenuBar.Font = ValdaLor.Code.Utils.DisplayData.SoftwareFont;
             statusStrip.Font = myFont;
         }
         public void SetToolbarImageSize()
@@ -400,7 +400,7 @@ namespace EasyAsset
         {
             // The last 6 top-level menus are never scanned or hidden. The user with ID 1 skips all
             // of this and keeps every menu.
-            int ToolBarCount = menuStrip1.Items.Count - 6;
+            int ToolBarCount = mainMenuBar.Items.Count - 6;
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
             {
                 adminLogsMenu.Visible = adminLogsMenu.Enabled = false;
@@ -419,7 +419,7 @@ namespace EasyAsset
                 {
                     for (int i = 0; i < ToolBarCount; i++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)menuStrip1.Items[i];
+                        System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
                         for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
                         {
                             System.Windows.Forms.ToolStripMenuItem ctlsToolBar = (System.Windows.Forms.ToolStripMenuItem)tsToolBar.DropDownItems[j];
@@ -471,7 +471,7 @@ namespace EasyAsset
                 // items (other than "-" entries) is still enabled.
                 for (int i = 0; i < ToolBarCount; i++)
                 {
-                    System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)menuStrip1.Items[i];
+                    System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
                     bool Show = false;
                     for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
                     {
