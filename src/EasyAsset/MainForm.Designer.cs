@@ -35,90 +35,90 @@ namespace EasyAsset
             this.licenseButton = new global::System.Windows.Forms.ToolStripButton();
             this.mainMenuBar = new global::System.Windows.Forms.MenuStrip();
             this.manageTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.editMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.historyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeRenameMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.userAdminMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminSyncMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeDeleteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.viewMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personGroupsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.unitsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.posListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.logOffMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.changePasswordMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.restartMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.quitMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.baseDataTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.importMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.printMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.exportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.ledgerMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productGroupsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.subListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.servicesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.invoicesTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.accountsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.searchMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.docsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextRefreshMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.sendReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.rolesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeCollapseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.buyFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.preSellFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.sellFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.returnFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.backFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.fastSellMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.quickSellMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.assetsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.noteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reminderEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calendarEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.scheduleMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetEntryListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetExitListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetAllocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetUnallocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.settingsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reminderMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.notesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.generalSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.printSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.smsSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.patternSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.reportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.helpMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.logMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.networkMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.invoiceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextPrintMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextPasteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailSignMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextCopyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.kardeksReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.serviceReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.profitFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productPriceReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.gardeshReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.fullReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.documentReportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.updateMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.licenseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextSaveMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.buyFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.sellFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.returnFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.backFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminExportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.preSellFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.factorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailButton = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailComposeMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailInboxMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailSentMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetEntryReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetExitReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetAllocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetUnallocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.toolsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.exitMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.pageSetupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.databaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextOpenMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeNewMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeOpenMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailTrashMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCopyPathMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.phoneBookMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.remindersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.smsGroupSendMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.websiteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.posPriceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.mainToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.forumMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.gameToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.databaseTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.settingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.languageMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.stockMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminAuditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeSortMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminDeviceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminUsersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.databaseBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.autoBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.optimiseDatabaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.newYearMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.resetDatabaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.webBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.backupReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.userLogReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.helpTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.statisticsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.secondPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.changeLogPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.helpPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.trialMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             this.updateCheckMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.aboutTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.backupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.profileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.taskMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.contactMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.commentsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.dataMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminImportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminMaintenanceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminLogsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.valdaLorMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.toggleToolBarMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.supportSiteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.profileShortcutMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mainSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.emptyAreaMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
             this.tabCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
@@ -412,9 +412,9 @@ namespace EasyAsset
                 this.databaseTopMenu,
                 this.helpTopMenu,
                 this.aboutTopMenu,
-                this.adminImportMenu,
-                this.adminMaintenanceMenu,
-                this.adminLogsMenu,
+                this.toggleToolBarMenu,
+                this.supportSiteMenu,
+                this.profileShortcutMenu,
                 this.mainSettingsMenu
             });
             this.mainMenuBar.Location = new global::System.Drawing.Point(0, 0);
@@ -427,432 +427,432 @@ namespace EasyAsset
             // 
             this.manageTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.editMenu,
-                this.historyMenu,
-                this.mailMenu,
-                this.treeRenameMenu,
-                this.userAdminMenu,
-                this.adminSyncMenu,
-                this.treeDeleteMenu,
-                this.viewMenu
+                this.personsMenu,
+                this.personGroupsMenu,
+                this.unitsMenu,
+                this.posListMenu,
+                this.logOffMenu,
+                this.changePasswordMenu,
+                this.restartMenu,
+                this.quitMenu
             });
             this.manageTopMenu.Name = "tsMnuManage";
             this.manageTopMenu.Size = new global::System.Drawing.Size(50, 20);
             this.manageTopMenu.Text = "مدیریت";
             // 
-            // editMenu
+            // personsMenu
             // 
-            this.editMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
-            this.editMenu.Name = "tsMnuUserManagement";
-            this.editMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.editMenu.Tag = " ";
-            this.editMenu.Text = "مدیریت کاربران";
-            this.editMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.personsMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
+            this.personsMenu.Name = "tsMnuUserManagement";
+            this.personsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.personsMenu.Tag = " ";
+            this.personsMenu.Text = "مدیریت کاربران";
+            this.personsMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // historyMenu
+            // personGroupsMenu
             // 
-            this.historyMenu.Name = "historyMenu";
-            this.historyMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.historyMenu.Tag = "";
-            this.historyMenu.Text = "";
-            this.historyMenu.Click += new global::System.EventHandler(this.OpenPersonGroupList);
+            this.personGroupsMenu.Name = "historyMenu";
+            this.personGroupsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.personGroupsMenu.Tag = "";
+            this.personGroupsMenu.Text = "";
+            this.personGroupsMenu.Click += new global::System.EventHandler(this.OpenPersonGroupList);
             // 
-            // mailMenu
+            // unitsMenu
             // 
-            this.mailMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.mailMenu.Name = "tsMnuProductManagement";
-            this.mailMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.mailMenu.Tag = "i";
-            this.mailMenu.Text = "مدیریت محصولات";
-            this.mailMenu.Click += new global::System.EventHandler(this.OpenUnitList);
+            this.unitsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.unitsMenu.Name = "tsMnuProductManagement";
+            this.unitsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.unitsMenu.Tag = "i";
+            this.unitsMenu.Text = "مدیریت محصولات";
+            this.unitsMenu.Click += new global::System.EventHandler(this.OpenUnitList);
             // 
-            // treeRenameMenu
+            // posListMenu
             // 
-            this.treeRenameMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
-            this.treeRenameMenu.Name = "tsMnuPosManagement";
-            this.treeRenameMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.treeRenameMenu.Tag = "d";
-            this.treeRenameMenu.Text = "مدیریت پوز ها";
-            this.treeRenameMenu.Click += new global::System.EventHandler(this.OpenPosList);
+            this.posListMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
+            this.posListMenu.Name = "tsMnuPosManagement";
+            this.posListMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.posListMenu.Tag = "d";
+            this.posListMenu.Text = "مدیریت پوز ها";
+            this.posListMenu.Click += new global::System.EventHandler(this.OpenPosList);
             // 
-            // userAdminMenu
+            // logOffMenu
             // 
-            this.userAdminMenu.Image = global::EasyAsset.Properties.Resources.user16;
-            this.userAdminMenu.Name = "tsMnuUserLogout";
-            this.userAdminMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.userAdminMenu.Text = "خروج از حساب کاربری";
-            this.userAdminMenu.Click += new global::System.EventHandler(this.RestartApplication);
+            this.logOffMenu.Image = global::EasyAsset.Properties.Resources.user16;
+            this.logOffMenu.Name = "tsMnuUserLogout";
+            this.logOffMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.logOffMenu.Text = "خروج از حساب کاربری";
+            this.logOffMenu.Click += new global::System.EventHandler(this.RestartApplication);
             // 
-            // adminSyncMenu
+            // changePasswordMenu
             // 
-            this.adminSyncMenu.Name = "tsMnuUserChangePassword";
-            this.adminSyncMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.adminSyncMenu.Text = "تغییر رمز کاربری";
-            this.adminSyncMenu.Click += new global::System.EventHandler(this.ShowUserPasswordDialog);
+            this.changePasswordMenu.Name = "tsMnuUserChangePassword";
+            this.changePasswordMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.changePasswordMenu.Text = "تغییر رمز کاربری";
+            this.changePasswordMenu.Click += new global::System.EventHandler(this.ShowUserPasswordDialog);
             // 
-            // treeDeleteMenu
+            // restartMenu
             // 
-            this.treeDeleteMenu.Name = "tsMnuUserLogin";
-            this.treeDeleteMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F3;
-            this.treeDeleteMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.treeDeleteMenu.Text = "خروج از برنامه";
-            this.treeDeleteMenu.Click += new global::System.EventHandler(this.RestartApplication);
+            this.restartMenu.Name = "tsMnuUserLogin";
+            this.restartMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F3;
+            this.restartMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.restartMenu.Text = "خروج از برنامه";
+            this.restartMenu.Click += new global::System.EventHandler(this.RestartApplication);
             // 
-            // viewMenu
+            // quitMenu
             // 
-            this.viewMenu.Image = global::EasyAsset.Properties.Resources.logout16;
-            this.viewMenu.Name = "toolStripMenuItem1";
-            this.viewMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F4;
-            this.viewMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.viewMenu.Text = "بستن برنامه";
-            this.viewMenu.Click += new global::System.EventHandler(this.OnExitClick);
+            this.quitMenu.Image = global::EasyAsset.Properties.Resources.logout16;
+            this.quitMenu.Name = "toolStripMenuItem1";
+            this.quitMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F4;
+            this.quitMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.quitMenu.Text = "بستن برنامه";
+            this.quitMenu.Click += new global::System.EventHandler(this.OnExitClick);
             // 
             // baseDataTopMenu
             // 
             this.baseDataTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.importMenu,
-                this.printMenu,
-                this.exportMenu,
-                this.ledgerMenu
+                this.productGroupsMenu,
+                this.subListMenu,
+                this.productsMenu,
+                this.servicesMenu
             });
             this.baseDataTopMenu.Name = "tsMnuServerSetting";
             this.baseDataTopMenu.Size = new global::System.Drawing.Size(96, 20);
             this.baseDataTopMenu.Text = "تجهیزات";
             // 
-            // importMenu
+            // productGroupsMenu
             // 
-            this.importMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.importMenu.Name = "importMenu";
-            this.importMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.importMenu.Tag = "";
-            this.importMenu.Text = "";
-            this.importMenu.Click += new global::System.EventHandler(this.OnGroupsItemClick);
+            this.productGroupsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.productGroupsMenu.Name = "importMenu";
+            this.productGroupsMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.productGroupsMenu.Tag = "";
+            this.productGroupsMenu.Text = "";
+            this.productGroupsMenu.Click += new global::System.EventHandler(this.OnGroupsItemClick);
             // 
-            // printMenu
+            // subListMenu
             // 
-            this.printMenu.Name = "printMenu";
-            this.printMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.printMenu.Tag = "";
-            this.printMenu.Text = "";
-            this.printMenu.Click += new global::System.EventHandler(this.OpenSubList);
+            this.subListMenu.Name = "printMenu";
+            this.subListMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.subListMenu.Tag = "";
+            this.subListMenu.Text = "";
+            this.subListMenu.Click += new global::System.EventHandler(this.OpenSubList);
             // 
-            // exportMenu
+            // productsMenu
             // 
-            this.exportMenu.Name = "exportMenu";
-            this.exportMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.exportMenu.Tag = "i";
-            this.exportMenu.Text = "مدیریت محصولات";
-            this.exportMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
+            this.productsMenu.Name = "exportMenu";
+            this.productsMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.productsMenu.Tag = "i";
+            this.productsMenu.Text = "مدیریت محصولات";
+            this.productsMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // ledgerMenu
+            // servicesMenu
             // 
-            this.ledgerMenu.Name = "ledgerMenu";
-            this.ledgerMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.ledgerMenu.Tag = "";
-            this.ledgerMenu.Text = "";
-            this.ledgerMenu.Click += new global::System.EventHandler(this.OpenServiceList);
+            this.servicesMenu.Name = "ledgerMenu";
+            this.servicesMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.servicesMenu.Tag = "";
+            this.servicesMenu.Text = "";
+            this.servicesMenu.Click += new global::System.EventHandler(this.OpenServiceList);
             // 
             // invoicesTopMenu
             // 
             this.invoicesTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.accountsMenu,
-                this.searchMenu,
-                this.docsMenu,
-                this.contextRefreshMenu,
-                this.sendReportMenu,
-                this.rolesMenu,
-                this.treeCollapseMenu
+                this.buyFactorsMenu,
+                this.preSellFactorsMenu,
+                this.sellFactorsMenu,
+                this.returnFactorsMenu,
+                this.backFactorsMenu,
+                this.fastSellMenu,
+                this.quickSellMenu
             });
             this.invoicesTopMenu.Name = "tsmiAssetMovement";
             this.invoicesTopMenu.Size = new global::System.Drawing.Size(85, 20);
             this.invoicesTopMenu.Text = "تراکنش ها";
             // 
-            // accountsMenu
+            // buyFactorsMenu
             // 
-            this.accountsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.accountsMenu.Name = "tsMnuReceiptPrint";
-            this.accountsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
-            this.accountsMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.accountsMenu.Tag = " ";
-            this.accountsMenu.Text = "دریافت فایل خروجی پوز";
-            this.accountsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.buyFactorsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.buyFactorsMenu.Name = "tsMnuReceiptPrint";
+            this.buyFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
+            this.buyFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.buyFactorsMenu.Tag = " ";
+            this.buyFactorsMenu.Text = "دریافت فایل خروجی پوز";
+            this.buyFactorsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // searchMenu
+            // preSellFactorsMenu
             // 
-            this.searchMenu.Image = global::EasyAsset.Properties.Resources.UpOrange_16;
-            this.searchMenu.Name = "tsMnuExportSale";
-            this.searchMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F3;
-            this.searchMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.searchMenu.Tag = "q";
-            this.searchMenu.Text = "خروجی فایل فروش";
-            this.searchMenu.Click += new global::System.EventHandler(this.OpenPreSellFactorList);
+            this.preSellFactorsMenu.Image = global::EasyAsset.Properties.Resources.UpOrange_16;
+            this.preSellFactorsMenu.Name = "tsMnuExportSale";
+            this.preSellFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F3;
+            this.preSellFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.preSellFactorsMenu.Tag = "q";
+            this.preSellFactorsMenu.Text = "خروجی فایل فروش";
+            this.preSellFactorsMenu.Click += new global::System.EventHandler(this.OpenPreSellFactorList);
             // 
-            // docsMenu
+            // sellFactorsMenu
             // 
-            this.docsMenu.Image = global::EasyAsset.Properties.Resources.Up_16;
-            this.docsMenu.Name = "tsMnuLogout";
-            this.docsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F4;
-            this.docsMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.docsMenu.Tag = "p";
-            this.docsMenu.Text = "خروجی فایل تسویه";
-            this.docsMenu.Click += new global::System.EventHandler(this.OpenSellFactorList);
+            this.sellFactorsMenu.Image = global::EasyAsset.Properties.Resources.Up_16;
+            this.sellFactorsMenu.Name = "tsMnuLogout";
+            this.sellFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F4;
+            this.sellFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.sellFactorsMenu.Tag = "p";
+            this.sellFactorsMenu.Text = "خروجی فایل تسویه";
+            this.sellFactorsMenu.Click += new global::System.EventHandler(this.OpenSellFactorList);
             // 
-            // contextRefreshMenu
+            // returnFactorsMenu
             // 
-            this.contextRefreshMenu.Name = "tsMnuExportYearlyAssets";
-            this.contextRefreshMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.contextRefreshMenu.Tag = " ";
-            this.contextRefreshMenu.Text = "خروجی گزارش سالانه کالاها";
-            this.contextRefreshMenu.Click += new global::System.EventHandler(this.OpenReturnFactorList);
+            this.returnFactorsMenu.Name = "tsMnuExportYearlyAssets";
+            this.returnFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.returnFactorsMenu.Tag = " ";
+            this.returnFactorsMenu.Text = "خروجی گزارش سالانه کالاها";
+            this.returnFactorsMenu.Click += new global::System.EventHandler(this.OpenReturnFactorList);
             // 
-            // sendReportMenu
+            // backFactorsMenu
             // 
-            this.sendReportMenu.Name = "sendReportMenu";
-            this.sendReportMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.sendReportMenu.Tag = "";
-            this.sendReportMenu.Text = "";
-            this.sendReportMenu.Click += new global::System.EventHandler(this.OpenBackFactorList);
+            this.backFactorsMenu.Name = "sendReportMenu";
+            this.backFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.backFactorsMenu.Tag = "";
+            this.backFactorsMenu.Text = "";
+            this.backFactorsMenu.Click += new global::System.EventHandler(this.OpenBackFactorList);
             // 
-            // rolesMenu
+            // fastSellMenu
             // 
-            this.rolesMenu.Image = global::EasyAsset.Properties.Resources.BarcodeCircle_16;
-            this.rolesMenu.Name = "tsmiReportUsageProductDaily";
-            this.rolesMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F6;
-            this.rolesMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.rolesMenu.Tag = "k";
-            this.rolesMenu.Text = "گزارش روزانه فروش خلاصه";
-            this.rolesMenu.Click += new global::System.EventHandler(this.OpenFastSellAdd);
+            this.fastSellMenu.Image = global::EasyAsset.Properties.Resources.BarcodeCircle_16;
+            this.fastSellMenu.Name = "tsmiReportUsageProductDaily";
+            this.fastSellMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F6;
+            this.fastSellMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.fastSellMenu.Tag = "k";
+            this.fastSellMenu.Text = "گزارش روزانه فروش خلاصه";
+            this.fastSellMenu.Click += new global::System.EventHandler(this.OpenFastSellAdd);
             // 
-            // treeCollapseMenu
+            // quickSellMenu
             // 
-            this.treeCollapseMenu.Name = "tsmiReportUsageMonthly";
-            this.treeCollapseMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Control | global::System.Windows.Forms.Keys.F6;
-            this.treeCollapseMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.treeCollapseMenu.Tag = "6";
-            this.treeCollapseMenu.Text = "گزارش تجمیعی فروش";
-            this.treeCollapseMenu.Click += new global::System.EventHandler(this.OpenQuickSellAdd);
+            this.quickSellMenu.Name = "tsmiReportUsageMonthly";
+            this.quickSellMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Control | global::System.Windows.Forms.Keys.F6;
+            this.quickSellMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.quickSellMenu.Tag = "6";
+            this.quickSellMenu.Text = "گزارش تجمیعی فروش";
+            this.quickSellMenu.Click += new global::System.EventHandler(this.OpenQuickSellAdd);
             // 
             // assetsTopMenu
             // 
             this.assetsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.noteMenu,
-                this.reminderEditMenu,
-                this.calendarEditMenu,
-                this.scheduleMenu
+                this.assetEntryListMenu,
+                this.assetExitListMenu,
+                this.assetAllocListMenu,
+                this.assetUnallocListMenu
             });
             this.assetsTopMenu.Name = "tsmiStockFactorMovementDown";
             this.assetsTopMenu.Size = new global::System.Drawing.Size(44, 20);
             this.assetsTopMenu.Text = "بایگانی";
             // 
-            // noteMenu
+            // assetEntryListMenu
             // 
-            this.noteMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.noteMenu.Name = "tsmiAssetList";
-            this.noteMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.noteMenu.Tag = "3";
-            this.noteMenu.Text = "لیست دارایی";
-            this.noteMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.assetEntryListMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.assetEntryListMenu.Name = "tsmiAssetList";
+            this.assetEntryListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetEntryListMenu.Tag = "3";
+            this.assetEntryListMenu.Text = "لیست دارایی";
+            this.assetEntryListMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // reminderEditMenu
+            // assetExitListMenu
             // 
-            this.reminderEditMenu.Name = "tsmiStockFactorMovementDownList";
-            this.reminderEditMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.reminderEditMenu.Tag = "11";
-            this.reminderEditMenu.Text = "لیست تراکنش بایگانی";
-            this.reminderEditMenu.Click += new global::System.EventHandler(this.OpenAssetExitList);
+            this.assetExitListMenu.Name = "tsmiStockFactorMovementDownList";
+            this.assetExitListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetExitListMenu.Tag = "11";
+            this.assetExitListMenu.Text = "لیست تراکنش بایگانی";
+            this.assetExitListMenu.Click += new global::System.EventHandler(this.OpenAssetExitList);
             // 
-            // calendarEditMenu
+            // assetAllocListMenu
             // 
-            this.calendarEditMenu.Name = "tsmiAssetAssetGreenList";
-            this.calendarEditMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.calendarEditMenu.Tag = "12";
-            this.calendarEditMenu.Text = "لیست تایید دارایی";
-            this.calendarEditMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.assetAllocListMenu.Name = "tsmiAssetAssetGreenList";
+            this.assetAllocListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetAllocListMenu.Tag = "12";
+            this.assetAllocListMenu.Text = "لیست تایید دارایی";
+            this.assetAllocListMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // scheduleMenu
+            // assetUnallocListMenu
             // 
-            this.scheduleMenu.Name = "scheduleMenu";
-            this.scheduleMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.scheduleMenu.Tag = "";
-            this.scheduleMenu.Text = "";
-            this.scheduleMenu.Click += new global::System.EventHandler(this.OpenAssetUnallocList);
+            this.assetUnallocListMenu.Name = "scheduleMenu";
+            this.assetUnallocListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetUnallocListMenu.Tag = "";
+            this.assetUnallocListMenu.Text = "";
+            this.assetUnallocListMenu.Click += new global::System.EventHandler(this.OpenAssetUnallocList);
             // 
             // settingsTopMenu
             // 
             this.settingsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.adminToolsMenu,
-                this.reminderMenu,
-                this.notesMenu,
-                this.contextCloseMenu
+                this.generalSettingsMenu,
+                this.printSettingsMenu,
+                this.smsSettingsMenu,
+                this.patternSettingsMenu
             });
             this.settingsTopMenu.Name = "tsmiSetting";
             this.settingsTopMenu.Size = new global::System.Drawing.Size(59, 20);
             this.settingsTopMenu.Text = "تنظیمات";
             // 
-            // adminToolsMenu
+            // generalSettingsMenu
             // 
-            this.adminToolsMenu.Image = global::EasyAsset.Properties.Resources.Settings_16;
-            this.adminToolsMenu.Name = "tsmiSettingVault";
-            this.adminToolsMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.adminToolsMenu.Tag = "v";
-            this.adminToolsMenu.Text = "تنظیمات واسط پرداخت پاسارگاد";
-            this.adminToolsMenu.Click += new global::System.EventHandler(this.OpenMainSettings);
+            this.generalSettingsMenu.Image = global::EasyAsset.Properties.Resources.Settings_16;
+            this.generalSettingsMenu.Name = "tsmiSettingVault";
+            this.generalSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.generalSettingsMenu.Tag = "v";
+            this.generalSettingsMenu.Text = "تنظیمات واسط پرداخت پاسارگاد";
+            this.generalSettingsMenu.Click += new global::System.EventHandler(this.OpenMainSettings);
             // 
-            // reminderMenu
+            // printSettingsMenu
             // 
-            this.reminderMenu.Name = "tsmiSettingMelli";
-            this.reminderMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.reminderMenu.Tag = "m";
-            this.reminderMenu.Text = "تنظیمات واسط پرداخت ملی";
-            this.reminderMenu.Click += new global::System.EventHandler(this.ShowPrintSettingsDialog);
+            this.printSettingsMenu.Name = "tsmiSettingMelli";
+            this.printSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.printSettingsMenu.Tag = "m";
+            this.printSettingsMenu.Text = "تنظیمات واسط پرداخت ملی";
+            this.printSettingsMenu.Click += new global::System.EventHandler(this.ShowPrintSettingsDialog);
             // 
-            // notesMenu
+            // smsSettingsMenu
             // 
-            this.notesMenu.Name = "tsmiSettingPos";
-            this.notesMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.notesMenu.Tag = "p";
-            this.notesMenu.Text = "تنظیمات حسابداری";
-            this.notesMenu.Click += new global::System.EventHandler(this.OpenSmsSettings);
+            this.smsSettingsMenu.Name = "tsmiSettingPos";
+            this.smsSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.smsSettingsMenu.Tag = "p";
+            this.smsSettingsMenu.Text = "تنظیمات حسابداری";
+            this.smsSettingsMenu.Click += new global::System.EventHandler(this.OpenSmsSettings);
             // 
-            // contextCloseMenu
+            // patternSettingsMenu
             // 
-            this.contextCloseMenu.Name = "contextCloseMenu";
-            this.contextCloseMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.contextCloseMenu.Tag = "";
-            this.contextCloseMenu.Text = "";
-            this.contextCloseMenu.Click += new global::System.EventHandler(this.OpenPatternSettings);
+            this.patternSettingsMenu.Name = "contextCloseMenu";
+            this.patternSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.patternSettingsMenu.Tag = "";
+            this.patternSettingsMenu.Text = "";
+            this.patternSettingsMenu.Click += new global::System.EventHandler(this.OpenPatternSettings);
             // 
             // reportsTopMenu
             // 
             this.reportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.helpMenu,
-                this.logMenu,
-                this.networkMenu,
-                this.invoiceMenu,
-                this.contextPrintMenu,
-                this.contextPasteMenu,
-                this.mailSignMenu,
-                this.contextCopyMenu
+                this.personReportMenu,
+                this.productReportMenu,
+                this.kardeksReportMenu,
+                this.serviceReportMenu,
+                this.profitFactorReportMenu,
+                this.productPriceReportMenu,
+                this.gardeshReportMenu,
+                this.fullReportMenu
             });
             this.reportsTopMenu.Name = "tsmiReport";
             this.reportsTopMenu.Size = new global::System.Drawing.Size(84, 20);
             this.reportsTopMenu.Text = "آمار";
             // 
-            // helpMenu
+            // personReportMenu
             // 
-            this.helpMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.helpMenu.Name = "tsmiReportUsage";
-            this.helpMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.helpMenu.Tag = "2";
-            this.helpMenu.Text = "گزارش فروش";
-            this.helpMenu.Click += new global::System.EventHandler(this.ShowPersonReport);
+            this.personReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.personReportMenu.Name = "tsmiReportUsage";
+            this.personReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.personReportMenu.Tag = "2";
+            this.personReportMenu.Text = "گزارش فروش";
+            this.personReportMenu.Click += new global::System.EventHandler(this.ShowPersonReport);
             // 
-            // logMenu
+            // productReportMenu
             // 
-            this.logMenu.Name = "tsmiReportUsageProductCount";
-            this.logMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.logMenu.Tag = "c";
-            this.logMenu.Text = "گزارش خلاصه تتر";
-            this.logMenu.Click += new global::System.EventHandler(this.ShowProductReport);
+            this.productReportMenu.Name = "tsmiReportUsageProductCount";
+            this.productReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.productReportMenu.Tag = "c";
+            this.productReportMenu.Text = "گزارش خلاصه تتر";
+            this.productReportMenu.Click += new global::System.EventHandler(this.ShowProductReport);
             // 
-            // networkMenu
+            // kardeksReportMenu
             // 
-            this.networkMenu.Name = "tsmiReportUsageMonthlyCount";
-            this.networkMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.networkMenu.Tag = "6";
-            this.networkMenu.Text = "گزارش تجمیعی تتر";
-            this.networkMenu.Click += new global::System.EventHandler(this.ShowKardeksReport);
+            this.kardeksReportMenu.Name = "tsmiReportUsageMonthlyCount";
+            this.kardeksReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.kardeksReportMenu.Tag = "6";
+            this.kardeksReportMenu.Text = "گزارش تجمیعی تتر";
+            this.kardeksReportMenu.Click += new global::System.EventHandler(this.ShowKardeksReport);
             // 
-            // invoiceMenu
+            // serviceReportMenu
             // 
-            this.invoiceMenu.Name = "tsmiReportUsageProductMonthlyCount";
-            this.invoiceMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.invoiceMenu.Tag = "c";
-            this.invoiceMenu.Text = "گزارش تجمیعی خلاصه تتر";
-            this.invoiceMenu.Click += new global::System.EventHandler(this.ShowServiceReport);
+            this.serviceReportMenu.Name = "tsmiReportUsageProductMonthlyCount";
+            this.serviceReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.serviceReportMenu.Tag = "c";
+            this.serviceReportMenu.Text = "گزارش تجمیعی خلاصه تتر";
+            this.serviceReportMenu.Click += new global::System.EventHandler(this.ShowServiceReport);
             // 
-            // contextPrintMenu
+            // profitFactorReportMenu
             // 
-            this.contextPrintMenu.Name = "tsmiReportUsageProductMonthly";
-            this.contextPrintMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextPrintMenu.Tag = "c";
-            this.contextPrintMenu.Text = "گزارش تجمیعی فروش خلاصه";
-            this.contextPrintMenu.Click += new global::System.EventHandler(this.ShowProfitFactorReport);
+            this.profitFactorReportMenu.Name = "tsmiReportUsageProductMonthly";
+            this.profitFactorReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.profitFactorReportMenu.Tag = "c";
+            this.profitFactorReportMenu.Text = "گزارش تجمیعی فروش خلاصه";
+            this.profitFactorReportMenu.Click += new global::System.EventHandler(this.ShowProfitFactorReport);
             // 
-            // contextPasteMenu
+            // productPriceReportMenu
             // 
-            this.contextPasteMenu.Name = "tsmiReportProductCountScenery";
-            this.contextPasteMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextPasteMenu.Tag = "g";
-            this.contextPasteMenu.Text = "گزارش سناریو نمونه";
-            this.contextPasteMenu.Click += new global::System.EventHandler(this.ShowProductPriceReport);
+            this.productPriceReportMenu.Name = "tsmiReportProductCountScenery";
+            this.productPriceReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.productPriceReportMenu.Tag = "g";
+            this.productPriceReportMenu.Text = "گزارش سناریو نمونه";
+            this.productPriceReportMenu.Click += new global::System.EventHandler(this.ShowProductPriceReport);
             // 
-            // mailSignMenu
+            // gardeshReportMenu
             // 
-            this.mailSignMenu.Name = "tsmiReportProductMonthlyCountScenery";
-            this.mailSignMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.mailSignMenu.Tag = "g";
-            this.mailSignMenu.Text = "گزارش تجمیعی سناریو نمونه";
-            this.mailSignMenu.Click += new global::System.EventHandler(this.ShowGardeshReport);
+            this.gardeshReportMenu.Name = "tsmiReportProductMonthlyCountScenery";
+            this.gardeshReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.gardeshReportMenu.Tag = "g";
+            this.gardeshReportMenu.Text = "گزارش تجمیعی سناریو نمونه";
+            this.gardeshReportMenu.Click += new global::System.EventHandler(this.ShowGardeshReport);
             // 
-            // contextCopyMenu
+            // fullReportMenu
             // 
-            this.contextCopyMenu.Name = "tsmiReportUsageCount";
-            this.contextCopyMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextCopyMenu.Tag = "6";
-            this.contextCopyMenu.Text = "گزارش تتر";
-            this.contextCopyMenu.Click += new global::System.EventHandler(this.ShowFullReport);
+            this.fullReportMenu.Name = "tsmiReportUsageCount";
+            this.fullReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.fullReportMenu.Tag = "6";
+            this.fullReportMenu.Text = "گزارش تتر";
+            this.fullReportMenu.Click += new global::System.EventHandler(this.ShowFullReport);
             // 
             // documentReportsTopMenu
             // 
             this.documentReportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.updateMenu,
-                this.licenseMenu,
-                this.contextSaveMenu,
+                this.buyFactorReportMenu,
+                this.sellFactorReportMenu,
+                this.returnFactorReportMenu,
                 this.backFactorReportMenu,
-                this.adminExportMenu,
+                this.preSellFactorReportMenu,
                 this.factorReportMenu,
-                this.mailButton,
-                this.mailComposeMenu,
-                this.mailInboxMenu,
-                this.mailSentMenu
+                this.assetEntryReportMenu,
+                this.assetExitReportMenu,
+                this.assetAllocReportMenu,
+                this.assetUnallocReportMenu
             });
             this.documentReportsTopMenu.Name = "tsmiReportFactorDown";
             this.documentReportsTopMenu.Size = new global::System.Drawing.Size(95, 20);
             this.documentReportsTopMenu.Text = "گزارش اضافی";
             // 
-            // updateMenu
+            // buyFactorReportMenu
             // 
-            this.updateMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.updateMenu.Name = "tsmiReportOrderList";
-            this.updateMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
-            this.updateMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.updateMenu.Tag = "7";
-            this.updateMenu.Text = "گزارش موجودی بایگانی";
-            this.updateMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.buyFactorReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.buyFactorReportMenu.Name = "tsmiReportOrderList";
+            this.buyFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
+            this.buyFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.buyFactorReportMenu.Tag = "7";
+            this.buyFactorReportMenu.Text = "گزارش موجودی بایگانی";
+            this.buyFactorReportMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // licenseMenu
+            // sellFactorReportMenu
             // 
-            this.licenseMenu.Name = "tsmiReportInvoiceList";
-            this.licenseMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F8;
-            this.licenseMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.licenseMenu.Tag = "13";
-            this.licenseMenu.Text = "گزارش موجودی پوز";
-            this.licenseMenu.Click += new global::System.EventHandler(this.ShowSellFactorReport);
+            this.sellFactorReportMenu.Name = "tsmiReportInvoiceList";
+            this.sellFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F8;
+            this.sellFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.sellFactorReportMenu.Tag = "13";
+            this.sellFactorReportMenu.Text = "گزارش موجودی پوز";
+            this.sellFactorReportMenu.Click += new global::System.EventHandler(this.ShowSellFactorReport);
             // 
-            // contextSaveMenu
+            // returnFactorReportMenu
             // 
-            this.contextSaveMenu.Name = "tsmiDailySale";
-            this.contextSaveMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.contextSaveMenu.Tag = "2";
-            this.contextSaveMenu.Text = "گزارش فروش تجمعی";
-            this.contextSaveMenu.Click += new global::System.EventHandler(this.ShowReturnFactorReport);
+            this.returnFactorReportMenu.Name = "tsmiDailySale";
+            this.returnFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.returnFactorReportMenu.Tag = "2";
+            this.returnFactorReportMenu.Text = "گزارش فروش تجمعی";
+            this.returnFactorReportMenu.Click += new global::System.EventHandler(this.ShowReturnFactorReport);
             // 
             // backFactorReportMenu
             // 
@@ -862,13 +862,13 @@ namespace EasyAsset
             this.backFactorReportMenu.Text = "گزارش تسویه";
             this.backFactorReportMenu.Click += new global::System.EventHandler(this.ShowBackFactorReport);
             // 
-            // adminExportMenu
+            // preSellFactorReportMenu
             // 
-            this.adminExportMenu.Name = "tsmiReadTimeClock";
-            this.adminExportMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.adminExportMenu.Tag = "s";
-            this.adminExportMenu.Text = "خروجی گزارش ساعتی فروش";
-            this.adminExportMenu.Click += new global::System.EventHandler(this.ShowPreSellFactorReport);
+            this.preSellFactorReportMenu.Name = "tsmiReadTimeClock";
+            this.preSellFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.preSellFactorReportMenu.Tag = "s";
+            this.preSellFactorReportMenu.Text = "خروجی گزارش ساعتی فروش";
+            this.preSellFactorReportMenu.Click += new global::System.EventHandler(this.ShowPreSellFactorReport);
             // 
             // factorReportMenu
             // 
@@ -878,220 +878,220 @@ namespace EasyAsset
             this.factorReportMenu.Text = "لیست موجودی دارایی";
             this.factorReportMenu.Click += new global::System.EventHandler(this.ShowFactorReport);
             // 
-            // mailButton
+            // assetEntryReportMenu
             // 
-            this.mailButton.Name = "tsmiAssetsLastAuditUserManagement";
-            this.mailButton.Size = new global::System.Drawing.Size(248, 22);
-            this.mailButton.Tag = "ll";
-            this.mailButton.Text = "گزارش انبارگردان";
-            this.mailButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.assetEntryReportMenu.Name = "tsmiAssetsLastAuditUserManagement";
+            this.assetEntryReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetEntryReportMenu.Tag = "ll";
+            this.assetEntryReportMenu.Text = "گزارش انبارگردان";
+            this.assetEntryReportMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // mailComposeMenu
+            // assetExitReportMenu
             // 
-            this.mailComposeMenu.Name = "tsmiAssetsAuditByPerson";
-            this.mailComposeMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailComposeMenu.Tag = "bb";
-            this.mailComposeMenu.Text = "گزارش فروش انلاین";
-            this.mailComposeMenu.Click += new global::System.EventHandler(this.ShowAssetExitReport);
+            this.assetExitReportMenu.Name = "tsmiAssetsAuditByPerson";
+            this.assetExitReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetExitReportMenu.Tag = "bb";
+            this.assetExitReportMenu.Text = "گزارش فروش انلاین";
+            this.assetExitReportMenu.Click += new global::System.EventHandler(this.ShowAssetExitReport);
             // 
-            // mailInboxMenu
+            // assetAllocReportMenu
             // 
-            this.mailInboxMenu.Name = "tsmiAssetsAuditByPosUser";
-            this.mailInboxMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailInboxMenu.Tag = "ee";
-            this.mailInboxMenu.Text = "گزارش انلاین";
-            this.mailInboxMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.assetAllocReportMenu.Name = "tsmiAssetsAuditByPosUser";
+            this.assetAllocReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetAllocReportMenu.Tag = "ee";
+            this.assetAllocReportMenu.Text = "گزارش انلاین";
+            this.assetAllocReportMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // mailSentMenu
+            // assetUnallocReportMenu
             // 
-            this.mailSentMenu.Name = "mailSentMenu";
-            this.mailSentMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailSentMenu.Tag = "";
-            this.mailSentMenu.Text = "";
-            this.mailSentMenu.Click += new global::System.EventHandler(this.ShowAssetUnallocReport);
+            this.assetUnallocReportMenu.Name = "mailSentMenu";
+            this.assetUnallocReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetUnallocReportMenu.Tag = "";
+            this.assetUnallocReportMenu.Text = "";
+            this.assetUnallocReportMenu.Click += new global::System.EventHandler(this.ShowAssetUnallocReport);
             // 
             // toolsTopMenu
             // 
             this.toolsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.exitMenu,
-                this.pageSetupMenu,
-                this.databaseMenu,
-                this.contextOpenMenu,
-                this.treeNewMenu,
-                this.treeOpenMenu,
-                this.mailTrashMenu,
-                this.tabCopyPathMenu
+                this.phoneBookMenu,
+                this.remindersMenu,
+                this.smsGroupSendMenu,
+                this.websiteMenu,
+                this.posPriceMenu,
+                this.mainToolsMenu,
+                this.forumMenu,
+                this.gameToolsMenu
             });
             this.toolsTopMenu.Name = "tsmiAsset";
             this.toolsTopMenu.Size = new global::System.Drawing.Size(55, 20);
             this.toolsTopMenu.Text = "دارایی";
             // 
-            // exitMenu
+            // phoneBookMenu
             // 
-            this.exitMenu.Image = global::EasyAsset.Properties.Resources.Phone_16;
-            this.exitMenu.Name = "tsmiSaleReport";
-            this.exitMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.exitMenu.Tag = "2";
-            this.exitMenu.Text = "گزارش فروش";
-            this.exitMenu.Click += new global::System.EventHandler(this.OpenTellList);
+            this.phoneBookMenu.Image = global::EasyAsset.Properties.Resources.Phone_16;
+            this.phoneBookMenu.Name = "tsmiSaleReport";
+            this.phoneBookMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.phoneBookMenu.Tag = "2";
+            this.phoneBookMenu.Text = "گزارش فروش";
+            this.phoneBookMenu.Click += new global::System.EventHandler(this.OpenTellList);
             // 
-            // pageSetupMenu
+            // remindersMenu
             // 
-            this.pageSetupMenu.Image = global::EasyAsset.Properties.Resources.time_16;
-            this.pageSetupMenu.Name = "tsmiDailySale1";
-            this.pageSetupMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.pageSetupMenu.Tag = "3";
-            this.pageSetupMenu.Text = "گزارش روزانه فروش";
-            this.pageSetupMenu.Click += new global::System.EventHandler(this.OpenReminderList);
+            this.remindersMenu.Image = global::EasyAsset.Properties.Resources.time_16;
+            this.remindersMenu.Name = "tsmiDailySale1";
+            this.remindersMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.remindersMenu.Tag = "3";
+            this.remindersMenu.Text = "گزارش روزانه فروش";
+            this.remindersMenu.Click += new global::System.EventHandler(this.OpenReminderList);
             // 
-            // databaseMenu
+            // smsGroupSendMenu
             // 
-            this.databaseMenu.Image = global::EasyAsset.Properties.Resources.SMS_16;
-            this.databaseMenu.Name = "tsmiReadTimeClock1";
-            this.databaseMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.databaseMenu.Tag = "s";
-            this.databaseMenu.Text = "خروجی گزارش ساعتی فروش";
-            this.databaseMenu.Click += new global::System.EventHandler(this.ShowSmsGroupSendDialog);
+            this.smsGroupSendMenu.Image = global::EasyAsset.Properties.Resources.SMS_16;
+            this.smsGroupSendMenu.Name = "tsmiReadTimeClock1";
+            this.smsGroupSendMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.smsGroupSendMenu.Tag = "s";
+            this.smsGroupSendMenu.Text = "خروجی گزارش ساعتی فروش";
+            this.smsGroupSendMenu.Click += new global::System.EventHandler(this.ShowSmsGroupSendDialog);
             // 
-            // contextOpenMenu
+            // websiteMenu
             // 
-            this.contextOpenMenu.Image = global::EasyAsset.Properties.Resources.calc_16;
-            this.contextOpenMenu.Name = "tsmiCatalog";
-            this.contextOpenMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.contextOpenMenu.Tag = "f";
-            this.contextOpenMenu.Text = "حساب و کتاب ( پشتیبانی فنی  )";
-            this.contextOpenMenu.Click += new global::System.EventHandler(this.OpenWebsite);
+            this.websiteMenu.Image = global::EasyAsset.Properties.Resources.calc_16;
+            this.websiteMenu.Name = "tsmiCatalog";
+            this.websiteMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.websiteMenu.Tag = "f";
+            this.websiteMenu.Text = "حساب و کتاب ( پشتیبانی فنی  )";
+            this.websiteMenu.Click += new global::System.EventHandler(this.OpenWebsite);
             // 
-            // treeNewMenu
+            // posPriceMenu
             // 
-            this.treeNewMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
-            this.treeNewMenu.Name = "tsmiCatalogAssets";
-            this.treeNewMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.treeNewMenu.Tag = "b";
-            this.treeNewMenu.Text = "حساب و کتاب دارایی";
-            this.treeNewMenu.Click += new global::System.EventHandler(this.ShowPosPriceDialog);
+            this.posPriceMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
+            this.posPriceMenu.Name = "tsmiCatalogAssets";
+            this.posPriceMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.posPriceMenu.Tag = "b";
+            this.posPriceMenu.Text = "حساب و کتاب دارایی";
+            this.posPriceMenu.Click += new global::System.EventHandler(this.ShowPosPriceDialog);
             // 
-            // treeOpenMenu
+            // mainToolsMenu
             // 
-            this.treeOpenMenu.Image = global::EasyAsset.Properties.Resources.tools_16;
-            this.treeOpenMenu.Name = "tsmiCatalogReport";
-            this.treeOpenMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.treeOpenMenu.Tag = "d";
-            this.treeOpenMenu.Text = "خروجی گزارش حساب و کتاب دارایی ";
-            this.treeOpenMenu.Click += new global::System.EventHandler(this.OpenMainTools);
+            this.mainToolsMenu.Image = global::EasyAsset.Properties.Resources.tools_16;
+            this.mainToolsMenu.Name = "tsmiCatalogReport";
+            this.mainToolsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.mainToolsMenu.Tag = "d";
+            this.mainToolsMenu.Text = "خروجی گزارش حساب و کتاب دارایی ";
+            this.mainToolsMenu.Click += new global::System.EventHandler(this.OpenMainTools);
             // 
-            // mailTrashMenu
+            // forumMenu
             // 
-            this.mailTrashMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.mailTrashMenu.Name = "tsmiCatalogReportDailySum";
-            this.mailTrashMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.mailTrashMenu.Tag = "d";
-            this.mailTrashMenu.Text = "حساب و کتاب تجمعی ";
-            this.mailTrashMenu.Click += new global::System.EventHandler(this.OpenForumSite);
+            this.forumMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.forumMenu.Name = "tsmiCatalogReportDailySum";
+            this.forumMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.forumMenu.Tag = "d";
+            this.forumMenu.Text = "حساب و کتاب تجمعی ";
+            this.forumMenu.Click += new global::System.EventHandler(this.OpenForumSite);
             // 
-            // tabCopyPathMenu
+            // gameToolsMenu
             // 
-            this.tabCopyPathMenu.Image = global::EasyAsset.Properties.Resources.GameClub_16;
-            this.tabCopyPathMenu.Name = "tabCopyPathMenu";
-            this.tabCopyPathMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.tabCopyPathMenu.Tag = "";
-            this.tabCopyPathMenu.Text = "";
-            this.tabCopyPathMenu.Click += new global::System.EventHandler(this.OpenGameTools);
+            this.gameToolsMenu.Image = global::EasyAsset.Properties.Resources.GameClub_16;
+            this.gameToolsMenu.Name = "tabCopyPathMenu";
+            this.gameToolsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.gameToolsMenu.Tag = "";
+            this.gameToolsMenu.Text = "";
+            this.gameToolsMenu.Click += new global::System.EventHandler(this.OpenGameTools);
             // 
             // databaseTopMenu
             // 
             this.databaseTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.settingsMenu,
-                this.languageMenu,
-                this.stockMenu,
-                this.adminSettingsMenu,
-                this.adminBackupMenu,
-                this.adminAuditMenu,
-                this.treeSortMenu,
-                this.adminDeviceMenu,
-                this.adminUsersMenu
+                this.databaseBackupMenu,
+                this.restoreMenu,
+                this.autoBackupMenu,
+                this.optimiseDatabaseMenu,
+                this.newYearMenu,
+                this.resetDatabaseMenu,
+                this.webBackupMenu,
+                this.backupReportMenu,
+                this.userLogReportMenu
             });
             this.databaseTopMenu.Name = "windowMenu";
             this.databaseTopMenu.Size = new global::System.Drawing.Size(66, 20);
             this.databaseTopMenu.Text = "";
             // 
-            // settingsMenu
+            // databaseBackupMenu
             // 
-            this.settingsMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
-            this.settingsMenu.Name = "settingsMenu";
-            this.settingsMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.settingsMenu.Tag = "15";
-            this.settingsMenu.Text = "لاگ سیستم";
-            this.settingsMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.databaseBackupMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
+            this.databaseBackupMenu.Name = "settingsMenu";
+            this.databaseBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.databaseBackupMenu.Tag = "15";
+            this.databaseBackupMenu.Text = "لاگ سیستم";
+            this.databaseBackupMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
-            // languageMenu
+            // restoreMenu
             // 
-            this.languageMenu.Name = "languageMenu";
-            this.languageMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.languageMenu.Tag = "";
-            this.languageMenu.Text = "";
-            this.languageMenu.Click += new global::System.EventHandler(this.OnRestoreItemClick);
+            this.restoreMenu.Name = "languageMenu";
+            this.restoreMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.restoreMenu.Tag = "";
+            this.restoreMenu.Text = "";
+            this.restoreMenu.Click += new global::System.EventHandler(this.OnRestoreItemClick);
             // 
-            // stockMenu
+            // autoBackupMenu
             // 
-            this.stockMenu.Name = "stockMenu";
-            this.stockMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.stockMenu.Tag = "";
-            this.stockMenu.Text = "";
-            this.stockMenu.Click += new global::System.EventHandler(this.ShowAutoBackupDialog);
+            this.autoBackupMenu.Name = "stockMenu";
+            this.autoBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.autoBackupMenu.Tag = "";
+            this.autoBackupMenu.Text = "";
+            this.autoBackupMenu.Click += new global::System.EventHandler(this.ShowAutoBackupDialog);
             // 
-            // adminSettingsMenu
+            // optimiseDatabaseMenu
             // 
-            this.adminSettingsMenu.Name = "adminSettingsMenu";
-            this.adminSettingsMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminSettingsMenu.Text = "";
-            this.adminSettingsMenu.Click += new global::System.EventHandler(this.OptimiseDatabase);
+            this.optimiseDatabaseMenu.Name = "adminSettingsMenu";
+            this.optimiseDatabaseMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.optimiseDatabaseMenu.Text = "";
+            this.optimiseDatabaseMenu.Click += new global::System.EventHandler(this.OptimiseDatabase);
             // 
-            // adminBackupMenu
+            // newYearMenu
             // 
-            this.adminBackupMenu.Name = "adminBackupMenu";
-            this.adminBackupMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminBackupMenu.Text = "";
-            this.adminBackupMenu.Click += new global::System.EventHandler(this.ShowNewYearDialog);
+            this.newYearMenu.Name = "adminBackupMenu";
+            this.newYearMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.newYearMenu.Text = "";
+            this.newYearMenu.Click += new global::System.EventHandler(this.ShowNewYearDialog);
             // 
-            // adminAuditMenu
+            // resetDatabaseMenu
             // 
-            this.adminAuditMenu.Name = "adminAuditMenu";
-            this.adminAuditMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminAuditMenu.Text = "";
-            this.adminAuditMenu.Click += new global::System.EventHandler(this.ResetDatabase);
+            this.resetDatabaseMenu.Name = "adminAuditMenu";
+            this.resetDatabaseMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.resetDatabaseMenu.Text = "";
+            this.resetDatabaseMenu.Click += new global::System.EventHandler(this.ResetDatabase);
             // 
-            // treeSortMenu
+            // webBackupMenu
             // 
-            this.treeSortMenu.Name = "treeSortMenu";
-            this.treeSortMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.treeSortMenu.Tag = "";
-            this.treeSortMenu.Text = "";
-            this.treeSortMenu.Click += new global::System.EventHandler(this.ShowWebBackupDialog);
+            this.webBackupMenu.Name = "treeSortMenu";
+            this.webBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.webBackupMenu.Tag = "";
+            this.webBackupMenu.Text = "";
+            this.webBackupMenu.Click += new global::System.EventHandler(this.ShowWebBackupDialog);
             // 
-            // adminDeviceMenu
+            // backupReportMenu
             // 
-            this.adminDeviceMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.adminDeviceMenu.Name = "adminDeviceMenu";
-            this.adminDeviceMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminDeviceMenu.Text = "";
-            this.adminDeviceMenu.Click += new global::System.EventHandler(this.ShowBackupReport);
+            this.backupReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.backupReportMenu.Name = "adminDeviceMenu";
+            this.backupReportMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.backupReportMenu.Text = "";
+            this.backupReportMenu.Click += new global::System.EventHandler(this.ShowBackupReport);
             // 
-            // adminUsersMenu
+            // userLogReportMenu
             // 
-            this.adminUsersMenu.Name = "adminUsersMenu";
-            this.adminUsersMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminUsersMenu.Text = "";
-            this.adminUsersMenu.Click += new global::System.EventHandler(this.ShowUserLogReport);
+            this.userLogReportMenu.Name = "adminUsersMenu";
+            this.userLogReportMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.userLogReportMenu.Text = "";
+            this.userLogReportMenu.Click += new global::System.EventHandler(this.ShowUserLogReport);
             // 
             // helpTopMenu
             // 
             this.helpTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.statisticsMenu,
-                this.secondPdfMenu,
+                this.changeLogPdfMenu,
+                this.helpPdfMenu,
                 this.trialMenuItem,
                 this.updateCheckMenu
             });
@@ -1099,21 +1099,21 @@ namespace EasyAsset
             this.helpTopMenu.Size = new global::System.Drawing.Size(49, 20);
             this.helpTopMenu.Text = "راهنما";
             // 
-            // statisticsMenu
+            // changeLogPdfMenu
             // 
-            this.statisticsMenu.Image = global::EasyAsset.Properties.Resources.Pdf_16;
-            this.statisticsMenu.Name = "tsmiPosMessage";
-            this.statisticsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F1;
-            this.statisticsMenu.Size = new global::System.Drawing.Size(192, 22);
-            this.statisticsMenu.Text = "پیام های پوز";
-            this.statisticsMenu.Click += new global::System.EventHandler(this.OpenChangeLogPdf);
+            this.changeLogPdfMenu.Image = global::EasyAsset.Properties.Resources.Pdf_16;
+            this.changeLogPdfMenu.Name = "tsmiPosMessage";
+            this.changeLogPdfMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F1;
+            this.changeLogPdfMenu.Size = new global::System.Drawing.Size(192, 22);
+            this.changeLogPdfMenu.Text = "پیام های پوز";
+            this.changeLogPdfMenu.Click += new global::System.EventHandler(this.OpenChangeLogPdf);
             // 
-            // secondPdfMenu
+            // helpPdfMenu
             // 
-            this.secondPdfMenu.Name = "helpToolStripMenuItem1";
-            this.secondPdfMenu.Size = new global::System.Drawing.Size(192, 22);
-            this.secondPdfMenu.Text = "پشتیبانی";
-            this.secondPdfMenu.Click += new global::System.EventHandler(this.OpenHelpPdf);
+            this.helpPdfMenu.Name = "helpToolStripMenuItem1";
+            this.helpPdfMenu.Size = new global::System.Drawing.Size(192, 22);
+            this.helpPdfMenu.Text = "پشتیبانی";
+            this.helpPdfMenu.Click += new global::System.EventHandler(this.OpenHelpPdf);
             // 
             // trialMenuItem
             // 
@@ -1134,23 +1134,23 @@ namespace EasyAsset
             // 
             this.aboutTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.backupMenu,
+                this.aboutMenu,
                 this.profileMenu,
-                this.taskMenu,
+                this.contactMenu,
                 this.commentsMenu,
-                this.dataMenu
+                this.valdaLorMenu
             });
             this.aboutTopMenu.Name = "tsmiAbout";
             this.aboutTopMenu.Size = new global::System.Drawing.Size(60, 20);
             this.aboutTopMenu.Text = "در باره";
             // 
-            // backupMenu
+            // aboutMenu
             // 
-            this.backupMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.backupMenu.Name = "backupMenu";
-            this.backupMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.backupMenu.Text = "";
-            this.backupMenu.Click += new global::System.EventHandler(this.OnAboutItemClick);
+            this.aboutMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.aboutMenu.Name = "backupMenu";
+            this.aboutMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.aboutMenu.Text = "";
+            this.aboutMenu.Click += new global::System.EventHandler(this.OnAboutItemClick);
             // 
             // profileMenu
             // 
@@ -1159,12 +1159,12 @@ namespace EasyAsset
             this.profileMenu.Text = "مشاهده حساب کاربری";
             this.profileMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
             // 
-            // taskMenu
+            // contactMenu
             // 
-            this.taskMenu.Name = "taskMenu";
-            this.taskMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.taskMenu.Text = "";
-            this.taskMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
+            this.contactMenu.Name = "taskMenu";
+            this.contactMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.contactMenu.Text = "";
+            this.contactMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
             // 
             // commentsMenu
             // 
@@ -1173,39 +1173,39 @@ namespace EasyAsset
             this.commentsMenu.Text = "";
             this.commentsMenu.Click += new global::System.EventHandler(this.OpenCommentList);
             // 
-            // dataMenu
+            // valdaLorMenu
             // 
-            this.dataMenu.Image = global::EasyAsset.Properties.Resources.Logo_16;
-            this.dataMenu.Name = "dataMenu";
-            this.dataMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.dataMenu.Text = "";
-            this.dataMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
+            this.valdaLorMenu.Image = global::EasyAsset.Properties.Resources.Logo_16;
+            this.valdaLorMenu.Name = "dataMenu";
+            this.valdaLorMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.valdaLorMenu.Text = "";
+            this.valdaLorMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
             // 
-            // adminImportMenu
+            // toggleToolBarMenu
             // 
-            this.adminImportMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminImportMenu.Image = global::EasyAsset.Properties.Resources.up_1_16;
-            this.adminImportMenu.Name = "adminImportMenu";
-            this.adminImportMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminImportMenu.Click += new global::System.EventHandler(this.ToggleToolBar);
+            this.toggleToolBarMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toggleToolBarMenu.Image = global::EasyAsset.Properties.Resources.up_1_16;
+            this.toggleToolBarMenu.Name = "adminImportMenu";
+            this.toggleToolBarMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.toggleToolBarMenu.Click += new global::System.EventHandler(this.ToggleToolBar);
             // 
-            // adminMaintenanceMenu
+            // supportSiteMenu
             // 
-            this.adminMaintenanceMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminMaintenanceMenu.Image = global::EasyAsset.Properties.Resources.SiteBlue_16;
-            this.adminMaintenanceMenu.Name = "tsmiOrderShow";
-            this.adminMaintenanceMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminMaintenanceMenu.ToolTipText = "مشاهده وب سایت";
-            this.adminMaintenanceMenu.Click += new global::System.EventHandler(this.OpenSupportSite);
+            this.supportSiteMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.supportSiteMenu.Image = global::EasyAsset.Properties.Resources.SiteBlue_16;
+            this.supportSiteMenu.Name = "tsmiOrderShow";
+            this.supportSiteMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.supportSiteMenu.ToolTipText = "مشاهده وب سایت";
+            this.supportSiteMenu.Click += new global::System.EventHandler(this.OpenSupportSite);
             // 
-            // adminLogsMenu
+            // profileShortcutMenu
             // 
-            this.adminLogsMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminLogsMenu.Image = global::EasyAsset.Properties.Resources.ProfileBlue_16;
-            this.adminLogsMenu.Name = "tsmiInvoiceShow";
-            this.adminLogsMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminLogsMenu.ToolTipText = "مشاهده حساب کاربری";
-            this.adminLogsMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
+            this.profileShortcutMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.profileShortcutMenu.Image = global::EasyAsset.Properties.Resources.ProfileBlue_16;
+            this.profileShortcutMenu.Name = "tsmiInvoiceShow";
+            this.profileShortcutMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.profileShortcutMenu.ToolTipText = "مشاهده حساب کاربری";
+            this.profileShortcutMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
             // 
             // mainSettingsMenu
             // 

@@ -371,12 +371,12 @@ namespace EasyAsset
             if (this.mainToolBar.Visible)
             {
                 this.mainToolBar.Visible = false;
-                this.adminImportMenu.Image = Properties.Resources.down_1_16;
+                this.toggleToolBarMenu.Image = Properties.Resources.down_1_16;
             }
             else
             {
                 this.mainToolBar.Visible = true;
-                this.adminImportMenu.Image = Properties.Resources.up_1_16;
+                this.toggleToolBarMenu.Image = Properties.Resources.up_1_16;
             }
         }
 
@@ -473,12 +473,12 @@ namespace EasyAsset
                 this.mainMenuBar.Items.Insert(n - 1, t);
             }
 
-            // The four admin items are removed and re-added on every call, so their relative order
-            // always matches the current layout style. Remove does nothing for an item that is not
-            // in the collection.
-            this.mainMenuBar.Items.Remove(this.adminImportMenu);
-            this.mainMenuBar.Items.Remove(this.adminMaintenanceMenu);
-            this.mainMenuBar.Items.Remove(this.adminLogsMenu);
+            // The four right-aligned items are removed and re-added on every call, so their
+            // relative order always matches the current layout style. Remove does nothing for an
+            // item that is not in the collection.
+            this.mainMenuBar.Items.Remove(this.toggleToolBarMenu);
+            this.mainMenuBar.Items.Remove(this.supportSiteMenu);
+            this.mainMenuBar.Items.Remove(this.profileShortcutMenu);
             this.mainMenuBar.Items.Remove(this.mainSettingsMenu);
 
             // Flow adds these items in the reverse order of the stacked layout, so the same item
@@ -486,15 +486,15 @@ namespace EasyAsset
             if (this.mainMenuBar.LayoutStyle == ToolStripLayoutStyle.Flow)
             {
                 this.mainMenuBar.Items.Add(this.mainSettingsMenu);
-                this.mainMenuBar.Items.Add(this.adminLogsMenu);
-                this.mainMenuBar.Items.Add(this.adminMaintenanceMenu);
-                this.mainMenuBar.Items.Add(this.adminImportMenu);
+                this.mainMenuBar.Items.Add(this.profileShortcutMenu);
+                this.mainMenuBar.Items.Add(this.supportSiteMenu);
+                this.mainMenuBar.Items.Add(this.toggleToolBarMenu);
             }
             else
             {
-                this.mainMenuBar.Items.Add(this.adminImportMenu);
-                this.mainMenuBar.Items.Add(this.adminMaintenanceMenu);
-                this.mainMenuBar.Items.Add(this.adminLogsMenu);
+                this.mainMenuBar.Items.Add(this.toggleToolBarMenu);
+                this.mainMenuBar.Items.Add(this.supportSiteMenu);
+                this.mainMenuBar.Items.Add(this.profileShortcutMenu);
                 this.mainMenuBar.Items.Add(this.mainSettingsMenu);
             }
         }

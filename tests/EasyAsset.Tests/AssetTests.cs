@@ -95,7 +95,7 @@ namespace EasyAsset.Tests
             MainForm window = TestApp.OpenMainWindow("admin", "admin", messages);
             try
             {
-                TestApp.Field<ToolStripMenuItem>(window, "noteMenu").PerformClick();
+                TestApp.Field<ToolStripMenuItem>(window, "assetEntryListMenu").PerformClick();
                 var form = window.MdiChildren.OfType<AssetEntryListForm>().Single();
 
                 void Enter(string number, string description, string value)
@@ -127,7 +127,7 @@ namespace EasyAsset.Tests
                 Assert.Empty(Click(form, "ثبت"));
                 Assert.Equal(new[] { "102", "صندلی", today, "1300000" }, Rows(form)[1]);
 
-                TestApp.Field<ToolStripMenuItem>(window, "noteMenu").PerformClick();
+                TestApp.Field<ToolStripMenuItem>(window, "assetEntryListMenu").PerformClick();
                 Assert.Same(form, window.MdiChildren.OfType<AssetEntryListForm>().Single());
             }
             finally

@@ -104,7 +104,7 @@ namespace EasyAsset.Tests
             string target = Path.Combine(folder, "copies");
             Directory.CreateDirectory(target);
 
-            var texts = OnDialog<BackupForm>(() => Click("settingsMenu"), form =>
+            var texts = OnDialog<BackupForm>(() => Click("databaseBackupMenu"), form =>
             {
                 TestApp.Field<TextBox>(form, "txtPath").Text = target;
                 Press(form, "پشتیبان گیری");
@@ -186,7 +186,7 @@ namespace EasyAsset.Tests
         {
             folder = TestApp.NewDataFolder();
             OpenMainWindow();
-            OnDialog<AutoBackupForm>(() => Click("stockMenu"), form =>
+            OnDialog<AutoBackupForm>(() => Click("autoBackupMenu"), form =>
             {
                 TestApp.Field<CheckBox>(form, "chkAuto").Checked = true;
                 TestApp.Field<NumericUpDown>(form, "numDays").Value = 7;
@@ -224,7 +224,7 @@ namespace EasyAsset.Tests
             List<string> texts;
             try
             {
-                texts = OnDialog<RestoreForm>(() => Click("languageMenu"), form =>
+                texts = OnDialog<RestoreForm>(() => Click("restoreMenu"), form =>
                 {
                     TestApp.Field<TextBox>(form, "txtPath").Text = copy;
                     Press(form, "بازیابی");
@@ -323,7 +323,7 @@ namespace EasyAsset.Tests
             Directory.SetCurrentDirectory(folder);
             try
             {
-                return OnDialog<WebBackupForm>(() => Click("treeSortMenu"), form =>
+                return OnDialog<WebBackupForm>(() => Click("webBackupMenu"), form =>
                 {
                     fill(form);
                     Press(form, "ارسال");
@@ -409,7 +409,7 @@ namespace EasyAsset.Tests
             DatabaseHelper.Connection.Close();
             ValdaLor.Classes.Log.Insert(new ValdaLor.Classes.Log { Name = "new", Type = 1, Desc = "newer copy" });
 
-            Click("adminDeviceMenu");
+            Click("backupReportMenu");
             Application.DoEvents();
 
             var report = window.MdiChildren.OfType<BackupReportForm>().Single();
@@ -439,7 +439,7 @@ namespace EasyAsset.Tests
             AddInvoice();
             AddPerson(1, "حسن");
 
-            var texts = OnDialog<NewYearForm>(() => Click("adminBackupMenu"), form => Press(form, "شروع سال جدید"));
+            var texts = OnDialog<NewYearForm>(() => Click("newYearMenu"), form => Press(form, "شروع سال جدید"));
 
             Assert.Equal(2, texts.Count);
             Assert.Equal("عملیات با موفقیت انجام شد.", texts[1]);
@@ -463,7 +463,7 @@ namespace EasyAsset.Tests
             Directory.CreateDirectory(pics);
             File.WriteAllText(Path.Combine(pics, "1.jpg"), "");
 
-            var texts = OnDialog<DatabaseResetForm>(() => Click("adminAuditMenu"), form => Press(form, "پاک کردن اطلاعات"));
+            var texts = OnDialog<DatabaseResetForm>(() => Click("resetDatabaseMenu"), form => Press(form, "پاک کردن اطلاعات"));
 
             Assert.Equal("عملیات با موفقیت انجام شد.", texts.Last());
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Persons"));
@@ -485,7 +485,7 @@ namespace EasyAsset.Tests
             AddPerson(1, "حسن");
 
             string before = null;
-            var texts = OnDialog<DatabaseOptimiseForm>(() => Click("adminSettingsMenu"), form =>
+            var texts = OnDialog<DatabaseOptimiseForm>(() => Click("optimiseDatabaseMenu"), form =>
             {
                 before = TestApp.AllControls(form).OfType<Label>().Single().Text;
                 Press(form, "فشرده سازی");

@@ -157,9 +157,9 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             // Begins behind the licence and the settings read (TestApp.OpenMainWindow says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
-            var editMenu = TestApp.Field<ToolStripMenuItem>(window, "editMenu");
-            editMenu.PerformClick();
-            editMenu.PerformClick();
+            var personsMenu = TestApp.Field<ToolStripMenuItem>(window, "personsMenu");
+            personsMenu.PerformClick();
+            personsMenu.PerformClick();
             Application.DoEvents();
             var list = window.MdiChildren.OfType<PersonListForm>().Single();
 

@@ -56,7 +56,7 @@ namespace EasyAsset.Tests
 
             int before = tabs.Tabs.Count;
 
-            TestApp.Field<ToolStripMenuItem>(window, "exportMenu").PerformClick();
+            TestApp.Field<ToolStripMenuItem>(window, "productsMenu").PerformClick();
             Application.DoEvents();
 
             var child = window.MdiChildren.OfType<EasyAsset.Products.ProductListForm>().Single();
@@ -84,7 +84,7 @@ namespace EasyAsset.Tests
             OpenMainWindow("clerk", "123");
 
             Assert.False(TestApp.Field<ToolStripMenuItem>(window, "backFactorReportMenu").Available);
-            Assert.True(TestApp.Field<ToolStripMenuItem>(window, "invoiceMenu").Available);
+            Assert.True(TestApp.Field<ToolStripMenuItem>(window, "serviceReportMenu").Available);
         }
     }
 }

@@ -107,7 +107,7 @@ namespace EasyAsset.Tests
         public void ProductPriceReport_ShowsBuySellAndDifference_EmptyCellsWithoutAPriceRow()
         {
             Story();
-            var report = Open<ProductPriceReportForm>("contextPasteMenu");
+            var report = Open<ProductPriceReportForm>("productPriceReportMenu");
 
             Assert.Equal(new[] { "P1", "پیچ", "600", "1000", "400" }, Rows(report)[0]);
             Assert.Equal(new[] { "P2", "مهره", "", "", "" }, Rows(report)[1]);
@@ -117,7 +117,7 @@ namespace EasyAsset.Tests
         public void KardeksReport_ListsInAndOutWithTheRunningStock_EarlierLinesCountedButNotShown()
         {
             Story();
-            var report = Open<KardeksReportForm>("networkMenu");
+            var report = Open<KardeksReportForm>("kardeksReportMenu");
             var product = TestApp.Field<ToolStripComboBox>(report, "productBox");
             product.SelectedIndex = product.Items.IndexOf("پیچ");
 
@@ -138,7 +138,7 @@ namespace EasyAsset.Tests
         {
             Story();
             Product(3, "نصب", true);
-            var report = Open<ProductReportForm>("logMenu");
+            var report = Open<ProductReportForm>("productReportMenu");
 
             Assert.Equal(new[]
             {
@@ -152,7 +152,7 @@ namespace EasyAsset.Tests
         {
             Story();
             Invoice(4, DocTypes.SellFactor, Day(6), 1, 0, new double[] { 2, 1, 300, 0 });
-            var report = Open<ProfitFactorReportForm>("contextPrintMenu");
+            var report = Open<ProfitFactorReportForm>("profitFactorReportMenu");
 
             Assert.Equal(new[]
             {
@@ -166,14 +166,14 @@ namespace EasyAsset.Tests
         public void PersonAndTurnoverReports_ShowTheBalance_PreSellCountsNone()
         {
             Story();
-            var report = Open<PersonReportForm>("helpMenu");
+            var report = Open<PersonReportForm>("personReportMenu");
             Assert.Equal(new[] { new[] { "علی", "09120000000", "-1700" } }, Rows(report));
 
             Invoice(5, DocTypes.ReturnFactor, Day(6), 1, 0, new double[] { 1, 1, 1000, 0 });
             TestApp.Field<ToolStrip>(report, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "نمایش").PerformClick();
             Assert.Equal("-700", Rows(report)[0][2]);
 
-            TestApp.Field<ToolStripMenuItem>(window, "mailSignMenu").PerformClick();
+            TestApp.Field<ToolStripMenuItem>(window, "gardeshReportMenu").PerformClick();
             Application.DoEvents();
             var turnover = window.MdiChildren.OfType<GardeshReportForm>().Single();
             var person = TestApp.Field<ToolStripComboBox>(turnover, "personBox");
@@ -209,7 +209,7 @@ namespace EasyAsset.Tests
             Story();
             Invoice(4, DocTypes.ReturnFactor, Day(6), 1, 0, new double[] { 1, 1, 1000, 0 });
             Invoice(5, DocTypes.BackFactor, Day(6), 0, 300, new double[] { 1, 1, 600, 0 });
-            var report = Open<FullReportForm>("contextCopyMenu");
+            var report = Open<FullReportForm>("fullReportMenu");
 
             Assert.Equal(new[]
             {
@@ -228,7 +228,7 @@ namespace EasyAsset.Tests
             Product(1, "نصب", true);
             Invoice(1, DocTypes.SellFactor, Day(5), 0, 0, new double[] { 1, 1, 500, 0 });
             Invoice(2, DocTypes.SellFactor, Day(5).AddHours(23.5), 0, 0, new double[] { 1, 1, 500, 0 });
-            var report = Open<ServiceReportForm>("invoiceMenu");
+            var report = Open<ServiceReportForm>("serviceReportMenu");
 
             Show(report, Day(1), Day(5));
             Assert.Equal(new[]
@@ -251,7 +251,7 @@ namespace EasyAsset.Tests
             // The entry that a manual web backup writes when it is done.
             Log.Insert(new Log { Name = "ระบบสำรองข้อมูล", Type = 1, Desc = "backup.zip" });
 
-            TestApp.Field<ToolStripMenuItem>(window, "adminUsersMenu").PerformClick();
+            TestApp.Field<ToolStripMenuItem>(window, "userLogReportMenu").PerformClick();
             Application.DoEvents();
             var row = Rows(window.MdiChildren.OfType<UserLogReportForm>().Single()).Single();
 
@@ -265,7 +265,7 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             Insert("Users", "ID", 2, "UserName", "clerk", "FirstName", "کاربر", "LastName", "دوم", "Password", "123");
             window = TestApp.OpenMainWindow("clerk", "123", messages);
-            var item = TestApp.Field<ToolStripMenuItem>(window, "adminUsersMenu");
+            var item = TestApp.Field<ToolStripMenuItem>(window, "userLogReportMenu");
             Assert.False(item.Available);
 
             // The hidden item's handler, as a click would run it.

@@ -54,7 +54,7 @@ namespace EasyAsset.Tests
 
             string[] listed = null;
             string[][] sendingRows = null;
-            TestApp.OnDialog<SMSGroupSendForm>(() => TestApp.Field<ToolStripMenuItem>(window, "databaseMenu").PerformClick(), group =>
+            TestApp.OnDialog<SMSGroupSendForm>(() => TestApp.Field<ToolStripMenuItem>(window, "smsGroupSendMenu").PerformClick(), group =>
             {
                 ListView persons = List(group);
                 listed = persons.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
@@ -194,7 +194,7 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             // Behind the licence and the settings read (OpenMainWindow's summary says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
-            var menu = TestApp.Field<ToolStripMenuItem>(window, "treeRenameMenu");
+            var menu = TestApp.Field<ToolStripMenuItem>(window, "posListMenu");
             menu.PerformClick();
             menu.PerformClick();
             Application.DoEvents();
@@ -230,7 +230,7 @@ namespace EasyAsset.Tests
 
             List<string> refused = null;
             string noCurrency = null, egp = null;
-            TestApp.OnDialog<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "treeNewMenu").PerformClick(), form =>
+            TestApp.OnDialog<PosPriceForm>(() => TestApp.Field<ToolStripMenuItem>(window, "posPriceMenu").PerformClick(), form =>
             {
                 var amount = TestApp.AllControls(form).OfType<TextBox>().Single();
                 var send = TestApp.AllControls(form).OfType<System.Windows.Forms.Button>().Single(b => b.Text == "ارسال به کارتخوان");

@@ -64,8 +64,8 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             window = TestApp.OpenMainWindow("admin", "admin", messages);
 
-            Click("treeOpenMenu");
-            Click("treeOpenMenu");
+            Click("mainToolsMenu");
+            Click("mainToolsMenu");
 
             var tools = window.MdiChildren.OfType<MainToolsForm>().Single();
             var zaman = TestApp.AllControls(tools).OfType<ZamanTools>().Single();
@@ -108,9 +108,9 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             window = TestApp.OpenMainWindow("admin", "admin", messages);
 
-            var about = ReadDialog<AboutForm>(() => Click("backupMenu"));
-            var company = ReadDialog<ValdaLorForm>(() => Click("dataMenu"));
-            var contact = ReadDialog<ValdaLorForm>(() => Click("taskMenu"));
+            var about = ReadDialog<AboutForm>(() => Click("aboutMenu"));
+            var company = ReadDialog<ValdaLorForm>(() => Click("valdaLorMenu"));
+            var contact = ReadDialog<ValdaLorForm>(() => Click("contactMenu"));
 
             Assert.Contains("نسخه برنامه: " + Version, about);
             // Behind the licence no licence has been read, so it carries no expiry date.
@@ -136,8 +136,8 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             window = TestApp.OpenMainWindow("admin", "admin", messages);
 
-            Click("secondPdfMenu");
-            Click("secondPdfMenu");
+            Click("helpPdfMenu");
+            Click("helpPdfMenu");
 
             var pdf = window.MdiChildren.OfType<PdfForm>().Single();
             Assert.Equal("راهنمای برنامه", pdf.Text);
@@ -165,7 +165,7 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             window = TestApp.OpenMainWindow("admin", "admin", messages);
 
-            var texts = ReadDialog<ProfileForm>(() => Click("adminLogsMenu"));
+            var texts = ReadDialog<ProfileForm>(() => Click("profileShortcutMenu"));
 
             Assert.Equal(new[] { "مدیر", "سیستم", "admin" }, texts.Skip(3));
         }
