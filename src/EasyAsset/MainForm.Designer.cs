@@ -13,8 +13,8 @@ namespace EasyAsset
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(global::EasyAsset.MainForm));
             this.trayIcon = new global::System.Windows.Forms.NotifyIcon(this.components);
             this.mdiTabs = new global::ValdaLor.MdiTabStrip.MdiTabStrip();
-            this.treeContextMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
-            this.treeExpandMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.tabContextMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
+            this.closeAllTabsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new global::System.Windows.Forms.StatusStrip();
             this.dateStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.timeStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
@@ -121,20 +121,20 @@ namespace EasyAsset
             this.profileShortcutMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mainSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.emptyAreaMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tabCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCloseAllMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCloseOthersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabMoveRightMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.assetAllocMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabPinMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailDraftMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.languageArabicMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabMoveLeftMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaPersonsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaProductsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBuyFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetEntryListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetAllocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBuyFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetEntryReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetAllocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.analogClock = new global::ValdaLor.AnalogClock.Clock();
             this.nameStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.nameValueLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             ((global::System.ComponentModel.ISupportInitialize)(this.mdiTabs)).BeginInit();
-            this.treeContextMenu.SuspendLayout();
+            this.tabContextMenu.SuspendLayout();
             this.statusStrip.SuspendLayout();
             this.mainToolBar.SuspendLayout();
             this.mainMenuBar.SuspendLayout();
@@ -151,7 +151,7 @@ namespace EasyAsset
             // 
             this.mdiTabs.ActiveTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8f);
             this.mdiTabs.AllowDrop = true;
-            this.mdiTabs.ContextMenuStrip = this.treeContextMenu;
+            this.mdiTabs.ContextMenuStrip = this.tabContextMenu;
             this.mdiTabs.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.mdiTabs.InactiveTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8f);
             this.mdiTabs.Location = new global::System.Drawing.Point(0, 93);
@@ -169,25 +169,25 @@ namespace EasyAsset
             this.mdiTabs.MdiTabAdded += new global::ValdaLor.MdiTabStrip.MdiTabStrip.MdiTabAddedEventHandler(this.OnMdiTabOpened);
             this.mdiTabs.MdiTabRemoved += new global::ValdaLor.MdiTabStrip.MdiTabStrip.MdiTabRemovedEventHandler(this.OnMdiTabRemoved);
             // 
-            // treeContextMenu
+            // tabContextMenu
             // 
-            this.treeContextMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
-            this.treeContextMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.tabContextMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+            this.tabContextMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.treeExpandMenu
+                this.closeAllTabsMenu
             });
-            this.treeContextMenu.Name = "mnuCloseTab";
-            this.treeContextMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
-            this.treeContextMenu.Size = new global::System.Drawing.Size(175, 26);
+            this.tabContextMenu.Name = "mnuCloseTab";
+            this.tabContextMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
+            this.tabContextMenu.Size = new global::System.Drawing.Size(175, 26);
             // 
-            // treeExpandMenu
+            // closeAllTabsMenu
             // 
-            this.treeExpandMenu.Image = global::EasyAsset.Properties.Resources.Cancel_16;
-            this.treeExpandMenu.Name = "tsiCloseCurrentTab";
-            this.treeExpandMenu.Size = new global::System.Drawing.Size(174, 22);
-            this.treeExpandMenu.Tag = " ";
-            this.treeExpandMenu.Text = "بستن برگه جاری";
-            this.treeExpandMenu.Click += new global::System.EventHandler(this.CloseAllChildren);
+            this.closeAllTabsMenu.Image = global::EasyAsset.Properties.Resources.Cancel_16;
+            this.closeAllTabsMenu.Name = "tsiCloseCurrentTab";
+            this.closeAllTabsMenu.Size = new global::System.Drawing.Size(174, 22);
+            this.closeAllTabsMenu.Tag = " ";
+            this.closeAllTabsMenu.Text = "بستن برگه جاری";
+            this.closeAllTabsMenu.Click += new global::System.EventHandler(this.CloseAllChildren);
             // 
             // statusStrip
             // 
@@ -1221,100 +1221,100 @@ namespace EasyAsset
             this.emptyAreaMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
             this.emptyAreaMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.tabCloseMenu,
-                this.tabCloseAllMenu,
-                this.tabCloseOthersMenu,
-                this.tabMoveRightMenu,
-                this.assetAllocMenu,
-                this.tabPinMenu,
-                this.mailDraftMenu,
-                this.languageArabicMenu,
-                this.tabMoveLeftMenu
+                this.emptyAreaPersonsMenu,
+                this.emptyAreaProductsMenu,
+                this.emptyAreaBuyFactorsMenu,
+                this.emptyAreaAssetEntryListMenu,
+                this.emptyAreaAssetAllocListMenu,
+                this.emptyAreaBuyFactorReportMenu,
+                this.emptyAreaAssetEntryReportMenu,
+                this.emptyAreaAssetAllocReportMenu,
+                this.emptyAreaBackupMenu
             });
             this.emptyAreaMenu.Name = "mnuNotifyIcon";
             this.emptyAreaMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
             this.emptyAreaMenu.Size = new global::System.Drawing.Size(209, 202);
             // 
-            // tabCloseMenu
+            // emptyAreaPersonsMenu
             // 
-            this.tabCloseMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
-            this.tabCloseMenu.Name = "tsmiOpenWindow";
-            this.tabCloseMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseMenu.Tag = " ";
-            this.tabCloseMenu.Text = "نمایش برنامه";
-            this.tabCloseMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.emptyAreaPersonsMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
+            this.emptyAreaPersonsMenu.Name = "tsmiOpenWindow";
+            this.emptyAreaPersonsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaPersonsMenu.Tag = " ";
+            this.emptyAreaPersonsMenu.Text = "نمایش برنامه";
+            this.emptyAreaPersonsMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // tabCloseAllMenu
+            // emptyAreaProductsMenu
             // 
-            this.tabCloseAllMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.tabCloseAllMenu.Name = "tsmiUserManagement";
-            this.tabCloseAllMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseAllMenu.Tag = "i";
-            this.tabCloseAllMenu.Text = "مدیریت محصولات";
-            this.tabCloseAllMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
+            this.emptyAreaProductsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.emptyAreaProductsMenu.Name = "tsmiUserManagement";
+            this.emptyAreaProductsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaProductsMenu.Tag = "i";
+            this.emptyAreaProductsMenu.Text = "مدیریت محصولات";
+            this.emptyAreaProductsMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // tabCloseOthersMenu
+            // emptyAreaBuyFactorsMenu
             // 
-            this.tabCloseOthersMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.tabCloseOthersMenu.Name = "tsmiProductManagement";
-            this.tabCloseOthersMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
-            this.tabCloseOthersMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseOthersMenu.Tag = "q";
-            this.tabCloseOthersMenu.Text = "دریافت فایل خروجی پوز";
-            this.tabCloseOthersMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.emptyAreaBuyFactorsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.emptyAreaBuyFactorsMenu.Name = "tsmiProductManagement";
+            this.emptyAreaBuyFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
+            this.emptyAreaBuyFactorsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBuyFactorsMenu.Tag = "q";
+            this.emptyAreaBuyFactorsMenu.Text = "دریافت فایل خروجی پوز";
+            this.emptyAreaBuyFactorsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // tabMoveRightMenu
+            // emptyAreaAssetEntryListMenu
             // 
-            this.tabMoveRightMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.tabMoveRightMenu.Name = "tsmiPosManagement";
-            this.tabMoveRightMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabMoveRightMenu.Tag = "a";
-            this.tabMoveRightMenu.Text = "لیست دارایی";
-            this.tabMoveRightMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.emptyAreaAssetEntryListMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.emptyAreaAssetEntryListMenu.Name = "tsmiPosManagement";
+            this.emptyAreaAssetEntryListMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetEntryListMenu.Tag = "a";
+            this.emptyAreaAssetEntryListMenu.Text = "لیست دارایی";
+            this.emptyAreaAssetEntryListMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // assetAllocMenu
+            // emptyAreaAssetAllocListMenu
             // 
-            this.assetAllocMenu.Image = global::EasyAsset.Properties.Resources.AssetGreen_16;
-            this.assetAllocMenu.Name = "assetAllocMenu";
-            this.assetAllocMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.assetAllocMenu.Tag = "12";
-            this.assetAllocMenu.Text = "دارایی تایید";
-            this.assetAllocMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.emptyAreaAssetAllocListMenu.Image = global::EasyAsset.Properties.Resources.AssetGreen_16;
+            this.emptyAreaAssetAllocListMenu.Name = "assetAllocMenu";
+            this.emptyAreaAssetAllocListMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetAllocListMenu.Tag = "12";
+            this.emptyAreaAssetAllocListMenu.Text = "دارایی تایید";
+            this.emptyAreaAssetAllocListMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // tabPinMenu
+            // emptyAreaBuyFactorReportMenu
             // 
-            this.tabPinMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.tabPinMenu.Name = "tabPinMenu";
-            this.tabPinMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
-            this.tabPinMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabPinMenu.Tag = "7";
-            this.tabPinMenu.Text = "گزارش موجودی بایگانی";
-            this.tabPinMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.emptyAreaBuyFactorReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.emptyAreaBuyFactorReportMenu.Name = "tabPinMenu";
+            this.emptyAreaBuyFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
+            this.emptyAreaBuyFactorReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBuyFactorReportMenu.Tag = "7";
+            this.emptyAreaBuyFactorReportMenu.Text = "گزارش موجودی بایگانی";
+            this.emptyAreaBuyFactorReportMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // mailDraftMenu
+            // emptyAreaAssetEntryReportMenu
             // 
-            this.mailDraftMenu.Name = "mailDraftMenu";
-            this.mailDraftMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.mailDraftMenu.Tag = "2";
-            this.mailDraftMenu.Text = "گزارش فروش";
-            this.mailDraftMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.emptyAreaAssetEntryReportMenu.Name = "mailDraftMenu";
+            this.emptyAreaAssetEntryReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetEntryReportMenu.Tag = "2";
+            this.emptyAreaAssetEntryReportMenu.Text = "گزارش فروش";
+            this.emptyAreaAssetEntryReportMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // languageArabicMenu
+            // emptyAreaAssetAllocReportMenu
             // 
-            this.languageArabicMenu.Name = "languageArabicMenu";
-            this.languageArabicMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.languageArabicMenu.Tag = "29";
-            this.languageArabicMenu.Text = "گزارش انبار گردان";
-            this.languageArabicMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.emptyAreaAssetAllocReportMenu.Name = "languageArabicMenu";
+            this.emptyAreaAssetAllocReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetAllocReportMenu.Tag = "29";
+            this.emptyAreaAssetAllocReportMenu.Text = "گزارش انبار گردان";
+            this.emptyAreaAssetAllocReportMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // tabMoveLeftMenu
+            // emptyAreaBackupMenu
             // 
-            this.tabMoveLeftMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
-            this.tabMoveLeftMenu.Name = "tabMoveLeftMenu";
-            this.tabMoveLeftMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabMoveLeftMenu.Tag = "15";
-            this.tabMoveLeftMenu.Text = "لاگ سیستم";
-            this.tabMoveLeftMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.emptyAreaBackupMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
+            this.emptyAreaBackupMenu.Name = "tabMoveLeftMenu";
+            this.emptyAreaBackupMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBackupMenu.Tag = "15";
+            this.emptyAreaBackupMenu.Text = "لاگ سیستم";
+            this.emptyAreaBackupMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
             // analogClock
             // 
@@ -1475,7 +1475,7 @@ namespace EasyAsset
             this.SizeChanged += new global::System.EventHandler(this.ReflowMenuLayout);
             this.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.HandleCloseChildShortcut);
             ((global::System.ComponentModel.ISupportInitialize)(this.mdiTabs)).EndInit();
-            this.treeContextMenu.ResumeLayout(false);
+            this.tabContextMenu.ResumeLayout(false);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
             this.mainToolBar.ResumeLayout(false);

@@ -391,6 +391,10 @@ namespace EasyAsset
             }
         }
 
+        /// <summary>
+        /// The tab context menu's closeAllTabsMenu runs this, although its text says that it
+        /// closes the current tab.
+        /// </summary>
         private void CloseAllChildren(object c, EventArgs e)
         {
             // Iterates from the end so children are closed last-first. The loop reads the
