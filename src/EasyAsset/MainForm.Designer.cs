@@ -17,10 +17,10 @@ namespace EasyAsset
             this.closeAllTabsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new global::System.Windows.Forms.StatusStrip();
             this.dateStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
-            this.timeStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
+            this.separatorStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.userStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.trialDaysLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
-            this.lastBackupLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
+            this.dueNoteLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.clockStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.mainToolBar = new global::System.Windows.Forms.ToolStrip();
             this.personListButton = new global::System.Windows.Forms.ToolStripButton();
@@ -195,12 +195,12 @@ namespace EasyAsset
             this.statusStrip.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.dateStatusLabel,
-                this.timeStatusLabel,
+                this.separatorStatusLabel,
                 this.userStatusLabel,
                 this.nameStatusLabel,
                 this.nameValueLabel,
                 this.trialDaysLabel,
-                this.lastBackupLabel,
+                this.dueNoteLabel,
                 this.clockStatusLabel
             });
             this.statusStrip.Location = new global::System.Drawing.Point(0, 390);
@@ -215,11 +215,11 @@ namespace EasyAsset
             this.dateStatusLabel.Size = new global::System.Drawing.Size(38, 17);
             this.dateStatusLabel.Text = "[کاربر]";
             // 
-            // timeStatusLabel
+            // separatorStatusLabel
             // 
-            this.timeStatusLabel.Name = "tssLastLogin";
-            this.timeStatusLabel.Size = new global::System.Drawing.Size(12, 17);
-            this.timeStatusLabel.Text = "-";
+            this.separatorStatusLabel.Name = "tssLastLogin";
+            this.separatorStatusLabel.Size = new global::System.Drawing.Size(12, 17);
+            this.separatorStatusLabel.Text = "-";
             // 
             // userStatusLabel
             // 
@@ -233,12 +233,12 @@ namespace EasyAsset
             this.trialDaysLabel.Name = "tssProfile";
             this.trialDaysLabel.Size = new global::System.Drawing.Size(0, 17);
             // 
-            // lastBackupLabel
+            // dueNoteLabel
             // 
-            this.lastBackupLabel.Name = "tssEmpty";
-            this.lastBackupLabel.Size = new global::System.Drawing.Size(773, 17);
-            this.lastBackupLabel.Spring = true;
-            this.lastBackupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+            this.dueNoteLabel.Name = "tssEmpty";
+            this.dueNoteLabel.Size = new global::System.Drawing.Size(773, 17);
+            this.dueNoteLabel.Spring = true;
+            this.dueNoteLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             // 
             // clockStatusLabel
             // 

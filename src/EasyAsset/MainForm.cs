@@ -31,7 +31,7 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripButton buyFactorListButton;
         System.Windows.Forms.StatusStrip statusStrip;
         System.Windows.Forms.ToolStripStatusLabel dateStatusLabel;
-        System.Windows.Forms.ToolStripStatusLabel timeStatusLabel;
+        System.Windows.Forms.ToolStripStatusLabel separatorStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel userStatusLabel;
         System.Windows.Forms.ToolStripMenuItem invoicesTopMenu;
         System.Windows.Forms.ToolStripMenuItem buyFactorsMenu;
@@ -77,7 +77,7 @@ namespace EasyAsset
         System.Windows.Forms.ToolStripMenuItem smsGroupSendMenu;
         System.Windows.Forms.ToolStripButton licenseButton;
         System.Windows.Forms.ToolStripMenuItem personGroupsMenu;
-        System.Windows.Forms.ToolStripStatusLabel lastBackupLabel;
+        System.Windows.Forms.ToolStripStatusLabel dueNoteLabel;
         System.Windows.Forms.ToolStripMenuItem websiteMenu;
         System.Windows.Forms.ToolStripMenuItem patternSettingsMenu;
         System.Windows.Forms.ToolStripMenuItem returnFactorsMenu;
@@ -244,7 +244,7 @@ namespace EasyAsset
                 reader.Read();
                 // The first due note found is shown in the status label. Reminders are only tested
                 // for existence here, and their form opens later.
-                lastBackupLabel.Text = reader["Note1"].ToString();
+                dueNoteLabel.Text = reader["Note1"].ToString();
             }
             reader.Close();
             // This reads the backup status while the connection is still open. The value decides

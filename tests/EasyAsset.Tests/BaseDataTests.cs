@@ -360,7 +360,7 @@ namespace EasyAsset.Tests
 
             var due = window.MdiChildren.OfType<ReminderForm>().Single();
             Assert.Equal(new[] { "تمدید بیمه | " + ToolStripEasyDateTime.FormatPersian(DateTime.Today) }, Rows(due));
-            Assert.Equal("جلسه", TestApp.Field<ToolStripStatusLabel>(window, "lastBackupLabel").Text);
+            Assert.Equal("جلسه", TestApp.Field<ToolStripStatusLabel>(window, "dueNoteLabel").Text);
         }
     }
 }
