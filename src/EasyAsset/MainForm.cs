@@ -332,7 +332,7 @@ namespace EasyAsset
             // toolbar must not hold more than 10 items, and reordering items requires reordering
             // both arrays. A setting of 1 uses the 16 px set with the image beside the text. Any
             // other value uses the 48 px set with the image above the text.
-            System.Drawing.Image[] myIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_48,
+            System.Drawing.Image[] largeIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_48,
  EasyAsset.Properties.Resources.Product_48,
  EasyAsset.Properties.Resources.Factor_Down_48,
  EasyAsset.Properties.Resources.Asset_48,
@@ -343,7 +343,7 @@ namespace EasyAsset
  EasyAsset.Properties.Resources.Database_48,
  EasyAsset.Properties.Resources.Pay_48
                                                };
-            System.Drawing.Image[] updatedIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_16,
+            System.Drawing.Image[] smallIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_16,
  EasyAsset.Properties.Resources.Product_16,
  EasyAsset.Properties.Resources.Down_16,
  EasyAsset.Properties.Resources.Asset_16,
@@ -359,12 +359,12 @@ namespace EasyAsset
                 if (ValdaLor.Code.Utils.DisplayData.MainToolbarImageSize == 1)
                 {
                     mainToolBar.Items[i].TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-                    mainToolBar.Items[i].Image = updatedIcons[i];
+                    mainToolBar.Items[i].Image = smallIcons[i];
                 }
                 else
                 {
                     mainToolBar.Items[i].TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-                    mainToolBar.Items[i].Image = myIcons[i];
+                    mainToolBar.Items[i].Image = largeIcons[i];
                 }
             }
         }
@@ -400,7 +400,7 @@ namespace EasyAsset
         {
             // The last 6 top-level menus are never scanned or hidden. The user with ID 1 skips all
             // of this and keeps every menu.
-            int ToolBarCount = mainMenuBar.Items.Count - 6;
+            int topMenuCount = mainMenuBar.Items.Count - 6;
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
             {
                 profileShortcutMenu.Visible = profileShortcutMenu.Enabled = false;
@@ -417,22 +417,22 @@ namespace EasyAsset
                 // Toolbar and context items need a non-null Tag, or ToString throws.
                 foreach (ValdaLor.Classes.UserAccess Access in ValdaLor.Classes.User.CurrentUser.AccessList)
                 {
-                    for (int i = 0; i < ToolBarCount; i++)
+                    for (int i = 0; i < topMenuCount; i++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
-                        for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
+                        System.Windows.Forms.ToolStripMenuItem topMenu = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
+                        for (int j = 0; j < topMenu.DropDownItems.Count; j++)
                         {
-                            System.Windows.Forms.ToolStripMenuItem ctlsToolBar = (System.Windows.Forms.ToolStripMenuItem)tsToolBar.DropDownItems[j];
-                            if (ctlsToolBar.Tag != null)
+                            System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)topMenu.DropDownItems[j];
+                            if (menuItem.Tag != null)
                             {
                                 // An item with an empty Tag is never matched, even against an
                                 // empty FormTag.
-                                if ((!ctlsToolBar.Tag.ToString().Equals("")) && (ctlsToolBar.Tag.ToString() == Access.FormTag))
+                                if ((!menuItem.Tag.ToString().Equals("")) && (menuItem.Tag.ToString() == Access.FormTag))
                                 {
                                     if (Access.TypesEnable[0] == false)
                                     {
-                                        ctlsToolBar.Visible = false;
-                                        ctlsToolBar.Enabled = false;
+                                        menuItem.Visible = false;
+                                        menuItem.Enabled = false;
                                     }
                                 }
                             }
@@ -440,14 +440,14 @@ namespace EasyAsset
                     }
                     for (int z = 0; z < mainToolBar.Items.Count; z++)
                     {
-                        System.Windows.Forms.ToolStripButton snCtrl = (System.Windows.Forms.ToolStripButton)mainToolBar.Items[z];
-                        if (snCtrl.Tag.ToString() == Access.FormTag)
+                        System.Windows.Forms.ToolStripButton toolBarButton = (System.Windows.Forms.ToolStripButton)mainToolBar.Items[z];
+                        if (toolBarButton.Tag.ToString() == Access.FormTag)
                         {
                             if (Access.TypesEnable[0] == false)
                             {
 
-                                snCtrl.Visible = false;
-                                snCtrl.Enabled = false;
+                                toolBarButton.Visible = false;
+                                toolBarButton.Enabled = false;
                                 // Only the first matching toolbar button is hidden for each entry.
                                 break;
                             }
@@ -455,13 +455,13 @@ namespace EasyAsset
                     }
                     for (int x = 0; x < emptyAreaMenu.Items.Count; x++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem uxCtrl = (System.Windows.Forms.ToolStripMenuItem)emptyAreaMenu.Items[x];
-                        if (uxCtrl.Tag.ToString() == Access.FormTag)
+                        System.Windows.Forms.ToolStripMenuItem emptyAreaItem = (System.Windows.Forms.ToolStripMenuItem)emptyAreaMenu.Items[x];
+                        if (emptyAreaItem.Tag.ToString() == Access.FormTag)
                         {
                             if (Access.TypesEnable[0] == false)
                             {
-                                uxCtrl.Visible = false;
-                                uxCtrl.Enabled = false;
+                                emptyAreaItem.Visible = false;
+                                emptyAreaItem.Enabled = false;
                                 break;
                             }
                         }
@@ -469,19 +469,19 @@ namespace EasyAsset
                 }
                 // This runs after all entries are applied. A top menu is hidden when none of its
                 // items (other than "-" entries) is still enabled.
-                for (int i = 0; i < ToolBarCount; i++)
+                for (int i = 0; i < topMenuCount; i++)
                 {
-                    System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
-                    bool Show = false;
-                    for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
+                    System.Windows.Forms.ToolStripMenuItem topMenu = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
+                    bool hasEnabledItem = false;
+                    for (int j = 0; j < topMenu.DropDownItems.Count; j++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem ctlsToolBar = (System.Windows.Forms.ToolStripMenuItem)tsToolBar.DropDownItems[j];
-                        if (ctlsToolBar.Text != "-")
-                            if (ctlsToolBar.Enabled == true)
-                                Show = true;
+                        System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)topMenu.DropDownItems[j];
+                        if (menuItem.Text != "-")
+                            if (menuItem.Enabled == true)
+                                hasEnabledItem = true;
                     }
-                    if (Show == false)
-                        tsToolBar.Visible = false;
+                    if (hasEnabledItem == false)
+                        topMenu.Visible = false;
                 }
                 // The shortcut (created but never added to a menu) follows generalSettingsMenu's
                 // enabled state as it stands after the rules above.
