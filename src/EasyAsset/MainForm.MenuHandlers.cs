@@ -549,7 +549,8 @@ namespace EasyAsset
         /// Two independent checks run on close. Each one runs its own backup and asks to confirm
         /// only when that backup returns false. Answering No to either prompt cancels the close.
         /// When Utils.AutoExit is set, both checks are skipped and the form closes without backups
-        /// or prompts.
+        /// or prompts. The prompts do not name the backup that failed: the first says that the
+        /// software lock and the second that the hardware lock was not found.
         /// </summary>
         private void ConfirmExitOnClose(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
