@@ -13,131 +13,131 @@ namespace EasyAsset
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(global::EasyAsset.MainForm));
             this.trayIcon = new global::System.Windows.Forms.NotifyIcon(this.components);
             this.mdiTabs = new global::ValdaLor.MdiTabStrip.MdiTabStrip();
-            this.treeContextMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
-            this.treeExpandMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.tabContextMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
+            this.closeAllTabsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip = new global::System.Windows.Forms.StatusStrip();
             this.dateStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
-            this.timeStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
+            this.separatorStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.userStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.trialDaysLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
-            this.lastBackupLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
+            this.dueNoteLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.clockStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.mainToolBar = new global::System.Windows.Forms.ToolStrip();
-            this.productsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.personsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.groupsButton = new global::System.Windows.Forms.ToolStripButton();
-            this.scheduleButton = new global::System.Windows.Forms.ToolStripButton();
-            this.helpButton = new global::System.Windows.Forms.ToolStripButton();
-            this.printButton = new global::System.Windows.Forms.ToolStripButton();
-            this.notesButton = new global::System.Windows.Forms.ToolStripButton();
-            this.aboutButton = new global::System.Windows.Forms.ToolStripButton();
-            this.searchButton = new global::System.Windows.Forms.ToolStripButton();
+            this.personListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.productListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.buyFactorListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetEntryListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetAllocListButton = new global::System.Windows.Forms.ToolStripButton();
+            this.buyFactorReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetEntryReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.assetAllocReportButton = new global::System.Windows.Forms.ToolStripButton();
+            this.backupButton = new global::System.Windows.Forms.ToolStripButton();
             this.licenseButton = new global::System.Windows.Forms.ToolStripButton();
-            this.menuStrip1 = new global::System.Windows.Forms.MenuStrip();
-            this.fileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.editMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.historyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeRenameMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.userAdminMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminSyncMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeDeleteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.viewMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calendarMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.importMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.printMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.exportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.ledgerMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.recentFilesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.accountsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.searchMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.docsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextRefreshMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.sendReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.rolesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeCollapseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calculatorMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.noteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reminderEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.calendarEditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.scheduleMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.permissionsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reminderMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.notesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.toolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.helpMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.logMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.networkMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.invoiceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextPrintMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextPasteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailSignMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextCopyMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.supportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.updateMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.licenseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextSaveMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.mainMenuBar = new global::System.Windows.Forms.MenuStrip();
+            this.manageTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personGroupsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.unitsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.posListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.logOffMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.changePasswordMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.restartMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.quitMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.baseDataTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productGroupsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.subListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.servicesMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.invoicesTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.buyFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.preSellFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.sellFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.returnFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.backFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.fastSellMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.quickSellMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetEntryListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetExitListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetAllocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetUnallocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.settingsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.generalSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.printSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.smsSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.patternSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.reportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.personReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.kardeksReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.serviceReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.profitFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.productPriceReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.gardeshReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.fullReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.documentReportsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.buyFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.sellFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.returnFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.backFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminExportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.preSellFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.factorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailButton = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailComposeMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailInboxMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailSentMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.archiveMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.exitMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.pageSetupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.databaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.contextOpenMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeNewMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeOpenMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailTrashMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCopyPathMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.windowMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.settingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.languageMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.stockMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminAuditMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.treeSortMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminDeviceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminUsersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.registerMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.statisticsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.secondPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetEntryReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetExitReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetAllocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.assetUnallocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.toolsTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.phoneBookMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.remindersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.smsGroupSendMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.websiteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.posPriceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.mainToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.forumMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.gameToolsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.databaseTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.databaseBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.restoreMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.autoBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.optimiseDatabaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.newYearMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.resetDatabaseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.webBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.backupReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.userLogReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.helpTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.changeLogPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.helpPdfMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.trialMenuItem = new global::System.Windows.Forms.ToolStripMenuItem();
             this.updateCheckMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.reportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.backupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.aboutTopMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.profileMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.taskMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.contactMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.commentsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.dataMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminImportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminMaintenanceMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.adminLogsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.valdaLorMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.toggleToolBarMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.supportSiteMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.profileShortcutMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.mainSettingsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.emptyAreaMenu = new global::System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tabCloseMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCloseAllMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabCloseOthersMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabMoveRightMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.assetAllocMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabPinMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.mailDraftMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.languageArabicMenu = new global::System.Windows.Forms.ToolStripMenuItem();
-            this.tabMoveLeftMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaPersonsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaProductsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBuyFactorsMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetEntryListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetAllocListMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBuyFactorReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetEntryReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaAssetAllocReportMenu = new global::System.Windows.Forms.ToolStripMenuItem();
+            this.emptyAreaBackupMenu = new global::System.Windows.Forms.ToolStripMenuItem();
             this.analogClock = new global::ValdaLor.AnalogClock.Clock();
             this.nameStatusLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             this.nameValueLabel = new global::System.Windows.Forms.ToolStripStatusLabel();
             ((global::System.ComponentModel.ISupportInitialize)(this.mdiTabs)).BeginInit();
-            this.treeContextMenu.SuspendLayout();
+            this.tabContextMenu.SuspendLayout();
             this.statusStrip.SuspendLayout();
             this.mainToolBar.SuspendLayout();
-            this.menuStrip1.SuspendLayout();
+            this.mainMenuBar.SuspendLayout();
             this.emptyAreaMenu.SuspendLayout();
             base.SuspendLayout();
             // 
@@ -151,7 +151,7 @@ namespace EasyAsset
             // 
             this.mdiTabs.ActiveTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8f);
             this.mdiTabs.AllowDrop = true;
-            this.mdiTabs.ContextMenuStrip = this.treeContextMenu;
+            this.mdiTabs.ContextMenuStrip = this.tabContextMenu;
             this.mdiTabs.Dock = global::System.Windows.Forms.DockStyle.Top;
             this.mdiTabs.InactiveTabFont = new global::System.Drawing.Font("Microsoft Sans Serif", 8f);
             this.mdiTabs.Location = new global::System.Drawing.Point(0, 93);
@@ -169,25 +169,25 @@ namespace EasyAsset
             this.mdiTabs.MdiTabAdded += new global::ValdaLor.MdiTabStrip.MdiTabStrip.MdiTabAddedEventHandler(this.OnMdiTabOpened);
             this.mdiTabs.MdiTabRemoved += new global::ValdaLor.MdiTabStrip.MdiTabStrip.MdiTabRemovedEventHandler(this.OnMdiTabRemoved);
             // 
-            // treeContextMenu
+            // tabContextMenu
             // 
-            this.treeContextMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
-            this.treeContextMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.tabContextMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+            this.tabContextMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.treeExpandMenu
+                this.closeAllTabsMenu
             });
-            this.treeContextMenu.Name = "mnuCloseTab";
-            this.treeContextMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
-            this.treeContextMenu.Size = new global::System.Drawing.Size(175, 26);
+            this.tabContextMenu.Name = "mnuCloseTab";
+            this.tabContextMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
+            this.tabContextMenu.Size = new global::System.Drawing.Size(175, 26);
             // 
-            // treeExpandMenu
+            // closeAllTabsMenu
             // 
-            this.treeExpandMenu.Image = global::EasyAsset.Properties.Resources.Cancel_16;
-            this.treeExpandMenu.Name = "tsiCloseCurrentTab";
-            this.treeExpandMenu.Size = new global::System.Drawing.Size(174, 22);
-            this.treeExpandMenu.Tag = " ";
-            this.treeExpandMenu.Text = "بستن برگه جاری";
-            this.treeExpandMenu.Click += new global::System.EventHandler(this.CloseAllChildren);
+            this.closeAllTabsMenu.Image = global::EasyAsset.Properties.Resources.Cancel_16;
+            this.closeAllTabsMenu.Name = "tsiCloseCurrentTab";
+            this.closeAllTabsMenu.Size = new global::System.Drawing.Size(174, 22);
+            this.closeAllTabsMenu.Tag = " ";
+            this.closeAllTabsMenu.Text = "بستن برگه جاری";
+            this.closeAllTabsMenu.Click += new global::System.EventHandler(this.CloseAllChildren);
             // 
             // statusStrip
             // 
@@ -195,12 +195,12 @@ namespace EasyAsset
             this.statusStrip.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
                 this.dateStatusLabel,
-                this.timeStatusLabel,
+                this.separatorStatusLabel,
                 this.userStatusLabel,
                 this.nameStatusLabel,
                 this.nameValueLabel,
                 this.trialDaysLabel,
-                this.lastBackupLabel,
+                this.dueNoteLabel,
                 this.clockStatusLabel
             });
             this.statusStrip.Location = new global::System.Drawing.Point(0, 390);
@@ -215,11 +215,11 @@ namespace EasyAsset
             this.dateStatusLabel.Size = new global::System.Drawing.Size(38, 17);
             this.dateStatusLabel.Text = "[کاربر]";
             // 
-            // timeStatusLabel
+            // separatorStatusLabel
             // 
-            this.timeStatusLabel.Name = "tssLastLogin";
-            this.timeStatusLabel.Size = new global::System.Drawing.Size(12, 17);
-            this.timeStatusLabel.Text = "-";
+            this.separatorStatusLabel.Name = "tssLastLogin";
+            this.separatorStatusLabel.Size = new global::System.Drawing.Size(12, 17);
+            this.separatorStatusLabel.Text = "-";
             // 
             // userStatusLabel
             // 
@@ -233,12 +233,12 @@ namespace EasyAsset
             this.trialDaysLabel.Name = "tssProfile";
             this.trialDaysLabel.Size = new global::System.Drawing.Size(0, 17);
             // 
-            // lastBackupLabel
+            // dueNoteLabel
             // 
-            this.lastBackupLabel.Name = "tssEmpty";
-            this.lastBackupLabel.Size = new global::System.Drawing.Size(773, 17);
-            this.lastBackupLabel.Spring = true;
-            this.lastBackupLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
+            this.dueNoteLabel.Name = "tssEmpty";
+            this.dueNoteLabel.Size = new global::System.Drawing.Size(773, 17);
+            this.dueNoteLabel.Spring = true;
+            this.dueNoteLabel.TextAlign = global::System.Drawing.ContentAlignment.MiddleRight;
             // 
             // clockStatusLabel
             // 
@@ -254,15 +254,15 @@ namespace EasyAsset
             this.mainToolBar.ImageScalingSize = new global::System.Drawing.Size(96, 48);
             this.mainToolBar.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.productsButton,
-                this.personsButton,
-                this.groupsButton,
-                this.scheduleButton,
-                this.helpButton,
-                this.printButton,
-                this.notesButton,
-                this.aboutButton,
-                this.searchButton,
+                this.personListButton,
+                this.productListButton,
+                this.buyFactorListButton,
+                this.assetEntryListButton,
+                this.assetAllocListButton,
+                this.buyFactorReportButton,
+                this.assetEntryReportButton,
+                this.assetAllocReportButton,
+                this.backupButton,
                 this.licenseButton
             });
             this.mainToolBar.Location = new global::System.Drawing.Point(0, 24);
@@ -271,118 +271,118 @@ namespace EasyAsset
             this.mainToolBar.TabIndex = 3;
             this.mainToolBar.Text = "toolStrip1";
             // 
-            // productsButton
+            // personListButton
             // 
-            this.productsButton.Image = global::EasyAsset.Properties.Resources.Person_48;
-            this.productsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.productsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.productsButton.Name = "tsbUserManagement";
-            this.productsButton.Size = new global::System.Drawing.Size(60, 66);
-            this.productsButton.Tag = " ";
-            this.productsButton.Text = "کاربران";
-            this.productsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.productsButton.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.personListButton.Image = global::EasyAsset.Properties.Resources.Person_48;
+            this.personListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.personListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.personListButton.Name = "tsbUserManagement";
+            this.personListButton.Size = new global::System.Drawing.Size(60, 66);
+            this.personListButton.Tag = " ";
+            this.personListButton.Text = "کاربران";
+            this.personListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.personListButton.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // personsButton
+            // productListButton
             // 
-            this.personsButton.Image = global::EasyAsset.Properties.Resources.Product_48;
-            this.personsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.personsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.personsButton.Name = "tsbProductManagement";
-            this.personsButton.Size = new global::System.Drawing.Size(64, 66);
-            this.personsButton.Tag = "i";
-            this.personsButton.Text = "محصولات";
-            this.personsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.personsButton.Click += new global::System.EventHandler(this.OpenProductList);
+            this.productListButton.Image = global::EasyAsset.Properties.Resources.Product_48;
+            this.productListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.productListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.productListButton.Name = "tsbProductManagement";
+            this.productListButton.Size = new global::System.Drawing.Size(64, 66);
+            this.productListButton.Tag = "i";
+            this.productListButton.Text = "محصولات";
+            this.productListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.productListButton.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // groupsButton
+            // buyFactorListButton
             // 
-            this.groupsButton.Image = global::EasyAsset.Properties.Resources.Factor_Down_48;
-            this.groupsButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.groupsButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.groupsButton.Name = "tsbAssetMovement";
-            this.groupsButton.Size = new global::System.Drawing.Size(74, 66);
-            this.groupsButton.Tag = "0";
-            this.groupsButton.Text = "تراکنش ها";
-            this.groupsButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.groupsButton.ToolTipText = "انتقال دارایی";
-            this.groupsButton.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.buyFactorListButton.Image = global::EasyAsset.Properties.Resources.Factor_Down_48;
+            this.buyFactorListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.buyFactorListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.buyFactorListButton.Name = "tsbAssetMovement";
+            this.buyFactorListButton.Size = new global::System.Drawing.Size(74, 66);
+            this.buyFactorListButton.Tag = "0";
+            this.buyFactorListButton.Text = "تراکنش ها";
+            this.buyFactorListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.buyFactorListButton.ToolTipText = "انتقال دارایی";
+            this.buyFactorListButton.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // scheduleButton
+            // assetEntryListButton
             // 
-            this.scheduleButton.Image = global::EasyAsset.Properties.Resources.Asset_48;
-            this.scheduleButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.scheduleButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.scheduleButton.Name = "tsbAsset";
-            this.scheduleButton.Size = new global::System.Drawing.Size(52, 66);
-            this.scheduleButton.Tag = "3";
-            this.scheduleButton.Text = "دارایی";
-            this.scheduleButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.scheduleButton.ToolTipText = "لیست دارایی";
-            this.scheduleButton.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.assetEntryListButton.Image = global::EasyAsset.Properties.Resources.Asset_48;
+            this.assetEntryListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetEntryListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetEntryListButton.Name = "tsbAsset";
+            this.assetEntryListButton.Size = new global::System.Drawing.Size(52, 66);
+            this.assetEntryListButton.Tag = "3";
+            this.assetEntryListButton.Text = "دارایی";
+            this.assetEntryListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetEntryListButton.ToolTipText = "لیست دارایی";
+            this.assetEntryListButton.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // helpButton
+            // assetAllocListButton
             // 
-            this.helpButton.Image = global::EasyAsset.Properties.Resources.AssetGreen_48;
-            this.helpButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.helpButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.helpButton.Name = "tsbAssetGreen";
-            this.helpButton.Size = new global::System.Drawing.Size(78, 66);
-            this.helpButton.Tag = "12";
-            this.helpButton.Text = "دارایی تایید";
-            this.helpButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.helpButton.ToolTipText = "لیست دارایی تایید";
-            this.helpButton.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.assetAllocListButton.Image = global::EasyAsset.Properties.Resources.AssetGreen_48;
+            this.assetAllocListButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetAllocListButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetAllocListButton.Name = "tsbAssetGreen";
+            this.assetAllocListButton.Size = new global::System.Drawing.Size(78, 66);
+            this.assetAllocListButton.Tag = "12";
+            this.assetAllocListButton.Text = "دارایی تایید";
+            this.assetAllocListButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetAllocListButton.ToolTipText = "لیست دارایی تایید";
+            this.assetAllocListButton.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // printButton
+            // buyFactorReportButton
             // 
-            this.printButton.Image = global::EasyAsset.Properties.Resources.ReportFactorDown_48;
-            this.printButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.printButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.printButton.Name = "tsbReportFactorDown";
-            this.printButton.Size = new global::System.Drawing.Size(79, 66);
-            this.printButton.Tag = "7";
-            this.printButton.Text = "گزارش بایگانی";
-            this.printButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.printButton.ToolTipText = "گزارش موجودی بایگانی";
-            this.printButton.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.buyFactorReportButton.Image = global::EasyAsset.Properties.Resources.ReportFactorDown_48;
+            this.buyFactorReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.buyFactorReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.buyFactorReportButton.Name = "tsbReportFactorDown";
+            this.buyFactorReportButton.Size = new global::System.Drawing.Size(79, 66);
+            this.buyFactorReportButton.Tag = "7";
+            this.buyFactorReportButton.Text = "گزارش بایگانی";
+            this.buyFactorReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.buyFactorReportButton.ToolTipText = "گزارش موجودی بایگانی";
+            this.buyFactorReportButton.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // notesButton
+            // assetEntryReportButton
             // 
-            this.notesButton.Image = global::EasyAsset.Properties.Resources.Report_48;
-            this.notesButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.notesButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.notesButton.Name = "tsbReport";
-            this.notesButton.Size = new global::System.Drawing.Size(73, 66);
-            this.notesButton.Tag = "2";
-            this.notesButton.Text = "گزارش فروش";
-            this.notesButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.notesButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.assetEntryReportButton.Image = global::EasyAsset.Properties.Resources.Report_48;
+            this.assetEntryReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetEntryReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetEntryReportButton.Name = "tsbReport";
+            this.assetEntryReportButton.Size = new global::System.Drawing.Size(73, 66);
+            this.assetEntryReportButton.Tag = "2";
+            this.assetEntryReportButton.Text = "گزارش فروش";
+            this.assetEntryReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetEntryReportButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // aboutButton
+            // assetAllocReportButton
             // 
-            this.aboutButton.Image = global::EasyAsset.Properties.Resources.Report_48;
-            this.aboutButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.aboutButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.aboutButton.Name = "tsbReportAssetByLastAuditDate";
-            this.aboutButton.Size = new global::System.Drawing.Size(86, 66);
-            this.aboutButton.Tag = "29";
-            this.aboutButton.Text = "گزارش انبار گردان";
-            this.aboutButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.aboutButton.ToolTipText = "گزارش انبار گردان";
-            this.aboutButton.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.assetAllocReportButton.Image = global::EasyAsset.Properties.Resources.Report_48;
+            this.assetAllocReportButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.assetAllocReportButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.assetAllocReportButton.Name = "tsbReportAssetByLastAuditDate";
+            this.assetAllocReportButton.Size = new global::System.Drawing.Size(86, 66);
+            this.assetAllocReportButton.Tag = "29";
+            this.assetAllocReportButton.Text = "گزارش انبار گردان";
+            this.assetAllocReportButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.assetAllocReportButton.ToolTipText = "گزارش انبار گردان";
+            this.assetAllocReportButton.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // searchButton
+            // backupButton
             // 
-            this.searchButton.Image = global::EasyAsset.Properties.Resources.Database_48;
-            this.searchButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
-            this.searchButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
-            this.searchButton.Name = "tsbReportLog";
-            this.searchButton.Size = new global::System.Drawing.Size(76, 66);
-            this.searchButton.Tag = "15";
-            this.searchButton.Text = "لاگ سیستم";
-            this.searchButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.searchButton.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.backupButton.Image = global::EasyAsset.Properties.Resources.Database_48;
+            this.backupButton.ImageScaling = global::System.Windows.Forms.ToolStripItemImageScaling.None;
+            this.backupButton.ImageTransparentColor = global::System.Drawing.Color.Magenta;
+            this.backupButton.Name = "tsbReportLog";
+            this.backupButton.Size = new global::System.Drawing.Size(76, 66);
+            this.backupButton.Tag = "15";
+            this.backupButton.Text = "لاگ سیستم";
+            this.backupButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.backupButton.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
             // licenseButton
             // 
@@ -394,465 +394,465 @@ namespace EasyAsset
             this.licenseButton.Tag = "";
             this.licenseButton.Text = "تسویه پایانه";
             this.licenseButton.TextImageRelation = global::System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.licenseButton.Click += new global::System.EventHandler(this.ShowRegisterDialog);
+            this.licenseButton.Click += new global::System.EventHandler(this.ShowExtensionLicenseDialog);
             // 
-            // menuStrip1
+            // mainMenuBar
             // 
-            this.menuStrip1.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
-            this.menuStrip1.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.mainMenuBar.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
+            this.mainMenuBar.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.fileMenu,
-                this.calendarMenu,
-                this.recentFilesMenu,
-                this.calculatorMenu,
-                this.permissionsMenu,
-                this.toolsMenu,
-                this.supportMenu,
-                this.archiveMenu,
-                this.windowMenu,
-                this.registerMenu,
-                this.reportMenu,
-                this.adminImportMenu,
-                this.adminMaintenanceMenu,
-                this.adminLogsMenu,
+                this.manageTopMenu,
+                this.baseDataTopMenu,
+                this.invoicesTopMenu,
+                this.assetsTopMenu,
+                this.settingsTopMenu,
+                this.reportsTopMenu,
+                this.documentReportsTopMenu,
+                this.toolsTopMenu,
+                this.databaseTopMenu,
+                this.helpTopMenu,
+                this.aboutTopMenu,
+                this.toggleToolBarMenu,
+                this.supportSiteMenu,
+                this.profileShortcutMenu,
                 this.mainSettingsMenu
             });
-            this.menuStrip1.Location = new global::System.Drawing.Point(0, 0);
-            this.menuStrip1.Name = "mnuMain";
-            this.menuStrip1.Size = new global::System.Drawing.Size(934, 24);
-            this.menuStrip1.TabIndex = 1;
-            this.menuStrip1.Text = "menuStrip1";
+            this.mainMenuBar.Location = new global::System.Drawing.Point(0, 0);
+            this.mainMenuBar.Name = "mnuMain";
+            this.mainMenuBar.Size = new global::System.Drawing.Size(934, 24);
+            this.mainMenuBar.TabIndex = 1;
+            this.mainMenuBar.Text = "menuStrip1";
             // 
-            // fileMenu
+            // manageTopMenu
             // 
-            this.fileMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.manageTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.editMenu,
-                this.historyMenu,
-                this.mailMenu,
-                this.treeRenameMenu,
-                this.userAdminMenu,
-                this.adminSyncMenu,
-                this.treeDeleteMenu,
-                this.viewMenu
+                this.personsMenu,
+                this.personGroupsMenu,
+                this.unitsMenu,
+                this.posListMenu,
+                this.logOffMenu,
+                this.changePasswordMenu,
+                this.restartMenu,
+                this.quitMenu
             });
-            this.fileMenu.Name = "tsMnuManage";
-            this.fileMenu.Size = new global::System.Drawing.Size(50, 20);
-            this.fileMenu.Text = "مدیریت";
+            this.manageTopMenu.Name = "tsMnuManage";
+            this.manageTopMenu.Size = new global::System.Drawing.Size(50, 20);
+            this.manageTopMenu.Text = "مدیریت";
             // 
-            // editMenu
+            // personsMenu
             // 
-            this.editMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
-            this.editMenu.Name = "tsMnuUserManagement";
-            this.editMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.editMenu.Tag = " ";
-            this.editMenu.Text = "مدیریت کاربران";
-            this.editMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.personsMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
+            this.personsMenu.Name = "tsMnuUserManagement";
+            this.personsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.personsMenu.Tag = " ";
+            this.personsMenu.Text = "مدیریت کاربران";
+            this.personsMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // historyMenu
+            // personGroupsMenu
             // 
-            this.historyMenu.Name = "historyMenu";
-            this.historyMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.historyMenu.Tag = "";
-            this.historyMenu.Text = "";
-            this.historyMenu.Click += new global::System.EventHandler(this.OpenPersonGroupList);
+            this.personGroupsMenu.Name = "historyMenu";
+            this.personGroupsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.personGroupsMenu.Tag = "";
+            this.personGroupsMenu.Text = "";
+            this.personGroupsMenu.Click += new global::System.EventHandler(this.OpenPersonGroupList);
             // 
-            // mailMenu
+            // unitsMenu
             // 
-            this.mailMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.mailMenu.Name = "tsMnuProductManagement";
-            this.mailMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.mailMenu.Tag = "i";
-            this.mailMenu.Text = "مدیریت محصولات";
-            this.mailMenu.Click += new global::System.EventHandler(this.OpenUnitList);
+            this.unitsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.unitsMenu.Name = "tsMnuProductManagement";
+            this.unitsMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.unitsMenu.Tag = "i";
+            this.unitsMenu.Text = "مدیریت محصولات";
+            this.unitsMenu.Click += new global::System.EventHandler(this.OpenUnitList);
             // 
-            // treeRenameMenu
+            // posListMenu
             // 
-            this.treeRenameMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
-            this.treeRenameMenu.Name = "tsMnuPosManagement";
-            this.treeRenameMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.treeRenameMenu.Tag = "d";
-            this.treeRenameMenu.Text = "مدیریت پوز ها";
-            this.treeRenameMenu.Click += new global::System.EventHandler(this.OpenPosList);
+            this.posListMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
+            this.posListMenu.Name = "tsMnuPosManagement";
+            this.posListMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.posListMenu.Tag = "d";
+            this.posListMenu.Text = "مدیریت پوز ها";
+            this.posListMenu.Click += new global::System.EventHandler(this.OpenPosList);
             // 
-            // userAdminMenu
+            // logOffMenu
             // 
-            this.userAdminMenu.Image = global::EasyAsset.Properties.Resources.user16;
-            this.userAdminMenu.Name = "tsMnuUserLogout";
-            this.userAdminMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.userAdminMenu.Text = "خروج از حساب کاربری";
-            this.userAdminMenu.Click += new global::System.EventHandler(this.LogOffUser);
+            this.logOffMenu.Image = global::EasyAsset.Properties.Resources.user16;
+            this.logOffMenu.Name = "tsMnuUserLogout";
+            this.logOffMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.logOffMenu.Text = "خروج از حساب کاربری";
+            this.logOffMenu.Click += new global::System.EventHandler(this.RestartApplication);
             // 
-            // adminSyncMenu
+            // changePasswordMenu
             // 
-            this.adminSyncMenu.Name = "tsMnuUserChangePassword";
-            this.adminSyncMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.adminSyncMenu.Text = "تغییر رمز کاربری";
-            this.adminSyncMenu.Click += new global::System.EventHandler(this.ShowUserPasswordDialog);
+            this.changePasswordMenu.Name = "tsMnuUserChangePassword";
+            this.changePasswordMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.changePasswordMenu.Text = "تغییر رمز کاربری";
+            this.changePasswordMenu.Click += new global::System.EventHandler(this.ShowUserPasswordDialog);
             // 
-            // treeDeleteMenu
+            // restartMenu
             // 
-            this.treeDeleteMenu.Name = "tsMnuUserLogin";
-            this.treeDeleteMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F3;
-            this.treeDeleteMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.treeDeleteMenu.Text = "خروج از برنامه";
-            this.treeDeleteMenu.Click += new global::System.EventHandler(this.RestartApplication);
+            this.restartMenu.Name = "tsMnuUserLogin";
+            this.restartMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F3;
+            this.restartMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.restartMenu.Text = "خروج از برنامه";
+            this.restartMenu.Click += new global::System.EventHandler(this.RestartApplication);
             // 
-            // viewMenu
+            // quitMenu
             // 
-            this.viewMenu.Image = global::EasyAsset.Properties.Resources.logout16;
-            this.viewMenu.Name = "toolStripMenuItem1";
-            this.viewMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F4;
-            this.viewMenu.Size = new global::System.Drawing.Size(177, 22);
-            this.viewMenu.Text = "بستن برنامه";
-            this.viewMenu.Click += new global::System.EventHandler(this.OnExitClick);
+            this.quitMenu.Image = global::EasyAsset.Properties.Resources.logout16;
+            this.quitMenu.Name = "toolStripMenuItem1";
+            this.quitMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Alt | global::System.Windows.Forms.Keys.F4;
+            this.quitMenu.Size = new global::System.Drawing.Size(177, 22);
+            this.quitMenu.Text = "بستن برنامه";
+            this.quitMenu.Click += new global::System.EventHandler(this.OnExitClick);
             // 
-            // calendarMenu
+            // baseDataTopMenu
             // 
-            this.calendarMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.baseDataTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.importMenu,
-                this.printMenu,
-                this.exportMenu,
-                this.ledgerMenu
+                this.productGroupsMenu,
+                this.subListMenu,
+                this.productsMenu,
+                this.servicesMenu
             });
-            this.calendarMenu.Name = "tsMnuServerSetting";
-            this.calendarMenu.Size = new global::System.Drawing.Size(96, 20);
-            this.calendarMenu.Text = "تجهیزات";
+            this.baseDataTopMenu.Name = "tsMnuServerSetting";
+            this.baseDataTopMenu.Size = new global::System.Drawing.Size(96, 20);
+            this.baseDataTopMenu.Text = "تجهیزات";
             // 
-            // importMenu
+            // productGroupsMenu
             // 
-            this.importMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.importMenu.Name = "importMenu";
-            this.importMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.importMenu.Tag = "";
-            this.importMenu.Text = "";
-            this.importMenu.Click += new global::System.EventHandler(this.OnGroupsItemClick);
+            this.productGroupsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.productGroupsMenu.Name = "importMenu";
+            this.productGroupsMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.productGroupsMenu.Tag = "";
+            this.productGroupsMenu.Text = "";
+            this.productGroupsMenu.Click += new global::System.EventHandler(this.OnGroupsItemClick);
             // 
-            // printMenu
+            // subListMenu
             // 
-            this.printMenu.Name = "printMenu";
-            this.printMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.printMenu.Tag = "";
-            this.printMenu.Text = "";
-            this.printMenu.Click += new global::System.EventHandler(this.OpenSubList);
+            this.subListMenu.Name = "printMenu";
+            this.subListMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.subListMenu.Tag = "";
+            this.subListMenu.Text = "";
+            this.subListMenu.Click += new global::System.EventHandler(this.OpenSubList);
             // 
-            // exportMenu
+            // productsMenu
             // 
-            this.exportMenu.Name = "exportMenu";
-            this.exportMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.exportMenu.Tag = "i";
-            this.exportMenu.Text = "مدیریت محصولات";
-            this.exportMenu.Click += new global::System.EventHandler(this.OpenProductList);
+            this.productsMenu.Name = "exportMenu";
+            this.productsMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.productsMenu.Tag = "i";
+            this.productsMenu.Text = "مدیریت محصولات";
+            this.productsMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // ledgerMenu
+            // servicesMenu
             // 
-            this.ledgerMenu.Name = "ledgerMenu";
-            this.ledgerMenu.Size = new global::System.Drawing.Size(136, 22);
-            this.ledgerMenu.Tag = "";
-            this.ledgerMenu.Text = "";
-            this.ledgerMenu.Click += new global::System.EventHandler(this.OpenServiceList);
+            this.servicesMenu.Name = "ledgerMenu";
+            this.servicesMenu.Size = new global::System.Drawing.Size(136, 22);
+            this.servicesMenu.Tag = "";
+            this.servicesMenu.Text = "";
+            this.servicesMenu.Click += new global::System.EventHandler(this.OpenServiceList);
             // 
-            // recentFilesMenu
+            // invoicesTopMenu
             // 
-            this.recentFilesMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.invoicesTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.accountsMenu,
-                this.searchMenu,
-                this.docsMenu,
-                this.contextRefreshMenu,
-                this.sendReportMenu,
-                this.rolesMenu,
-                this.treeCollapseMenu
+                this.buyFactorsMenu,
+                this.preSellFactorsMenu,
+                this.sellFactorsMenu,
+                this.returnFactorsMenu,
+                this.backFactorsMenu,
+                this.fastSellMenu,
+                this.quickSellMenu
             });
-            this.recentFilesMenu.Name = "tsmiAssetMovement";
-            this.recentFilesMenu.Size = new global::System.Drawing.Size(85, 20);
-            this.recentFilesMenu.Text = "تراکنش ها";
+            this.invoicesTopMenu.Name = "tsmiAssetMovement";
+            this.invoicesTopMenu.Size = new global::System.Drawing.Size(85, 20);
+            this.invoicesTopMenu.Text = "تراکنش ها";
             // 
-            // accountsMenu
+            // buyFactorsMenu
             // 
-            this.accountsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.accountsMenu.Name = "tsMnuReceiptPrint";
-            this.accountsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
-            this.accountsMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.accountsMenu.Tag = " ";
-            this.accountsMenu.Text = "دریافت فایل خروجی پوز";
-            this.accountsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.buyFactorsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.buyFactorsMenu.Name = "tsMnuReceiptPrint";
+            this.buyFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
+            this.buyFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.buyFactorsMenu.Tag = " ";
+            this.buyFactorsMenu.Text = "دریافت فایل خروجی پوز";
+            this.buyFactorsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // searchMenu
+            // preSellFactorsMenu
             // 
-            this.searchMenu.Image = global::EasyAsset.Properties.Resources.UpOrange_16;
-            this.searchMenu.Name = "tsMnuExportSale";
-            this.searchMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F3;
-            this.searchMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.searchMenu.Tag = "q";
-            this.searchMenu.Text = "خروجی فایل فروش";
-            this.searchMenu.Click += new global::System.EventHandler(this.OpenPreSellFactorList);
+            this.preSellFactorsMenu.Image = global::EasyAsset.Properties.Resources.UpOrange_16;
+            this.preSellFactorsMenu.Name = "tsMnuExportSale";
+            this.preSellFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F3;
+            this.preSellFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.preSellFactorsMenu.Tag = "q";
+            this.preSellFactorsMenu.Text = "خروجی فایل فروش";
+            this.preSellFactorsMenu.Click += new global::System.EventHandler(this.OpenPreSellFactorList);
             // 
-            // docsMenu
+            // sellFactorsMenu
             // 
-            this.docsMenu.Image = global::EasyAsset.Properties.Resources.Up_16;
-            this.docsMenu.Name = "tsMnuLogout";
-            this.docsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F4;
-            this.docsMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.docsMenu.Tag = "p";
-            this.docsMenu.Text = "خروجی فایل تسویه";
-            this.docsMenu.Click += new global::System.EventHandler(this.OpenSellFactorList);
+            this.sellFactorsMenu.Image = global::EasyAsset.Properties.Resources.Up_16;
+            this.sellFactorsMenu.Name = "tsMnuLogout";
+            this.sellFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F4;
+            this.sellFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.sellFactorsMenu.Tag = "p";
+            this.sellFactorsMenu.Text = "خروجی فایل تسویه";
+            this.sellFactorsMenu.Click += new global::System.EventHandler(this.OpenSellFactorList);
             // 
-            // contextRefreshMenu
+            // returnFactorsMenu
             // 
-            this.contextRefreshMenu.Name = "tsMnuExportYearlyAssets";
-            this.contextRefreshMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.contextRefreshMenu.Tag = " ";
-            this.contextRefreshMenu.Text = "خروجی گزارش سالانه کالاها";
-            this.contextRefreshMenu.Click += new global::System.EventHandler(this.OpenReturnFactorList);
+            this.returnFactorsMenu.Name = "tsMnuExportYearlyAssets";
+            this.returnFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.returnFactorsMenu.Tag = " ";
+            this.returnFactorsMenu.Text = "خروجی گزارش سالانه کالاها";
+            this.returnFactorsMenu.Click += new global::System.EventHandler(this.OpenReturnFactorList);
             // 
-            // sendReportMenu
+            // backFactorsMenu
             // 
-            this.sendReportMenu.Name = "sendReportMenu";
-            this.sendReportMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.sendReportMenu.Tag = "";
-            this.sendReportMenu.Text = "";
-            this.sendReportMenu.Click += new global::System.EventHandler(this.OpenBackFactorList);
+            this.backFactorsMenu.Name = "sendReportMenu";
+            this.backFactorsMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.backFactorsMenu.Tag = "";
+            this.backFactorsMenu.Text = "";
+            this.backFactorsMenu.Click += new global::System.EventHandler(this.OpenBackFactorList);
             // 
-            // rolesMenu
+            // fastSellMenu
             // 
-            this.rolesMenu.Image = global::EasyAsset.Properties.Resources.BarcodeCircle_16;
-            this.rolesMenu.Name = "tsmiReportUsageProductDaily";
-            this.rolesMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F6;
-            this.rolesMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.rolesMenu.Tag = "k";
-            this.rolesMenu.Text = "گزارش روزانه فروش خلاصه";
-            this.rolesMenu.Click += new global::System.EventHandler(this.OpenFastSellAdd);
+            this.fastSellMenu.Image = global::EasyAsset.Properties.Resources.BarcodeCircle_16;
+            this.fastSellMenu.Name = "tsmiReportUsageProductDaily";
+            this.fastSellMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F6;
+            this.fastSellMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.fastSellMenu.Tag = "k";
+            this.fastSellMenu.Text = "گزارش روزانه فروش خلاصه";
+            this.fastSellMenu.Click += new global::System.EventHandler(this.OpenFastSellAdd);
             // 
-            // treeCollapseMenu
+            // quickSellMenu
             // 
-            this.treeCollapseMenu.Name = "tsmiReportUsageMonthly";
-            this.treeCollapseMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Control | global::System.Windows.Forms.Keys.F6;
-            this.treeCollapseMenu.Size = new global::System.Drawing.Size(211, 22);
-            this.treeCollapseMenu.Tag = "6";
-            this.treeCollapseMenu.Text = "گزارش تجمیعی فروش";
-            this.treeCollapseMenu.Click += new global::System.EventHandler(this.OpenQuickSellAdd);
+            this.quickSellMenu.Name = "tsmiReportUsageMonthly";
+            this.quickSellMenu.ShortcutKeys = global::System.Windows.Forms.Keys.Control | global::System.Windows.Forms.Keys.F6;
+            this.quickSellMenu.Size = new global::System.Drawing.Size(211, 22);
+            this.quickSellMenu.Tag = "6";
+            this.quickSellMenu.Text = "گزارش تجمیعی فروش";
+            this.quickSellMenu.Click += new global::System.EventHandler(this.OpenQuickSellAdd);
             // 
-            // calculatorMenu
+            // assetsTopMenu
             // 
-            this.calculatorMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.assetsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.noteMenu,
-                this.reminderEditMenu,
-                this.calendarEditMenu,
-                this.scheduleMenu
+                this.assetEntryListMenu,
+                this.assetExitListMenu,
+                this.assetAllocListMenu,
+                this.assetUnallocListMenu
             });
-            this.calculatorMenu.Name = "tsmiStockFactorMovementDown";
-            this.calculatorMenu.Size = new global::System.Drawing.Size(44, 20);
-            this.calculatorMenu.Text = "بایگانی";
+            this.assetsTopMenu.Name = "tsmiStockFactorMovementDown";
+            this.assetsTopMenu.Size = new global::System.Drawing.Size(44, 20);
+            this.assetsTopMenu.Text = "بایگانی";
             // 
-            // noteMenu
+            // assetEntryListMenu
             // 
-            this.noteMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.noteMenu.Name = "tsmiAssetList";
-            this.noteMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.noteMenu.Tag = "3";
-            this.noteMenu.Text = "لیست دارایی";
-            this.noteMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.assetEntryListMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.assetEntryListMenu.Name = "tsmiAssetList";
+            this.assetEntryListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetEntryListMenu.Tag = "3";
+            this.assetEntryListMenu.Text = "لیست دارایی";
+            this.assetEntryListMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // reminderEditMenu
+            // assetExitListMenu
             // 
-            this.reminderEditMenu.Name = "tsmiStockFactorMovementDownList";
-            this.reminderEditMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.reminderEditMenu.Tag = "11";
-            this.reminderEditMenu.Text = "لیست تراکنش بایگانی";
-            this.reminderEditMenu.Click += new global::System.EventHandler(this.OpenAssetExitList);
+            this.assetExitListMenu.Name = "tsmiStockFactorMovementDownList";
+            this.assetExitListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetExitListMenu.Tag = "11";
+            this.assetExitListMenu.Text = "لیست تراکنش بایگانی";
+            this.assetExitListMenu.Click += new global::System.EventHandler(this.OpenAssetExitList);
             // 
-            // calendarEditMenu
+            // assetAllocListMenu
             // 
-            this.calendarEditMenu.Name = "tsmiAssetAssetGreenList";
-            this.calendarEditMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.calendarEditMenu.Tag = "12";
-            this.calendarEditMenu.Text = "لیست تایید دارایی";
-            this.calendarEditMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.assetAllocListMenu.Name = "tsmiAssetAssetGreenList";
+            this.assetAllocListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetAllocListMenu.Tag = "12";
+            this.assetAllocListMenu.Text = "لیست تایید دارایی";
+            this.assetAllocListMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // scheduleMenu
+            // assetUnallocListMenu
             // 
-            this.scheduleMenu.Name = "scheduleMenu";
-            this.scheduleMenu.Size = new global::System.Drawing.Size(194, 22);
-            this.scheduleMenu.Tag = "";
-            this.scheduleMenu.Text = "";
-            this.scheduleMenu.Click += new global::System.EventHandler(this.OpenAssetUnallocList);
+            this.assetUnallocListMenu.Name = "scheduleMenu";
+            this.assetUnallocListMenu.Size = new global::System.Drawing.Size(194, 22);
+            this.assetUnallocListMenu.Tag = "";
+            this.assetUnallocListMenu.Text = "";
+            this.assetUnallocListMenu.Click += new global::System.EventHandler(this.OpenAssetUnallocList);
             // 
-            // permissionsMenu
+            // settingsTopMenu
             // 
-            this.permissionsMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.settingsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.adminToolsMenu,
-                this.reminderMenu,
-                this.notesMenu,
-                this.contextCloseMenu
+                this.generalSettingsMenu,
+                this.printSettingsMenu,
+                this.smsSettingsMenu,
+                this.patternSettingsMenu
             });
-            this.permissionsMenu.Name = "tsmiSetting";
-            this.permissionsMenu.Size = new global::System.Drawing.Size(59, 20);
-            this.permissionsMenu.Text = "تنظیمات";
+            this.settingsTopMenu.Name = "tsmiSetting";
+            this.settingsTopMenu.Size = new global::System.Drawing.Size(59, 20);
+            this.settingsTopMenu.Text = "تنظیمات";
             // 
-            // adminToolsMenu
+            // generalSettingsMenu
             // 
-            this.adminToolsMenu.Image = global::EasyAsset.Properties.Resources.Settings_16;
-            this.adminToolsMenu.Name = "tsmiSettingVault";
-            this.adminToolsMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.adminToolsMenu.Tag = "v";
-            this.adminToolsMenu.Text = "تنظیمات واسط پرداخت پاسارگاد";
-            this.adminToolsMenu.Click += new global::System.EventHandler(this.OpenMainSettings);
+            this.generalSettingsMenu.Image = global::EasyAsset.Properties.Resources.Settings_16;
+            this.generalSettingsMenu.Name = "tsmiSettingVault";
+            this.generalSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.generalSettingsMenu.Tag = "v";
+            this.generalSettingsMenu.Text = "تنظیمات واسط پرداخت پاسارگاد";
+            this.generalSettingsMenu.Click += new global::System.EventHandler(this.OpenMainSettings);
             // 
-            // reminderMenu
+            // printSettingsMenu
             // 
-            this.reminderMenu.Name = "tsmiSettingMelli";
-            this.reminderMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.reminderMenu.Tag = "m";
-            this.reminderMenu.Text = "تنظیمات واسط پرداخت ملی";
-            this.reminderMenu.Click += new global::System.EventHandler(this.ShowPrintSettingsDialog);
+            this.printSettingsMenu.Name = "tsmiSettingMelli";
+            this.printSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.printSettingsMenu.Tag = "m";
+            this.printSettingsMenu.Text = "تنظیمات واسط پرداخت ملی";
+            this.printSettingsMenu.Click += new global::System.EventHandler(this.ShowPrintSettingsDialog);
             // 
-            // notesMenu
+            // smsSettingsMenu
             // 
-            this.notesMenu.Name = "tsmiSettingPos";
-            this.notesMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.notesMenu.Tag = "p";
-            this.notesMenu.Text = "تنظیمات حسابداری";
-            this.notesMenu.Click += new global::System.EventHandler(this.ShowSmsSettingsDialog);
+            this.smsSettingsMenu.Name = "tsmiSettingPos";
+            this.smsSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.smsSettingsMenu.Tag = "p";
+            this.smsSettingsMenu.Text = "تنظیمات حسابداری";
+            this.smsSettingsMenu.Click += new global::System.EventHandler(this.OpenSmsSettings);
             // 
-            // contextCloseMenu
+            // patternSettingsMenu
             // 
-            this.contextCloseMenu.Name = "contextCloseMenu";
-            this.contextCloseMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.contextCloseMenu.Tag = "";
-            this.contextCloseMenu.Text = "";
-            this.contextCloseMenu.Click += new global::System.EventHandler(this.ShowOtherSettingsDialog);
+            this.patternSettingsMenu.Name = "contextCloseMenu";
+            this.patternSettingsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.patternSettingsMenu.Tag = "";
+            this.patternSettingsMenu.Text = "";
+            this.patternSettingsMenu.Click += new global::System.EventHandler(this.OpenPatternSettings);
             // 
-            // toolsMenu
+            // reportsTopMenu
             // 
-            this.toolsMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.reportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.helpMenu,
-                this.logMenu,
-                this.networkMenu,
-                this.invoiceMenu,
-                this.contextPrintMenu,
-                this.contextPasteMenu,
-                this.mailSignMenu,
-                this.contextCopyMenu
+                this.personReportMenu,
+                this.productReportMenu,
+                this.kardeksReportMenu,
+                this.serviceReportMenu,
+                this.profitFactorReportMenu,
+                this.productPriceReportMenu,
+                this.gardeshReportMenu,
+                this.fullReportMenu
             });
-            this.toolsMenu.Name = "tsmiReport";
-            this.toolsMenu.Size = new global::System.Drawing.Size(84, 20);
-            this.toolsMenu.Text = "آمار";
+            this.reportsTopMenu.Name = "tsmiReport";
+            this.reportsTopMenu.Size = new global::System.Drawing.Size(84, 20);
+            this.reportsTopMenu.Text = "آمار";
             // 
-            // helpMenu
+            // personReportMenu
             // 
-            this.helpMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.helpMenu.Name = "tsmiReportUsage";
-            this.helpMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.helpMenu.Tag = "2";
-            this.helpMenu.Text = "گزارش فروش";
-            this.helpMenu.Click += new global::System.EventHandler(this.ShowPersonReport);
+            this.personReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.personReportMenu.Name = "tsmiReportUsage";
+            this.personReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.personReportMenu.Tag = "2";
+            this.personReportMenu.Text = "گزارش فروش";
+            this.personReportMenu.Click += new global::System.EventHandler(this.ShowPersonReport);
             // 
-            // logMenu
+            // productReportMenu
             // 
-            this.logMenu.Name = "tsmiReportUsageProductCount";
-            this.logMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.logMenu.Tag = "c";
-            this.logMenu.Text = "گزارش خلاصه تتر";
-            this.logMenu.Click += new global::System.EventHandler(this.ShowProductReport);
+            this.productReportMenu.Name = "tsmiReportUsageProductCount";
+            this.productReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.productReportMenu.Tag = "c";
+            this.productReportMenu.Text = "گزارش خلاصه تتر";
+            this.productReportMenu.Click += new global::System.EventHandler(this.ShowProductReport);
             // 
-            // networkMenu
+            // kardeksReportMenu
             // 
-            this.networkMenu.Name = "tsmiReportUsageMonthlyCount";
-            this.networkMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.networkMenu.Tag = "6";
-            this.networkMenu.Text = "گزارش تجمیعی تتر";
-            this.networkMenu.Click += new global::System.EventHandler(this.ShowKardeksReport);
+            this.kardeksReportMenu.Name = "tsmiReportUsageMonthlyCount";
+            this.kardeksReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.kardeksReportMenu.Tag = "6";
+            this.kardeksReportMenu.Text = "گزارش تجمیعی تتر";
+            this.kardeksReportMenu.Click += new global::System.EventHandler(this.ShowKardeksReport);
             // 
-            // invoiceMenu
+            // serviceReportMenu
             // 
-            this.invoiceMenu.Name = "tsmiReportUsageProductMonthlyCount";
-            this.invoiceMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.invoiceMenu.Tag = "c";
-            this.invoiceMenu.Text = "گزارش تجمیعی خلاصه تتر";
-            this.invoiceMenu.Click += new global::System.EventHandler(this.ShowServiceReport);
+            this.serviceReportMenu.Name = "tsmiReportUsageProductMonthlyCount";
+            this.serviceReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.serviceReportMenu.Tag = "c";
+            this.serviceReportMenu.Text = "گزارش تجمیعی خلاصه تتر";
+            this.serviceReportMenu.Click += new global::System.EventHandler(this.ShowServiceReport);
             // 
-            // contextPrintMenu
+            // profitFactorReportMenu
             // 
-            this.contextPrintMenu.Name = "tsmiReportUsageProductMonthly";
-            this.contextPrintMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextPrintMenu.Tag = "c";
-            this.contextPrintMenu.Text = "گزارش تجمیعی فروش خلاصه";
-            this.contextPrintMenu.Click += new global::System.EventHandler(this.ShowProfitFactorReport);
+            this.profitFactorReportMenu.Name = "tsmiReportUsageProductMonthly";
+            this.profitFactorReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.profitFactorReportMenu.Tag = "c";
+            this.profitFactorReportMenu.Text = "گزارش تجمیعی فروش خلاصه";
+            this.profitFactorReportMenu.Click += new global::System.EventHandler(this.ShowProfitFactorReport);
             // 
-            // contextPasteMenu
+            // productPriceReportMenu
             // 
-            this.contextPasteMenu.Name = "tsmiReportProductCountScenery";
-            this.contextPasteMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextPasteMenu.Tag = "g";
-            this.contextPasteMenu.Text = "گزارش سناریو نمونه";
-            this.contextPasteMenu.Click += new global::System.EventHandler(this.ShowProductPriceReport);
+            this.productPriceReportMenu.Name = "tsmiReportProductCountScenery";
+            this.productPriceReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.productPriceReportMenu.Tag = "g";
+            this.productPriceReportMenu.Text = "گزارش سناریو نمونه";
+            this.productPriceReportMenu.Click += new global::System.EventHandler(this.ShowProductPriceReport);
             // 
-            // mailSignMenu
+            // gardeshReportMenu
             // 
-            this.mailSignMenu.Name = "tsmiReportProductMonthlyCountScenery";
-            this.mailSignMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.mailSignMenu.Tag = "g";
-            this.mailSignMenu.Text = "گزارش تجمیعی سناریو نمونه";
-            this.mailSignMenu.Click += new global::System.EventHandler(this.ShowGardeshReport);
+            this.gardeshReportMenu.Name = "tsmiReportProductMonthlyCountScenery";
+            this.gardeshReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.gardeshReportMenu.Tag = "g";
+            this.gardeshReportMenu.Text = "گزارش تجمیعی سناریو نمونه";
+            this.gardeshReportMenu.Click += new global::System.EventHandler(this.ShowGardeshReport);
             // 
-            // contextCopyMenu
+            // fullReportMenu
             // 
-            this.contextCopyMenu.Name = "tsmiReportUsageCount";
-            this.contextCopyMenu.Size = new global::System.Drawing.Size(187, 22);
-            this.contextCopyMenu.Tag = "6";
-            this.contextCopyMenu.Text = "گزارش تتر";
-            this.contextCopyMenu.Click += new global::System.EventHandler(this.ShowAccountReport);
+            this.fullReportMenu.Name = "tsmiReportUsageCount";
+            this.fullReportMenu.Size = new global::System.Drawing.Size(187, 22);
+            this.fullReportMenu.Tag = "6";
+            this.fullReportMenu.Text = "گزارش تتر";
+            this.fullReportMenu.Click += new global::System.EventHandler(this.ShowFullReport);
             // 
-            // supportMenu
+            // documentReportsTopMenu
             // 
-            this.supportMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.documentReportsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.updateMenu,
-                this.licenseMenu,
-                this.contextSaveMenu,
+                this.buyFactorReportMenu,
+                this.sellFactorReportMenu,
+                this.returnFactorReportMenu,
                 this.backFactorReportMenu,
-                this.adminExportMenu,
+                this.preSellFactorReportMenu,
                 this.factorReportMenu,
-                this.mailButton,
-                this.mailComposeMenu,
-                this.mailInboxMenu,
-                this.mailSentMenu
+                this.assetEntryReportMenu,
+                this.assetExitReportMenu,
+                this.assetAllocReportMenu,
+                this.assetUnallocReportMenu
             });
-            this.supportMenu.Name = "tsmiReportFactorDown";
-            this.supportMenu.Size = new global::System.Drawing.Size(95, 20);
-            this.supportMenu.Text = "گزارش اضافی";
+            this.documentReportsTopMenu.Name = "tsmiReportFactorDown";
+            this.documentReportsTopMenu.Size = new global::System.Drawing.Size(95, 20);
+            this.documentReportsTopMenu.Text = "گزارش اضافی";
             // 
-            // updateMenu
+            // buyFactorReportMenu
             // 
-            this.updateMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.updateMenu.Name = "tsmiReportOrderList";
-            this.updateMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
-            this.updateMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.updateMenu.Tag = "7";
-            this.updateMenu.Text = "گزارش موجودی بایگانی";
-            this.updateMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.buyFactorReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.buyFactorReportMenu.Name = "tsmiReportOrderList";
+            this.buyFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
+            this.buyFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.buyFactorReportMenu.Tag = "7";
+            this.buyFactorReportMenu.Text = "گزارش موجودی بایگانی";
+            this.buyFactorReportMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // licenseMenu
+            // sellFactorReportMenu
             // 
-            this.licenseMenu.Name = "tsmiReportInvoiceList";
-            this.licenseMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F8;
-            this.licenseMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.licenseMenu.Tag = "13";
-            this.licenseMenu.Text = "گزارش موجودی پوز";
-            this.licenseMenu.Click += new global::System.EventHandler(this.ShowSellFactorReport);
+            this.sellFactorReportMenu.Name = "tsmiReportInvoiceList";
+            this.sellFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F8;
+            this.sellFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.sellFactorReportMenu.Tag = "13";
+            this.sellFactorReportMenu.Text = "گزارش موجودی پوز";
+            this.sellFactorReportMenu.Click += new global::System.EventHandler(this.ShowSellFactorReport);
             // 
-            // contextSaveMenu
+            // returnFactorReportMenu
             // 
-            this.contextSaveMenu.Name = "tsmiDailySale";
-            this.contextSaveMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.contextSaveMenu.Tag = "2";
-            this.contextSaveMenu.Text = "گزارش فروش تجمعی";
-            this.contextSaveMenu.Click += new global::System.EventHandler(this.ShowReturnFactorReport);
+            this.returnFactorReportMenu.Name = "tsmiDailySale";
+            this.returnFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.returnFactorReportMenu.Tag = "2";
+            this.returnFactorReportMenu.Text = "گزارش فروش تجمعی";
+            this.returnFactorReportMenu.Click += new global::System.EventHandler(this.ShowReturnFactorReport);
             // 
             // backFactorReportMenu
             // 
@@ -862,13 +862,13 @@ namespace EasyAsset
             this.backFactorReportMenu.Text = "گزارش تسویه";
             this.backFactorReportMenu.Click += new global::System.EventHandler(this.ShowBackFactorReport);
             // 
-            // adminExportMenu
+            // preSellFactorReportMenu
             // 
-            this.adminExportMenu.Name = "tsmiReadTimeClock";
-            this.adminExportMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.adminExportMenu.Tag = "s";
-            this.adminExportMenu.Text = "خروجی گزارش ساعتی فروش";
-            this.adminExportMenu.Click += new global::System.EventHandler(this.ShowPreSellFactorReport);
+            this.preSellFactorReportMenu.Name = "tsmiReadTimeClock";
+            this.preSellFactorReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.preSellFactorReportMenu.Tag = "s";
+            this.preSellFactorReportMenu.Text = "خروجی گزارش ساعتی فروش";
+            this.preSellFactorReportMenu.Click += new global::System.EventHandler(this.ShowPreSellFactorReport);
             // 
             // factorReportMenu
             // 
@@ -878,249 +878,249 @@ namespace EasyAsset
             this.factorReportMenu.Text = "لیست موجودی دارایی";
             this.factorReportMenu.Click += new global::System.EventHandler(this.ShowFactorReport);
             // 
-            // mailButton
+            // assetEntryReportMenu
             // 
-            this.mailButton.Name = "tsmiAssetsLastAuditUserManagement";
-            this.mailButton.Size = new global::System.Drawing.Size(248, 22);
-            this.mailButton.Tag = "ll";
-            this.mailButton.Text = "گزارش انبارگردان";
-            this.mailButton.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.assetEntryReportMenu.Name = "tsmiAssetsLastAuditUserManagement";
+            this.assetEntryReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetEntryReportMenu.Tag = "ll";
+            this.assetEntryReportMenu.Text = "گزارش انبارگردان";
+            this.assetEntryReportMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // mailComposeMenu
+            // assetExitReportMenu
             // 
-            this.mailComposeMenu.Name = "tsmiAssetsAuditByPerson";
-            this.mailComposeMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailComposeMenu.Tag = "bb";
-            this.mailComposeMenu.Text = "گزارش فروش انلاین";
-            this.mailComposeMenu.Click += new global::System.EventHandler(this.ShowAssetExitReport);
+            this.assetExitReportMenu.Name = "tsmiAssetsAuditByPerson";
+            this.assetExitReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetExitReportMenu.Tag = "bb";
+            this.assetExitReportMenu.Text = "گزارش فروش انلاین";
+            this.assetExitReportMenu.Click += new global::System.EventHandler(this.ShowAssetExitReport);
             // 
-            // mailInboxMenu
+            // assetAllocReportMenu
             // 
-            this.mailInboxMenu.Name = "tsmiAssetsAuditByPosUser";
-            this.mailInboxMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailInboxMenu.Tag = "ee";
-            this.mailInboxMenu.Text = "گزارش انلاین";
-            this.mailInboxMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.assetAllocReportMenu.Name = "tsmiAssetsAuditByPosUser";
+            this.assetAllocReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetAllocReportMenu.Tag = "ee";
+            this.assetAllocReportMenu.Text = "گزارش انلاین";
+            this.assetAllocReportMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // mailSentMenu
+            // assetUnallocReportMenu
             // 
-            this.mailSentMenu.Name = "mailSentMenu";
-            this.mailSentMenu.Size = new global::System.Drawing.Size(248, 22);
-            this.mailSentMenu.Tag = "";
-            this.mailSentMenu.Text = "";
-            this.mailSentMenu.Click += new global::System.EventHandler(this.ShowAssetUnallocReport);
+            this.assetUnallocReportMenu.Name = "mailSentMenu";
+            this.assetUnallocReportMenu.Size = new global::System.Drawing.Size(248, 22);
+            this.assetUnallocReportMenu.Tag = "";
+            this.assetUnallocReportMenu.Text = "";
+            this.assetUnallocReportMenu.Click += new global::System.EventHandler(this.ShowAssetUnallocReport);
             // 
-            // archiveMenu
+            // toolsTopMenu
             // 
-            this.archiveMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.toolsTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.exitMenu,
-                this.pageSetupMenu,
-                this.databaseMenu,
-                this.contextOpenMenu,
-                this.treeNewMenu,
-                this.treeOpenMenu,
-                this.mailTrashMenu,
-                this.tabCopyPathMenu
+                this.phoneBookMenu,
+                this.remindersMenu,
+                this.smsGroupSendMenu,
+                this.websiteMenu,
+                this.posPriceMenu,
+                this.mainToolsMenu,
+                this.forumMenu,
+                this.gameToolsMenu
             });
-            this.archiveMenu.Name = "tsmiAsset";
-            this.archiveMenu.Size = new global::System.Drawing.Size(55, 20);
-            this.archiveMenu.Text = "دارایی";
+            this.toolsTopMenu.Name = "tsmiAsset";
+            this.toolsTopMenu.Size = new global::System.Drawing.Size(55, 20);
+            this.toolsTopMenu.Text = "دارایی";
             // 
-            // exitMenu
+            // phoneBookMenu
             // 
-            this.exitMenu.Image = global::EasyAsset.Properties.Resources.Phone_16;
-            this.exitMenu.Name = "tsmiSaleReport";
-            this.exitMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.exitMenu.Tag = "2";
-            this.exitMenu.Text = "گزارش فروش";
-            this.exitMenu.Click += new global::System.EventHandler(this.OpenTellList);
+            this.phoneBookMenu.Image = global::EasyAsset.Properties.Resources.Phone_16;
+            this.phoneBookMenu.Name = "tsmiSaleReport";
+            this.phoneBookMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.phoneBookMenu.Tag = "2";
+            this.phoneBookMenu.Text = "گزارش فروش";
+            this.phoneBookMenu.Click += new global::System.EventHandler(this.OpenTellList);
             // 
-            // pageSetupMenu
+            // remindersMenu
             // 
-            this.pageSetupMenu.Image = global::EasyAsset.Properties.Resources.time_16;
-            this.pageSetupMenu.Name = "tsmiDailySale1";
-            this.pageSetupMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.pageSetupMenu.Tag = "3";
-            this.pageSetupMenu.Text = "گزارش روزانه فروش";
-            this.pageSetupMenu.Click += new global::System.EventHandler(this.OpenReminderList);
+            this.remindersMenu.Image = global::EasyAsset.Properties.Resources.time_16;
+            this.remindersMenu.Name = "tsmiDailySale1";
+            this.remindersMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.remindersMenu.Tag = "3";
+            this.remindersMenu.Text = "گزارش روزانه فروش";
+            this.remindersMenu.Click += new global::System.EventHandler(this.OpenReminderList);
             // 
-            // databaseMenu
+            // smsGroupSendMenu
             // 
-            this.databaseMenu.Image = global::EasyAsset.Properties.Resources.SMS_16;
-            this.databaseMenu.Name = "tsmiReadTimeClock1";
-            this.databaseMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.databaseMenu.Tag = "s";
-            this.databaseMenu.Text = "خروجی گزارش ساعتی فروش";
-            this.databaseMenu.Click += new global::System.EventHandler(this.ShowSmsGroupSendDialog);
+            this.smsGroupSendMenu.Image = global::EasyAsset.Properties.Resources.SMS_16;
+            this.smsGroupSendMenu.Name = "tsmiReadTimeClock1";
+            this.smsGroupSendMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.smsGroupSendMenu.Tag = "s";
+            this.smsGroupSendMenu.Text = "خروجی گزارش ساعتی فروش";
+            this.smsGroupSendMenu.Click += new global::System.EventHandler(this.ShowSmsGroupSendDialog);
             // 
-            // contextOpenMenu
+            // websiteMenu
             // 
-            this.contextOpenMenu.Image = global::EasyAsset.Properties.Resources.calc_16;
-            this.contextOpenMenu.Name = "tsmiCatalog";
-            this.contextOpenMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.contextOpenMenu.Tag = "f";
-            this.contextOpenMenu.Text = "حساب و کتاب ( پشتیبانی فنی  )";
-            this.contextOpenMenu.Click += new global::System.EventHandler(this.OpenWebsite);
+            this.websiteMenu.Image = global::EasyAsset.Properties.Resources.calc_16;
+            this.websiteMenu.Name = "tsmiCatalog";
+            this.websiteMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.websiteMenu.Tag = "f";
+            this.websiteMenu.Text = "حساب و کتاب ( پشتیبانی فنی  )";
+            this.websiteMenu.Click += new global::System.EventHandler(this.OpenWebsite);
             // 
-            // treeNewMenu
+            // posPriceMenu
             // 
-            this.treeNewMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
-            this.treeNewMenu.Name = "tsmiCatalogAssets";
-            this.treeNewMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.treeNewMenu.Tag = "b";
-            this.treeNewMenu.Text = "حساب و کتاب دارایی";
-            this.treeNewMenu.Click += new global::System.EventHandler(this.ShowPosPriceDialog);
+            this.posPriceMenu.Image = global::EasyAsset.Properties.Resources.Pos_16;
+            this.posPriceMenu.Name = "tsmiCatalogAssets";
+            this.posPriceMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.posPriceMenu.Tag = "b";
+            this.posPriceMenu.Text = "حساب و کتاب دارایی";
+            this.posPriceMenu.Click += new global::System.EventHandler(this.ShowPosPriceDialog);
             // 
-            // treeOpenMenu
+            // mainToolsMenu
             // 
-            this.treeOpenMenu.Image = global::EasyAsset.Properties.Resources.tools_16;
-            this.treeOpenMenu.Name = "tsmiCatalogReport";
-            this.treeOpenMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.treeOpenMenu.Tag = "d";
-            this.treeOpenMenu.Text = "خروجی گزارش حساب و کتاب دارایی ";
-            this.treeOpenMenu.Click += new global::System.EventHandler(this.OpenMainTools);
+            this.mainToolsMenu.Image = global::EasyAsset.Properties.Resources.tools_16;
+            this.mainToolsMenu.Name = "tsmiCatalogReport";
+            this.mainToolsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.mainToolsMenu.Tag = "d";
+            this.mainToolsMenu.Text = "خروجی گزارش حساب و کتاب دارایی ";
+            this.mainToolsMenu.Click += new global::System.EventHandler(this.OpenMainTools);
             // 
-            // mailTrashMenu
+            // forumMenu
             // 
-            this.mailTrashMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.mailTrashMenu.Name = "tsmiCatalogReportDailySum";
-            this.mailTrashMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.mailTrashMenu.Tag = "d";
-            this.mailTrashMenu.Text = "حساب و کتاب تجمعی ";
-            this.mailTrashMenu.Click += new global::System.EventHandler(this.OpenForumSite);
+            this.forumMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.forumMenu.Name = "tsmiCatalogReportDailySum";
+            this.forumMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.forumMenu.Tag = "d";
+            this.forumMenu.Text = "حساب و کتاب تجمعی ";
+            this.forumMenu.Click += new global::System.EventHandler(this.OpenForumSite);
             // 
-            // tabCopyPathMenu
+            // gameToolsMenu
             // 
-            this.tabCopyPathMenu.Image = global::EasyAsset.Properties.Resources.GameClub_16;
-            this.tabCopyPathMenu.Name = "tabCopyPathMenu";
-            this.tabCopyPathMenu.Size = new global::System.Drawing.Size(201, 22);
-            this.tabCopyPathMenu.Tag = "";
-            this.tabCopyPathMenu.Text = "";
-            this.tabCopyPathMenu.Click += new global::System.EventHandler(this.OpenGameTools);
+            this.gameToolsMenu.Image = global::EasyAsset.Properties.Resources.GameClub_16;
+            this.gameToolsMenu.Name = "tabCopyPathMenu";
+            this.gameToolsMenu.Size = new global::System.Drawing.Size(201, 22);
+            this.gameToolsMenu.Tag = "";
+            this.gameToolsMenu.Text = "";
+            this.gameToolsMenu.Click += new global::System.EventHandler(this.OpenGameTools);
             // 
-            // windowMenu
+            // databaseTopMenu
             // 
-            this.windowMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.databaseTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.settingsMenu,
-                this.languageMenu,
-                this.stockMenu,
-                this.adminSettingsMenu,
-                this.adminBackupMenu,
-                this.adminAuditMenu,
-                this.treeSortMenu,
-                this.adminDeviceMenu,
-                this.adminUsersMenu
+                this.databaseBackupMenu,
+                this.restoreMenu,
+                this.autoBackupMenu,
+                this.optimiseDatabaseMenu,
+                this.newYearMenu,
+                this.resetDatabaseMenu,
+                this.webBackupMenu,
+                this.backupReportMenu,
+                this.userLogReportMenu
             });
-            this.windowMenu.Name = "windowMenu";
-            this.windowMenu.Size = new global::System.Drawing.Size(66, 20);
-            this.windowMenu.Text = "";
+            this.databaseTopMenu.Name = "windowMenu";
+            this.databaseTopMenu.Size = new global::System.Drawing.Size(66, 20);
+            this.databaseTopMenu.Text = "";
             // 
-            // settingsMenu
+            // databaseBackupMenu
             // 
-            this.settingsMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
-            this.settingsMenu.Name = "settingsMenu";
-            this.settingsMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.settingsMenu.Tag = "15";
-            this.settingsMenu.Text = "لاگ سیستم";
-            this.settingsMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.databaseBackupMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
+            this.databaseBackupMenu.Name = "settingsMenu";
+            this.databaseBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.databaseBackupMenu.Tag = "15";
+            this.databaseBackupMenu.Text = "لاگ سیستم";
+            this.databaseBackupMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
-            // languageMenu
+            // restoreMenu
             // 
-            this.languageMenu.Name = "languageMenu";
-            this.languageMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.languageMenu.Tag = "";
-            this.languageMenu.Text = "";
-            this.languageMenu.Click += new global::System.EventHandler(this.OnRestoreItemClick);
+            this.restoreMenu.Name = "languageMenu";
+            this.restoreMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.restoreMenu.Tag = "";
+            this.restoreMenu.Text = "";
+            this.restoreMenu.Click += new global::System.EventHandler(this.OnRestoreItemClick);
             // 
-            // stockMenu
+            // autoBackupMenu
             // 
-            this.stockMenu.Name = "stockMenu";
-            this.stockMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.stockMenu.Tag = "";
-            this.stockMenu.Text = "";
-            this.stockMenu.Click += new global::System.EventHandler(this.ShowAutoBackupDialog);
+            this.autoBackupMenu.Name = "stockMenu";
+            this.autoBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.autoBackupMenu.Tag = "";
+            this.autoBackupMenu.Text = "";
+            this.autoBackupMenu.Click += new global::System.EventHandler(this.ShowAutoBackupDialog);
             // 
-            // adminSettingsMenu
+            // optimiseDatabaseMenu
             // 
-            this.adminSettingsMenu.Name = "adminSettingsMenu";
-            this.adminSettingsMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminSettingsMenu.Text = "";
-            this.adminSettingsMenu.Click += new global::System.EventHandler(this.OptimiseDatabase);
+            this.optimiseDatabaseMenu.Name = "adminSettingsMenu";
+            this.optimiseDatabaseMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.optimiseDatabaseMenu.Text = "";
+            this.optimiseDatabaseMenu.Click += new global::System.EventHandler(this.OptimiseDatabase);
             // 
-            // adminBackupMenu
+            // newYearMenu
             // 
-            this.adminBackupMenu.Name = "adminBackupMenu";
-            this.adminBackupMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminBackupMenu.Text = "";
-            this.adminBackupMenu.Click += new global::System.EventHandler(this.ShowNewYearDialog);
+            this.newYearMenu.Name = "adminBackupMenu";
+            this.newYearMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.newYearMenu.Text = "";
+            this.newYearMenu.Click += new global::System.EventHandler(this.ShowNewYearDialog);
             // 
-            // adminAuditMenu
+            // resetDatabaseMenu
             // 
-            this.adminAuditMenu.Name = "adminAuditMenu";
-            this.adminAuditMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminAuditMenu.Text = "";
-            this.adminAuditMenu.Click += new global::System.EventHandler(this.ResetDatabase);
+            this.resetDatabaseMenu.Name = "adminAuditMenu";
+            this.resetDatabaseMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.resetDatabaseMenu.Text = "";
+            this.resetDatabaseMenu.Click += new global::System.EventHandler(this.ResetDatabase);
             // 
-            // treeSortMenu
+            // webBackupMenu
             // 
-            this.treeSortMenu.Name = "treeSortMenu";
-            this.treeSortMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.treeSortMenu.Tag = "";
-            this.treeSortMenu.Text = "";
-            this.treeSortMenu.Click += new global::System.EventHandler(this.ShowWebBackupDialog);
+            this.webBackupMenu.Name = "treeSortMenu";
+            this.webBackupMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.webBackupMenu.Tag = "";
+            this.webBackupMenu.Text = "";
+            this.webBackupMenu.Click += new global::System.EventHandler(this.ShowWebBackupDialog);
             // 
-            // adminDeviceMenu
+            // backupReportMenu
             // 
-            this.adminDeviceMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.adminDeviceMenu.Name = "adminDeviceMenu";
-            this.adminDeviceMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminDeviceMenu.Text = "";
-            this.adminDeviceMenu.Click += new global::System.EventHandler(this.ShowBackupReport);
+            this.backupReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.backupReportMenu.Name = "adminDeviceMenu";
+            this.backupReportMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.backupReportMenu.Text = "";
+            this.backupReportMenu.Click += new global::System.EventHandler(this.ShowBackupReport);
             // 
-            // adminUsersMenu
+            // userLogReportMenu
             // 
-            this.adminUsersMenu.Name = "adminUsersMenu";
-            this.adminUsersMenu.Size = new global::System.Drawing.Size(195, 22);
-            this.adminUsersMenu.Text = "";
-            this.adminUsersMenu.Click += new global::System.EventHandler(this.ShowUserLogReport);
+            this.userLogReportMenu.Name = "adminUsersMenu";
+            this.userLogReportMenu.Size = new global::System.Drawing.Size(195, 22);
+            this.userLogReportMenu.Text = "";
+            this.userLogReportMenu.Click += new global::System.EventHandler(this.ShowUserLogReport);
             // 
-            // registerMenu
+            // helpTopMenu
             // 
-            this.registerMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.helpTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.statisticsMenu,
-                this.secondPdfMenu,
+                this.changeLogPdfMenu,
+                this.helpPdfMenu,
                 this.trialMenuItem,
                 this.updateCheckMenu
             });
-            this.registerMenu.Name = "tsmiHelp";
-            this.registerMenu.Size = new global::System.Drawing.Size(49, 20);
-            this.registerMenu.Text = "راهنما";
+            this.helpTopMenu.Name = "tsmiHelp";
+            this.helpTopMenu.Size = new global::System.Drawing.Size(49, 20);
+            this.helpTopMenu.Text = "راهنما";
             // 
-            // statisticsMenu
+            // changeLogPdfMenu
             // 
-            this.statisticsMenu.Image = global::EasyAsset.Properties.Resources.Pdf_16;
-            this.statisticsMenu.Name = "tsmiPosMessage";
-            this.statisticsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F1;
-            this.statisticsMenu.Size = new global::System.Drawing.Size(192, 22);
-            this.statisticsMenu.Text = "پیام های پوز";
-            this.statisticsMenu.Click += new global::System.EventHandler(this.OpenFirstPdfDocument);
+            this.changeLogPdfMenu.Image = global::EasyAsset.Properties.Resources.Pdf_16;
+            this.changeLogPdfMenu.Name = "tsmiPosMessage";
+            this.changeLogPdfMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F1;
+            this.changeLogPdfMenu.Size = new global::System.Drawing.Size(192, 22);
+            this.changeLogPdfMenu.Text = "پیام های پوز";
+            this.changeLogPdfMenu.Click += new global::System.EventHandler(this.OpenChangeLogPdf);
             // 
-            // secondPdfMenu
+            // helpPdfMenu
             // 
-            this.secondPdfMenu.Name = "helpToolStripMenuItem1";
-            this.secondPdfMenu.Size = new global::System.Drawing.Size(192, 22);
-            this.secondPdfMenu.Text = "پشتیبانی";
-            this.secondPdfMenu.Click += new global::System.EventHandler(this.OpenSecondPdfDocument);
+            this.helpPdfMenu.Name = "helpToolStripMenuItem1";
+            this.helpPdfMenu.Size = new global::System.Drawing.Size(192, 22);
+            this.helpPdfMenu.Text = "پشتیبانی";
+            this.helpPdfMenu.Click += new global::System.EventHandler(this.OpenHelpPdf);
             // 
             // trialMenuItem
             // 
             this.trialMenuItem.Name = "trialMenuItem";
             this.trialMenuItem.Size = new global::System.Drawing.Size(192, 22);
             this.trialMenuItem.Text = "تسویه پایانه";
-            this.trialMenuItem.Click += new global::System.EventHandler(this.ShowRegisterDialog);
+            this.trialMenuItem.Click += new global::System.EventHandler(this.ShowExtensionLicenseDialog);
             // 
             // updateCheckMenu
             // 
@@ -1130,27 +1130,27 @@ namespace EasyAsset
             this.updateCheckMenu.Text = "فعالسازی حالت نگهداری";
             this.updateCheckMenu.Click += new global::System.EventHandler(this.ShowUpdateDialog);
             // 
-            // reportMenu
+            // aboutTopMenu
             // 
-            this.reportMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
+            this.aboutTopMenu.DropDownItems.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.backupMenu,
+                this.aboutMenu,
                 this.profileMenu,
-                this.taskMenu,
+                this.contactMenu,
                 this.commentsMenu,
-                this.dataMenu
+                this.valdaLorMenu
             });
-            this.reportMenu.Name = "tsmiAbout";
-            this.reportMenu.Size = new global::System.Drawing.Size(60, 20);
-            this.reportMenu.Text = "در باره";
+            this.aboutTopMenu.Name = "tsmiAbout";
+            this.aboutTopMenu.Size = new global::System.Drawing.Size(60, 20);
+            this.aboutTopMenu.Text = "در باره";
             // 
-            // backupMenu
+            // aboutMenu
             // 
-            this.backupMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.backupMenu.Name = "backupMenu";
-            this.backupMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.backupMenu.Text = "";
-            this.backupMenu.Click += new global::System.EventHandler(this.OnAboutItemClick);
+            this.aboutMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.aboutMenu.Name = "backupMenu";
+            this.aboutMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.aboutMenu.Text = "";
+            this.aboutMenu.Click += new global::System.EventHandler(this.OnAboutItemClick);
             // 
             // profileMenu
             // 
@@ -1159,12 +1159,12 @@ namespace EasyAsset
             this.profileMenu.Text = "مشاهده حساب کاربری";
             this.profileMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
             // 
-            // taskMenu
+            // contactMenu
             // 
-            this.taskMenu.Name = "taskMenu";
-            this.taskMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.taskMenu.Text = "";
-            this.taskMenu.Click += new global::System.EventHandler(this.ShowContactDialog);
+            this.contactMenu.Name = "taskMenu";
+            this.contactMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.contactMenu.Text = "";
+            this.contactMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
             // 
             // commentsMenu
             // 
@@ -1173,39 +1173,39 @@ namespace EasyAsset
             this.commentsMenu.Text = "";
             this.commentsMenu.Click += new global::System.EventHandler(this.OpenCommentList);
             // 
-            // dataMenu
+            // valdaLorMenu
             // 
-            this.dataMenu.Image = global::EasyAsset.Properties.Resources.Logo_16;
-            this.dataMenu.Name = "dataMenu";
-            this.dataMenu.Size = new global::System.Drawing.Size(183, 22);
-            this.dataMenu.Text = "";
-            this.dataMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
+            this.valdaLorMenu.Image = global::EasyAsset.Properties.Resources.Logo_16;
+            this.valdaLorMenu.Name = "dataMenu";
+            this.valdaLorMenu.Size = new global::System.Drawing.Size(183, 22);
+            this.valdaLorMenu.Text = "";
+            this.valdaLorMenu.Click += new global::System.EventHandler(this.OnValdaLorItemClick);
             // 
-            // adminImportMenu
+            // toggleToolBarMenu
             // 
-            this.adminImportMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminImportMenu.Image = global::EasyAsset.Properties.Resources.up_1_16;
-            this.adminImportMenu.Name = "adminImportMenu";
-            this.adminImportMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminImportMenu.Click += new global::System.EventHandler(this.ToggleMenuBar);
+            this.toggleToolBarMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.toggleToolBarMenu.Image = global::EasyAsset.Properties.Resources.up_1_16;
+            this.toggleToolBarMenu.Name = "adminImportMenu";
+            this.toggleToolBarMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.toggleToolBarMenu.Click += new global::System.EventHandler(this.ToggleToolBar);
             // 
-            // adminMaintenanceMenu
+            // supportSiteMenu
             // 
-            this.adminMaintenanceMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminMaintenanceMenu.Image = global::EasyAsset.Properties.Resources.SiteBlue_16;
-            this.adminMaintenanceMenu.Name = "tsmiOrderShow";
-            this.adminMaintenanceMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminMaintenanceMenu.ToolTipText = "مشاهده وب سایت";
-            this.adminMaintenanceMenu.Click += new global::System.EventHandler(this.OpenSupportSite);
+            this.supportSiteMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.supportSiteMenu.Image = global::EasyAsset.Properties.Resources.SiteBlue_16;
+            this.supportSiteMenu.Name = "tsmiOrderShow";
+            this.supportSiteMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.supportSiteMenu.ToolTipText = "مشاهده وب سایت";
+            this.supportSiteMenu.Click += new global::System.EventHandler(this.OpenSupportSite);
             // 
-            // adminLogsMenu
+            // profileShortcutMenu
             // 
-            this.adminLogsMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.adminLogsMenu.Image = global::EasyAsset.Properties.Resources.ProfileBlue_16;
-            this.adminLogsMenu.Name = "tsmiInvoiceShow";
-            this.adminLogsMenu.Size = new global::System.Drawing.Size(28, 20);
-            this.adminLogsMenu.ToolTipText = "مشاهده حساب کاربری";
-            this.adminLogsMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
+            this.profileShortcutMenu.Alignment = global::System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.profileShortcutMenu.Image = global::EasyAsset.Properties.Resources.ProfileBlue_16;
+            this.profileShortcutMenu.Name = "tsmiInvoiceShow";
+            this.profileShortcutMenu.Size = new global::System.Drawing.Size(28, 20);
+            this.profileShortcutMenu.ToolTipText = "مشاهده حساب کاربری";
+            this.profileShortcutMenu.Click += new global::System.EventHandler(this.ShowProfileDialog);
             // 
             // mainSettingsMenu
             // 
@@ -1221,100 +1221,100 @@ namespace EasyAsset
             this.emptyAreaMenu.Font = new global::System.Drawing.Font("Microsoft Sans Serif", 9f, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, 0);
             this.emptyAreaMenu.Items.AddRange(new global::System.Windows.Forms.ToolStripItem[]
             {
-                this.tabCloseMenu,
-                this.tabCloseAllMenu,
-                this.tabCloseOthersMenu,
-                this.tabMoveRightMenu,
-                this.assetAllocMenu,
-                this.tabPinMenu,
-                this.mailDraftMenu,
-                this.languageArabicMenu,
-                this.tabMoveLeftMenu
+                this.emptyAreaPersonsMenu,
+                this.emptyAreaProductsMenu,
+                this.emptyAreaBuyFactorsMenu,
+                this.emptyAreaAssetEntryListMenu,
+                this.emptyAreaAssetAllocListMenu,
+                this.emptyAreaBuyFactorReportMenu,
+                this.emptyAreaAssetEntryReportMenu,
+                this.emptyAreaAssetAllocReportMenu,
+                this.emptyAreaBackupMenu
             });
             this.emptyAreaMenu.Name = "mnuNotifyIcon";
             this.emptyAreaMenu.RightToLeft = global::System.Windows.Forms.RightToLeft.Yes;
             this.emptyAreaMenu.Size = new global::System.Drawing.Size(209, 202);
             // 
-            // tabCloseMenu
+            // emptyAreaPersonsMenu
             // 
-            this.tabCloseMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
-            this.tabCloseMenu.Name = "tsmiOpenWindow";
-            this.tabCloseMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseMenu.Tag = " ";
-            this.tabCloseMenu.Text = "نمایش برنامه";
-            this.tabCloseMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
+            this.emptyAreaPersonsMenu.Image = global::EasyAsset.Properties.Resources.Person_16;
+            this.emptyAreaPersonsMenu.Name = "tsmiOpenWindow";
+            this.emptyAreaPersonsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaPersonsMenu.Tag = " ";
+            this.emptyAreaPersonsMenu.Text = "نمایش برنامه";
+            this.emptyAreaPersonsMenu.Click += new global::System.EventHandler(this.OnPersonsItemClick);
             // 
-            // tabCloseAllMenu
+            // emptyAreaProductsMenu
             // 
-            this.tabCloseAllMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
-            this.tabCloseAllMenu.Name = "tsmiUserManagement";
-            this.tabCloseAllMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseAllMenu.Tag = "i";
-            this.tabCloseAllMenu.Text = "مدیریت محصولات";
-            this.tabCloseAllMenu.Click += new global::System.EventHandler(this.OpenProductList);
+            this.emptyAreaProductsMenu.Image = global::EasyAsset.Properties.Resources.Product_16;
+            this.emptyAreaProductsMenu.Name = "tsmiUserManagement";
+            this.emptyAreaProductsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaProductsMenu.Tag = "i";
+            this.emptyAreaProductsMenu.Text = "مدیریت محصولات";
+            this.emptyAreaProductsMenu.Click += new global::System.EventHandler(this.OnProductsItemClick);
             // 
-            // tabCloseOthersMenu
+            // emptyAreaBuyFactorsMenu
             // 
-            this.tabCloseOthersMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
-            this.tabCloseOthersMenu.Name = "tsmiProductManagement";
-            this.tabCloseOthersMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
-            this.tabCloseOthersMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabCloseOthersMenu.Tag = "q";
-            this.tabCloseOthersMenu.Text = "دریافت فایل خروجی پوز";
-            this.tabCloseOthersMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
+            this.emptyAreaBuyFactorsMenu.Image = global::EasyAsset.Properties.Resources.Down_16;
+            this.emptyAreaBuyFactorsMenu.Name = "tsmiProductManagement";
+            this.emptyAreaBuyFactorsMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F2;
+            this.emptyAreaBuyFactorsMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBuyFactorsMenu.Tag = "q";
+            this.emptyAreaBuyFactorsMenu.Text = "دریافت فایل خروجی پوز";
+            this.emptyAreaBuyFactorsMenu.Click += new global::System.EventHandler(this.OpenBuyFactorList);
             // 
-            // tabMoveRightMenu
+            // emptyAreaAssetEntryListMenu
             // 
-            this.tabMoveRightMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
-            this.tabMoveRightMenu.Name = "tsmiPosManagement";
-            this.tabMoveRightMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabMoveRightMenu.Tag = "a";
-            this.tabMoveRightMenu.Text = "لیست دارایی";
-            this.tabMoveRightMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
+            this.emptyAreaAssetEntryListMenu.Image = global::EasyAsset.Properties.Resources.Asset_16;
+            this.emptyAreaAssetEntryListMenu.Name = "tsmiPosManagement";
+            this.emptyAreaAssetEntryListMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetEntryListMenu.Tag = "a";
+            this.emptyAreaAssetEntryListMenu.Text = "لیست دارایی";
+            this.emptyAreaAssetEntryListMenu.Click += new global::System.EventHandler(this.OpenAssetEntryList);
             // 
-            // assetAllocMenu
+            // emptyAreaAssetAllocListMenu
             // 
-            this.assetAllocMenu.Image = global::EasyAsset.Properties.Resources.AssetGreen_16;
-            this.assetAllocMenu.Name = "assetAllocMenu";
-            this.assetAllocMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.assetAllocMenu.Tag = "12";
-            this.assetAllocMenu.Text = "دارایی تایید";
-            this.assetAllocMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
+            this.emptyAreaAssetAllocListMenu.Image = global::EasyAsset.Properties.Resources.AssetGreen_16;
+            this.emptyAreaAssetAllocListMenu.Name = "assetAllocMenu";
+            this.emptyAreaAssetAllocListMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetAllocListMenu.Tag = "12";
+            this.emptyAreaAssetAllocListMenu.Text = "دارایی تایید";
+            this.emptyAreaAssetAllocListMenu.Click += new global::System.EventHandler(this.OpenAssetAllocList);
             // 
-            // tabPinMenu
+            // emptyAreaBuyFactorReportMenu
             // 
-            this.tabPinMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
-            this.tabPinMenu.Name = "tabPinMenu";
-            this.tabPinMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
-            this.tabPinMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabPinMenu.Tag = "7";
-            this.tabPinMenu.Text = "گزارش موجودی بایگانی";
-            this.tabPinMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
+            this.emptyAreaBuyFactorReportMenu.Image = global::EasyAsset.Properties.Resources.Report_16;
+            this.emptyAreaBuyFactorReportMenu.Name = "tabPinMenu";
+            this.emptyAreaBuyFactorReportMenu.ShortcutKeys = global::System.Windows.Forms.Keys.F7;
+            this.emptyAreaBuyFactorReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBuyFactorReportMenu.Tag = "7";
+            this.emptyAreaBuyFactorReportMenu.Text = "گزارش موجودی بایگانی";
+            this.emptyAreaBuyFactorReportMenu.Click += new global::System.EventHandler(this.ShowBuyFactorReport);
             // 
-            // mailDraftMenu
+            // emptyAreaAssetEntryReportMenu
             // 
-            this.mailDraftMenu.Name = "mailDraftMenu";
-            this.mailDraftMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.mailDraftMenu.Tag = "2";
-            this.mailDraftMenu.Text = "گزارش فروش";
-            this.mailDraftMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
+            this.emptyAreaAssetEntryReportMenu.Name = "mailDraftMenu";
+            this.emptyAreaAssetEntryReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetEntryReportMenu.Tag = "2";
+            this.emptyAreaAssetEntryReportMenu.Text = "گزارش فروش";
+            this.emptyAreaAssetEntryReportMenu.Click += new global::System.EventHandler(this.ShowAssetEntryReport);
             // 
-            // languageArabicMenu
+            // emptyAreaAssetAllocReportMenu
             // 
-            this.languageArabicMenu.Name = "languageArabicMenu";
-            this.languageArabicMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.languageArabicMenu.Tag = "29";
-            this.languageArabicMenu.Text = "گزارش انبار گردان";
-            this.languageArabicMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
+            this.emptyAreaAssetAllocReportMenu.Name = "languageArabicMenu";
+            this.emptyAreaAssetAllocReportMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaAssetAllocReportMenu.Tag = "29";
+            this.emptyAreaAssetAllocReportMenu.Text = "گزارش انبار گردان";
+            this.emptyAreaAssetAllocReportMenu.Click += new global::System.EventHandler(this.ShowAssetAllocReport);
             // 
-            // tabMoveLeftMenu
+            // emptyAreaBackupMenu
             // 
-            this.tabMoveLeftMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
-            this.tabMoveLeftMenu.Name = "tabMoveLeftMenu";
-            this.tabMoveLeftMenu.Size = new global::System.Drawing.Size(208, 22);
-            this.tabMoveLeftMenu.Tag = "15";
-            this.tabMoveLeftMenu.Text = "لاگ سیستم";
-            this.tabMoveLeftMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
+            this.emptyAreaBackupMenu.Image = global::EasyAsset.Properties.Resources.Database_16;
+            this.emptyAreaBackupMenu.Name = "tabMoveLeftMenu";
+            this.emptyAreaBackupMenu.Size = new global::System.Drawing.Size(208, 22);
+            this.emptyAreaBackupMenu.Tag = "15";
+            this.emptyAreaBackupMenu.Text = "لاگ سیستم";
+            this.emptyAreaBackupMenu.Click += new global::System.EventHandler(this.OnBackupItemClick);
             // 
             // analogClock
             // 
@@ -1462,10 +1462,10 @@ namespace EasyAsset
             this.Controls.Add(this.mdiTabs);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.mainToolBar);
-            this.Controls.Add(this.menuStrip1);
+            this.Controls.Add(this.mainMenuBar);
             this.IsMdiContainer = true;
             this.KeyPreview = true;
-            this.MainMenuStrip = this.menuStrip1;
+            this.MainMenuStrip = this.mainMenuBar;
             this.Name = "MainForm";
             this.ShowInTaskbar = true;
             this.Text = "ایزی اسست";
@@ -1475,13 +1475,13 @@ namespace EasyAsset
             this.SizeChanged += new global::System.EventHandler(this.ReflowMenuLayout);
             this.KeyDown += new global::System.Windows.Forms.KeyEventHandler(this.HandleCloseChildShortcut);
             ((global::System.ComponentModel.ISupportInitialize)(this.mdiTabs)).EndInit();
-            this.treeContextMenu.ResumeLayout(false);
+            this.tabContextMenu.ResumeLayout(false);
             this.statusStrip.ResumeLayout(false);
             this.statusStrip.PerformLayout();
             this.mainToolBar.ResumeLayout(false);
             this.mainToolBar.PerformLayout();
-            this.menuStrip1.ResumeLayout(false);
-            this.menuStrip1.PerformLayout();
+            this.mainMenuBar.ResumeLayout(false);
+            this.mainMenuBar.PerformLayout();
             this.emptyAreaMenu.ResumeLayout(false);
             base.ResumeLayout(false);
             base.PerformLayout();

@@ -83,8 +83,9 @@ namespace EasyAsset
         }
 
         /// <summary>
-        /// The integer passed to MainSettingsForm selects the page shown. OpenSettingsPageSeven and
-        /// OpenSettingsPageEight pass 7 and 8 under their own window keys.
+        /// The integer passed to MainSettingsForm selects the page shown. OpenSmsSettings and
+        /// OpenPatternSettings pass 7 (the SMS page) and 8 (the pattern page) under their own
+        /// window keys.
         /// </summary>
         private void OpenMainSettings(object c, EventArgs e)
         {
@@ -103,13 +104,13 @@ namespace EasyAsset
             new ExtensionLicenseForm(ActivationType.Extension, Launcher.Startup.License, DatabaseHelper.BackupConnection).ShowDialog();
         }
 
-        private void OpenFirstPdfDocument(object c, EventArgs e)
+        private void OpenChangeLogPdf(object c, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-1570727199 ^ -1570544605)))
                 new PdfForm(Strings.StringTable.DecodeString(-579774131 ^ -579688539), "آخرین تغییرات") { MdiParent = this }.Show();
         }
 
-        private void OpenSecondPdfDocument(object c, EventArgs e)
+        private void OpenHelpPdf(object c, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053619182)))
                 new PdfForm(Strings.StringTable.DecodeString(579874084 ^ 580112954), "راهنمای برنامه") { MdiParent = this }.Show();
@@ -225,7 +226,7 @@ namespace EasyAsset
             new PrintSettingForm().ShowDialog();
         }
 
-        private void OpenSettingsPageSeven(object sender, EventArgs e)
+        private void OpenSmsSettings(object sender, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-590824335 ^ -392376689 ^ 877969972)))
                 new MainSettingsForm(7) { MdiParent = this }.Show();
@@ -265,7 +266,7 @@ namespace EasyAsset
             }
         }
 
-        private void OpenSettingsPageEight(object sender, EventArgs e)
+        private void OpenPatternSettings(object sender, EventArgs e)
         {
             if (ActivateChildIfOpen(Strings.StringTable.DecodeString(-192258647 ^ -192221853)))
                 new MainSettingsForm(8) { MdiParent = this }.Show();
@@ -365,17 +366,17 @@ namespace EasyAsset
         /// <summary>
         /// The arrow image tracks the toolbar state: down while it is hidden, up while it is shown.
         /// </summary>
-        private void ToggleMenuBar(object sender, EventArgs e)
+        private void ToggleToolBar(object sender, EventArgs e)
         {
             if (this.mainToolBar.Visible)
             {
                 this.mainToolBar.Visible = false;
-                this.adminImportMenu.Image = Properties.Resources.down_1_16;
+                this.toggleToolBarMenu.Image = Properties.Resources.down_1_16;
             }
             else
             {
                 this.mainToolBar.Visible = true;
-                this.adminImportMenu.Image = Properties.Resources.up_1_16;
+                this.toggleToolBarMenu.Image = Properties.Resources.up_1_16;
             }
         }
 
@@ -390,6 +391,10 @@ namespace EasyAsset
             }
         }
 
+        /// <summary>
+        /// The tab context menu's closeAllTabsMenu runs this, although its text says that it
+        /// closes the current tab.
+        /// </summary>
         private void CloseAllChildren(object c, EventArgs e)
         {
             // Iterates from the end so children are closed last-first. The loop reads the
@@ -433,6 +438,10 @@ namespace EasyAsset
             new UserLogReportForm() { MdiParent = this }.Show();
         }
 
+        /// <summary>
+        /// The log-off item uses this too: restarting brings the login form back, which logs the
+        /// current user off.
+        /// </summary>
         private void RestartApplication(object sender, EventArgs e)
         {
             Utils.RestartApp();
@@ -446,51 +455,51 @@ namespace EasyAsset
         private void ReflowMenuLayout(object sender, EventArgs e)
         {
             int MenuBarWidth = 0;
-            foreach (ToolStripItem t in this.menuStrip1.Items)
+            foreach (ToolStripItem t in this.mainMenuBar.Items)
                 MenuBarWidth += t.Width;
 
-            ToolStripLayoutStyle prevStyle = this.menuStrip1.LayoutStyle;
+            ToolStripLayoutStyle prevStyle = this.mainMenuBar.LayoutStyle;
             ToolStripLayoutStyle style;
             if (MenuBarWidth >= this.ClientSize.Width)
-                style = this.menuStrip1.LayoutStyle = ToolStripLayoutStyle.Flow;
+                style = this.mainMenuBar.LayoutStyle = ToolStripLayoutStyle.Flow;
             else
-                style = this.menuStrip1.LayoutStyle = ToolStripLayoutStyle.StackWithOverflow;
+                style = this.mainMenuBar.LayoutStyle = ToolStripLayoutStyle.StackWithOverflow;
 
             // The last item moves back one slot, but only on an actual change of style. Doing this
             // on every resize would shuffle the items repeatedly. The code needs at least two
             // items for n - 1 to be a valid index.
             if (prevStyle != style)
             {
-                this.menuStrip1.LayoutStyle = style;
-                int n = this.menuStrip1.Items.Count - 1;
-                ToolStripItem t = this.menuStrip1.Items[n];
-                this.menuStrip1.Items.RemoveAt(n);
-                this.menuStrip1.Items.Insert(n - 1, t);
+                this.mainMenuBar.LayoutStyle = style;
+                int n = this.mainMenuBar.Items.Count - 1;
+                ToolStripItem t = this.mainMenuBar.Items[n];
+                this.mainMenuBar.Items.RemoveAt(n);
+                this.mainMenuBar.Items.Insert(n - 1, t);
             }
 
-            // The four admin items are removed and re-added on every call, so their relative order
-            // always matches the current layout style. Remove does nothing for an item that is not
-            // in the collection.
-            this.menuStrip1.Items.Remove(this.adminImportMenu);
-            this.menuStrip1.Items.Remove(this.adminMaintenanceMenu);
-            this.menuStrip1.Items.Remove(this.adminLogsMenu);
-            this.menuStrip1.Items.Remove(this.XQIAGForcK);
+            // The four right-aligned items are removed and re-added on every call, so their
+            // relative order always matches the current layout style. Remove does nothing for an
+            // item that is not in the collection.
+            this.mainMenuBar.Items.Remove(this.toggleToolBarMenu);
+            this.mainMenuBar.Items.Remove(this.supportSiteMenu);
+            this.mainMenuBar.Items.Remove(this.profileShortcutMenu);
+            this.mainMenuBar.Items.Remove(this.mainSettingsMenu);
 
             // Flow adds these items in the reverse order of the stacked layout, so the same item
             // ends up first or last depending on the style.
-            if (this.menuStrip1.LayoutStyle == ToolStripLayoutStyle.Flow)
+            if (this.mainMenuBar.LayoutStyle == ToolStripLayoutStyle.Flow)
             {
-                this.menuStrip1.Items.Add(this.XQIAGForcK);
-                this.menuStrip1.Items.Add(this.adminLogsMenu);
-                this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
-                this.menuStrip1.Items.Add(this.adminImportMenu);
+                this.mainMenuBar.Items.Add(this.mainSettingsMenu);
+                this.mainMenuBar.Items.Add(this.profileShortcutMenu);
+                this.mainMenuBar.Items.Add(this.supportSiteMenu);
+                this.mainMenuBar.Items.Add(this.toggleToolBarMenu);
             }
             else
             {
-                this.menuStrip1.Items.Add(this.adminImportMenu);
-                this.menuStrip1.Items.Add(this.adminMaintenanceMenu);
-                this.menuStrip1.Items.Add(this.adminLogsMenu);
-                this.menuStrip1.Items.Add(this.XQIAGForcK);
+                this.mainMenuBar.Items.Add(this.toggleToolBarMenu);
+                this.mainMenuBar.Items.Add(this.supportSiteMenu);
+                this.mainMenuBar.Items.Add(this.profileShortcutMenu);
+                this.mainMenuBar.Items.Add(this.mainSettingsMenu);
             }
         }
 
@@ -520,7 +529,7 @@ namespace EasyAsset
         }
 
         /// <summary>
-        /// The clock uses the opposite mapping to ToggleMenuBar: up while hidden, down while shown.
+        /// The clock uses the opposite mapping to ToggleToolBar: up while hidden, down while shown.
         /// </summary>
         private void ToggleClockPanel(object sender, EventArgs e)
         {
@@ -540,7 +549,8 @@ namespace EasyAsset
         /// Two independent checks run on close. Each one runs its own backup and asks to confirm
         /// only when that backup returns false. Answering No to either prompt cancels the close.
         /// When Utils.AutoExit is set, both checks are skipped and the form closes without backups
-        /// or prompts.
+        /// or prompts. The prompts do not name the backup that failed: the first says that the
+        /// software lock and the second that the hardware lock was not found.
         /// </summary>
         private void ConfirmExitOnClose(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {

@@ -13,128 +13,135 @@ namespace EasyAsset
     {
         System.Windows.Forms.MdiClient mdiClientArea;
         System.ComponentModel.IContainer components;
-        System.Windows.Forms.ToolStripMenuItem fileMenu;
-        System.Windows.Forms.ToolStripMenuItem editMenu;
-        System.Windows.Forms.ToolStripMenuItem userAdminMenu;
-        System.Windows.Forms.ToolStripMenuItem viewMenu;
-        System.Windows.Forms.ToolStripMenuItem toolsMenu;
-        System.Windows.Forms.ToolStripMenuItem helpMenu;
-        System.Windows.Forms.ToolStripMenuItem reportMenu;
-        System.Windows.Forms.ToolStripMenuItem backupMenu;
-        System.Windows.Forms.ToolStripMenuItem dataMenu;
-        System.Windows.Forms.ToolStripMenuItem windowMenu;
-        System.Windows.Forms.ToolStripMenuItem settingsMenu;
-        System.Windows.Forms.ToolStripMenuItem languageMenu;
+        System.Windows.Forms.ToolStripMenuItem manageTopMenu;
+        System.Windows.Forms.ToolStripMenuItem personsMenu;
+        System.Windows.Forms.ToolStripMenuItem logOffMenu;
+        System.Windows.Forms.ToolStripMenuItem quitMenu;
+        System.Windows.Forms.ToolStripMenuItem reportsTopMenu;
+        System.Windows.Forms.ToolStripMenuItem personReportMenu;
+        System.Windows.Forms.ToolStripMenuItem aboutTopMenu;
+        System.Windows.Forms.ToolStripMenuItem aboutMenu;
+        System.Windows.Forms.ToolStripMenuItem valdaLorMenu;
+        System.Windows.Forms.ToolStripMenuItem databaseTopMenu;
+        System.Windows.Forms.ToolStripMenuItem databaseBackupMenu;
+        System.Windows.Forms.ToolStripMenuItem restoreMenu;
         System.Windows.Forms.ToolStrip mainToolBar;
-        System.Windows.Forms.ToolStripButton personsButton;
-        System.Windows.Forms.ToolStripButton productsButton;
-        System.Windows.Forms.ToolStripButton groupsButton;
+        System.Windows.Forms.ToolStripButton productListButton;
+        System.Windows.Forms.ToolStripButton personListButton;
+        System.Windows.Forms.ToolStripButton buyFactorListButton;
         System.Windows.Forms.StatusStrip statusStrip;
         System.Windows.Forms.ToolStripStatusLabel dateStatusLabel;
-        System.Windows.Forms.ToolStripStatusLabel timeStatusLabel;
+        System.Windows.Forms.ToolStripStatusLabel separatorStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel userStatusLabel;
-        System.Windows.Forms.ToolStripMenuItem recentFilesMenu;
-        System.Windows.Forms.ToolStripMenuItem accountsMenu;
-        System.Windows.Forms.ToolStripMenuItem calendarMenu;
-        System.Windows.Forms.ToolStripMenuItem printMenu;
-        System.Windows.Forms.ToolStripMenuItem exportMenu;
-        System.Windows.Forms.ToolStripMenuItem importMenu;
-        System.Windows.Forms.ToolStripMenuItem logMenu;
-        System.Windows.Forms.ToolStripButton printButton;
-        System.Windows.Forms.ToolStripMenuItem searchMenu;
-        System.Windows.Forms.ToolStripButton searchButton;
+        System.Windows.Forms.ToolStripMenuItem invoicesTopMenu;
+        System.Windows.Forms.ToolStripMenuItem buyFactorsMenu;
+        System.Windows.Forms.ToolStripMenuItem baseDataTopMenu;
+        System.Windows.Forms.ToolStripMenuItem subListMenu;
+        System.Windows.Forms.ToolStripMenuItem productsMenu;
+        System.Windows.Forms.ToolStripMenuItem productGroupsMenu;
+        System.Windows.Forms.ToolStripMenuItem productReportMenu;
+        System.Windows.Forms.ToolStripButton buyFactorReportButton;
+        System.Windows.Forms.ToolStripMenuItem preSellFactorsMenu;
+        System.Windows.Forms.ToolStripButton backupButton;
         ValdaLor.MdiTabStrip.MdiTabStrip mdiTabs;
-        System.Windows.Forms.ToolStripMenuItem docsMenu;
-        System.Windows.Forms.ToolStripMenuItem supportMenu;
-        System.Windows.Forms.ToolStripMenuItem updateMenu;
-        System.Windows.Forms.ToolStripMenuItem licenseMenu;
-        System.Windows.Forms.ToolStripMenuItem registerMenu;
-        System.Windows.Forms.ToolStripMenuItem statisticsMenu;
+        System.Windows.Forms.ToolStripMenuItem sellFactorsMenu;
+        System.Windows.Forms.ToolStripMenuItem documentReportsTopMenu;
+        System.Windows.Forms.ToolStripMenuItem buyFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem sellFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem helpTopMenu;
+        System.Windows.Forms.ToolStripMenuItem changeLogPdfMenu;
         System.Windows.Forms.ToolStripMenuItem extrasMenu;
-        System.Windows.Forms.ToolStripMenuItem archiveMenu;
-        System.Windows.Forms.ToolStripMenuItem exitMenu;
-        System.Windows.Forms.ToolStripMenuItem pageSetupMenu;
+        System.Windows.Forms.ToolStripMenuItem toolsTopMenu;
+        System.Windows.Forms.ToolStripMenuItem phoneBookMenu;
+        System.Windows.Forms.ToolStripMenuItem remindersMenu;
         System.Windows.Forms.ToolStripMenuItem trialMenuItem;
         System.Windows.Forms.ToolStripStatusLabel trialDaysLabel;
         System.Windows.Forms.NotifyIcon trayIcon;
         System.Windows.Forms.ToolStripMenuItem updateCheckMenu;
-        System.Windows.Forms.ToolStripMenuItem sendReportMenu;
-        System.Windows.Forms.ToolStripMenuItem networkMenu;
+        System.Windows.Forms.ToolStripMenuItem backFactorsMenu;
+        System.Windows.Forms.ToolStripMenuItem kardeksReportMenu;
         System.Windows.Forms.ToolStripMenuItem onlineMenu;
-        System.Windows.Forms.ToolStripMenuItem mailMenu;
-        System.Windows.Forms.ToolStripMenuItem taskMenu;
-        public System.Windows.Forms.MenuStrip menuStrip1;
+        System.Windows.Forms.ToolStripMenuItem unitsMenu;
+        System.Windows.Forms.ToolStripMenuItem contactMenu;
+        public System.Windows.Forms.MenuStrip mainMenuBar;
         System.Windows.Forms.ToolStripMenuItem financeMenu;
-        System.Windows.Forms.ToolStripMenuItem stockMenu;
-        System.Windows.Forms.ToolStripMenuItem ledgerMenu;
-        System.Windows.Forms.ToolStripMenuItem invoiceMenu;
+        System.Windows.Forms.ToolStripMenuItem autoBackupMenu;
+        System.Windows.Forms.ToolStripMenuItem servicesMenu;
+        System.Windows.Forms.ToolStripMenuItem serviceReportMenu;
         System.Windows.Forms.ToolStripMenuItem securityMenu = new System.Windows.Forms.ToolStripMenuItem();
-        System.Windows.Forms.ToolStripMenuItem rolesMenu;
-        System.Windows.Forms.ToolStripMenuItem permissionsMenu;
-        System.Windows.Forms.ToolStripMenuItem adminToolsMenu;
-        System.Windows.Forms.ToolStripMenuItem reminderMenu;
-        System.Windows.Forms.ToolStripMenuItem notesMenu;
-        System.Windows.Forms.ToolStripMenuItem databaseMenu;
+        System.Windows.Forms.ToolStripMenuItem fastSellMenu;
+        System.Windows.Forms.ToolStripMenuItem settingsTopMenu;
+        System.Windows.Forms.ToolStripMenuItem generalSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem printSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem smsSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem smsGroupSendMenu;
         System.Windows.Forms.ToolStripButton licenseButton;
-        System.Windows.Forms.ToolStripMenuItem historyMenu;
-        System.Windows.Forms.ToolStripStatusLabel lastBackupLabel;
-        System.Windows.Forms.ToolStripMenuItem contextOpenMenu;
-        System.Windows.Forms.ToolStripMenuItem contextCloseMenu;
-        System.Windows.Forms.ToolStripMenuItem contextRefreshMenu;
-        System.Windows.Forms.ToolStripMenuItem contextSaveMenu;
+        System.Windows.Forms.ToolStripMenuItem personGroupsMenu;
+        System.Windows.Forms.ToolStripStatusLabel dueNoteLabel;
+        System.Windows.Forms.ToolStripMenuItem websiteMenu;
+        System.Windows.Forms.ToolStripMenuItem patternSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem returnFactorsMenu;
+        System.Windows.Forms.ToolStripMenuItem returnFactorReportMenu;
         System.Windows.Forms.ToolStripMenuItem contextDeleteMenu;
-        System.Windows.Forms.ToolStripMenuItem contextPrintMenu;
-        System.Windows.Forms.ToolStripMenuItem contextCopyMenu;
-        System.Windows.Forms.ToolStripMenuItem contextPasteMenu;
+        System.Windows.Forms.ToolStripMenuItem profitFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem fullReportMenu;
+        System.Windows.Forms.ToolStripMenuItem productPriceReportMenu;
         System.Windows.Forms.ContextMenuStrip emptyAreaMenu;
-        System.Windows.Forms.ToolStripMenuItem tabCloseMenu;
-        System.Windows.Forms.ToolStripMenuItem tabCloseAllMenu;
-        System.Windows.Forms.ToolStripMenuItem tabCloseOthersMenu;
-        System.Windows.Forms.ToolStripMenuItem tabPinMenu;
-        System.Windows.Forms.ToolStripMenuItem tabMoveLeftMenu;
-        System.Windows.Forms.ToolStripMenuItem tabMoveRightMenu;
-        System.Windows.Forms.ToolStripMenuItem tabCopyPathMenu;
-        System.Windows.Forms.ToolStripMenuItem adminSettingsMenu;
-        System.Windows.Forms.ToolStripMenuItem adminBackupMenu;
-        System.Windows.Forms.ToolStripMenuItem adminAuditMenu;
-        System.Windows.Forms.ToolStripMenuItem adminDeviceMenu;
-        System.Windows.Forms.ToolStripMenuItem adminSyncMenu;
-        System.Windows.Forms.ToolStripMenuItem adminExportMenu;
-        System.Windows.Forms.ToolStripMenuItem adminImportMenu;
-        System.Windows.Forms.ToolStripMenuItem adminMaintenanceMenu;
-        System.Windows.Forms.ToolStripMenuItem adminLogsMenu;
-        System.Windows.Forms.ToolStripMenuItem adminToolsShortcutMenu = new System.Windows.Forms.ToolStripMenuItem();
-        System.Windows.Forms.ContextMenuStrip treeContextMenu;
-        System.Windows.Forms.ToolStripMenuItem treeExpandMenu;
-        System.Windows.Forms.ToolStripMenuItem treeCollapseMenu;
-        System.Windows.Forms.ToolStripMenuItem treeRenameMenu;
-        System.Windows.Forms.ToolStripMenuItem adminUsersMenu;
-        System.Windows.Forms.ToolStripMenuItem treeDeleteMenu;
-        System.Windows.Forms.ToolStripMenuItem treeNewMenu;
-        System.Windows.Forms.ToolStripMenuItem treeOpenMenu;
-        System.Windows.Forms.ToolStripMenuItem treeSortMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaPersonsMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaProductsMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaBuyFactorsMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaBuyFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaBackupMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaAssetEntryListMenu;
+        System.Windows.Forms.ToolStripMenuItem gameToolsMenu;
+        System.Windows.Forms.ToolStripMenuItem optimiseDatabaseMenu;
+        System.Windows.Forms.ToolStripMenuItem newYearMenu;
+        System.Windows.Forms.ToolStripMenuItem resetDatabaseMenu;
+        System.Windows.Forms.ToolStripMenuItem backupReportMenu;
+        System.Windows.Forms.ToolStripMenuItem changePasswordMenu;
+        System.Windows.Forms.ToolStripMenuItem preSellFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem toggleToolBarMenu;
+        System.Windows.Forms.ToolStripMenuItem supportSiteMenu;
+        System.Windows.Forms.ToolStripMenuItem profileShortcutMenu;
+        System.Windows.Forms.ToolStripMenuItem generalSettingsShortcutMenu = new System.Windows.Forms.ToolStripMenuItem();
+        System.Windows.Forms.ContextMenuStrip tabContextMenu;
+        System.Windows.Forms.ToolStripMenuItem closeAllTabsMenu;
+        System.Windows.Forms.ToolStripMenuItem quickSellMenu;
+        System.Windows.Forms.ToolStripMenuItem posListMenu;
+        System.Windows.Forms.ToolStripMenuItem userLogReportMenu;
+        System.Windows.Forms.ToolStripMenuItem restartMenu;
+        System.Windows.Forms.ToolStripMenuItem posPriceMenu;
+        System.Windows.Forms.ToolStripMenuItem mainToolsMenu;
+        System.Windows.Forms.ToolStripMenuItem webBackupMenu;
         System.Windows.Forms.ToolStripStatusLabel clockStatusLabel;
         ValdaLor.AnalogClock.Clock analogClock;
-        System.Windows.Forms.ToolStripMenuItem calculatorMenu;
-        System.Windows.Forms.ToolStripMenuItem noteMenu;
-        System.Windows.Forms.ToolStripMenuItem reminderEditMenu;
-        System.Windows.Forms.ToolStripMenuItem calendarEditMenu;
-        System.Windows.Forms.ToolStripMenuItem scheduleMenu;
-        System.Windows.Forms.ToolStripButton scheduleButton;
-        System.Windows.Forms.ToolStripButton notesButton;
-        System.Windows.Forms.ToolStripMenuItem mailButton;
-        System.Windows.Forms.ToolStripMenuItem mailComposeMenu;
-        System.Windows.Forms.ToolStripMenuItem mailInboxMenu;
-        System.Windows.Forms.ToolStripMenuItem mailSentMenu;
-        System.Windows.Forms.ToolStripMenuItem mailDraftMenu;
-        System.Windows.Forms.ToolStripMenuItem mailTrashMenu;
-        System.Windows.Forms.ToolStripMenuItem mailSignMenu;
-        System.Windows.Forms.ToolStripButton helpButton;
-        System.Windows.Forms.ToolStripButton aboutButton;
+        System.Windows.Forms.ToolStripMenuItem assetsTopMenu;
+        System.Windows.Forms.ToolStripMenuItem assetEntryListMenu;
+        System.Windows.Forms.ToolStripMenuItem assetExitListMenu;
+        System.Windows.Forms.ToolStripMenuItem assetAllocListMenu;
+        System.Windows.Forms.ToolStripMenuItem assetUnallocListMenu;
+        System.Windows.Forms.ToolStripButton assetEntryListButton;
+        System.Windows.Forms.ToolStripButton assetEntryReportButton;
+        System.Windows.Forms.ToolStripMenuItem assetEntryReportMenu;
+        System.Windows.Forms.ToolStripMenuItem assetExitReportMenu;
+        System.Windows.Forms.ToolStripMenuItem assetAllocReportMenu;
+        System.Windows.Forms.ToolStripMenuItem assetUnallocReportMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaAssetEntryReportMenu;
+        System.Windows.Forms.ToolStripMenuItem forumMenu;
+        System.Windows.Forms.ToolStripMenuItem gardeshReportMenu;
+        System.Windows.Forms.ToolStripButton assetAllocListButton;
+        System.Windows.Forms.ToolStripButton assetAllocReportButton;
         System.Windows.Forms.ToolStripMenuItem languagePersianMenu;
-        System.Windows.Forms.ToolStripMenuItem languageArabicMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaAssetAllocReportMenu;
         System.Windows.Forms.ToolStripStatusLabel nameStatusLabel;
         System.Windows.Forms.ToolStripStatusLabel nameValueLabel;
+        System.Windows.Forms.ToolStripMenuItem helpPdfMenu;
+        System.Windows.Forms.ToolStripMenuItem profileMenu;
+        System.Windows.Forms.ToolStripMenuItem commentsMenu;
+        System.Windows.Forms.ToolStripMenuItem mainSettingsMenu;
+        System.Windows.Forms.ToolStripMenuItem emptyAreaAssetAllocListMenu;
+        System.Windows.Forms.ToolStripMenuItem backFactorReportMenu;
+        System.Windows.Forms.ToolStripMenuItem factorReportMenu;
         public MainForm()
         {
             InitializeComponent();
@@ -213,9 +220,9 @@ namespace EasyAsset
             // is closed again before any reminder or backup form is shown.
             ValdaLor.Code.Utils.OpenConnection();
             ApplyUserAccessRights();
-            reminderMenu.Tag = "";
-            notesMenu.Tag = "";
-            contextCloseMenu.Tag = "";
+            printSettingsMenu.Tag = "";
+            smsSettingsMenu.Tag = "";
+            patternSettingsMenu.Tag = "";
             // Whether to send the version is decided now, while the connection is open, but the
             // sending waits until after the backup prompts.
             bool needSendVersion = ValdaLor.Classes.Internet.NeedSendVersion();
@@ -237,7 +244,7 @@ namespace EasyAsset
                 reader.Read();
                 // The first due note found is shown in the status label. Reminders are only tested
                 // for existence here, and their form opens later.
-                lastBackupLabel.Text = reader["Note1"].ToString();
+                dueNoteLabel.Text = reader["Note1"].ToString();
             }
             reader.Close();
             // This reads the backup status while the connection is still open. The value decides
@@ -316,7 +323,7 @@ namespace EasyAsset
             System.Drawing.Font myFont;
             // One font is shared by the menu, the toolbar and the status strip, taken from the
             // display settings.
-            mainToolBar.Font = myFont = menuStrip1.Font = ValdaLor.Code.Utils.DisplayData.SoftwareFont;
+            mainToolBar.Font = myFont = mainMenuBar.Font = ValdaLor.Code.Utils.DisplayData.SoftwareFont;
             statusStrip.Font = myFont;
         }
         public void SetToolbarImageSize()
@@ -325,7 +332,7 @@ namespace EasyAsset
             // toolbar must not hold more than 10 items, and reordering items requires reordering
             // both arrays. A setting of 1 uses the 16 px set with the image beside the text. Any
             // other value uses the 48 px set with the image above the text.
-            System.Drawing.Image[] myIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_48,
+            System.Drawing.Image[] largeIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_48,
  EasyAsset.Properties.Resources.Product_48,
  EasyAsset.Properties.Resources.Factor_Down_48,
  EasyAsset.Properties.Resources.Asset_48,
@@ -336,7 +343,7 @@ namespace EasyAsset
  EasyAsset.Properties.Resources.Database_48,
  EasyAsset.Properties.Resources.Pay_48
                                                };
-            System.Drawing.Image[] updatedIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_16,
+            System.Drawing.Image[] smallIcons = new System.Drawing.Image[]{EasyAsset.Properties.Resources.Person_16,
  EasyAsset.Properties.Resources.Product_16,
  EasyAsset.Properties.Resources.Down_16,
  EasyAsset.Properties.Resources.Asset_16,
@@ -352,12 +359,12 @@ namespace EasyAsset
                 if (ValdaLor.Code.Utils.DisplayData.MainToolbarImageSize == 1)
                 {
                     mainToolBar.Items[i].TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-                    mainToolBar.Items[i].Image = updatedIcons[i];
+                    mainToolBar.Items[i].Image = smallIcons[i];
                 }
                 else
                 {
                     mainToolBar.Items[i].TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-                    mainToolBar.Items[i].Image = myIcons[i];
+                    mainToolBar.Items[i].Image = largeIcons[i];
                 }
             }
         }
@@ -393,39 +400,39 @@ namespace EasyAsset
         {
             // The last 6 top-level menus are never scanned or hidden. The user with ID 1 skips all
             // of this and keeps every menu.
-            int ToolBarCount = menuStrip1.Items.Count - 6;
+            int topMenuCount = mainMenuBar.Items.Count - 6;
             if (ValdaLor.Classes.User.CurrentUser.ID != 1)
             {
-                adminLogsMenu.Visible = adminLogsMenu.Enabled = false;
+                profileShortcutMenu.Visible = profileShortcutMenu.Enabled = false;
                 securityMenu.Visible = securityMenu.Enabled = false;
-                userAdminMenu.Visible = userAdminMenu.Enabled = false;
-                adminBackupMenu.Visible = adminBackupMenu.Enabled = false;
-                adminAuditMenu.Visible = adminAuditMenu.Enabled = false;
-                adminDeviceMenu.Visible = adminDeviceMenu.Enabled = false;
-                adminUsersMenu.Visible = adminUsersMenu.Enabled = false;
-                adminSettingsMenu.Visible = adminSettingsMenu.Enabled = false;
+                logOffMenu.Visible = logOffMenu.Enabled = false;
+                newYearMenu.Visible = newYearMenu.Enabled = false;
+                resetDatabaseMenu.Visible = resetDatabaseMenu.Enabled = false;
+                backupReportMenu.Visible = backupReportMenu.Enabled = false;
+                userLogReportMenu.Visible = userLogReportMenu.Enabled = false;
+                optimiseDatabaseMenu.Visible = optimiseDatabaseMenu.Enabled = false;
                 // For each access entry without the view flag, matching items are hidden and
                 // disabled by Tag. The casts require every drop-down item in the scanned menus,
                 // every toolbar item and every empty-area menu item to be of the cast type.
                 // Toolbar and context items need a non-null Tag, or ToString throws.
                 foreach (ValdaLor.Classes.UserAccess Access in ValdaLor.Classes.User.CurrentUser.AccessList)
                 {
-                    for (int i = 0; i < ToolBarCount; i++)
+                    for (int i = 0; i < topMenuCount; i++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)menuStrip1.Items[i];
-                        for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
+                        System.Windows.Forms.ToolStripMenuItem topMenu = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
+                        for (int j = 0; j < topMenu.DropDownItems.Count; j++)
                         {
-                            System.Windows.Forms.ToolStripMenuItem ctlsToolBar = (System.Windows.Forms.ToolStripMenuItem)tsToolBar.DropDownItems[j];
-                            if (ctlsToolBar.Tag != null)
+                            System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)topMenu.DropDownItems[j];
+                            if (menuItem.Tag != null)
                             {
                                 // An item with an empty Tag is never matched, even against an
                                 // empty FormTag.
-                                if ((!ctlsToolBar.Tag.ToString().Equals("")) && (ctlsToolBar.Tag.ToString() == Access.FormTag))
+                                if ((!menuItem.Tag.ToString().Equals("")) && (menuItem.Tag.ToString() == Access.FormTag))
                                 {
                                     if (Access.TypesEnable[0] == false)
                                     {
-                                        ctlsToolBar.Visible = false;
-                                        ctlsToolBar.Enabled = false;
+                                        menuItem.Visible = false;
+                                        menuItem.Enabled = false;
                                     }
                                 }
                             }
@@ -433,14 +440,14 @@ namespace EasyAsset
                     }
                     for (int z = 0; z < mainToolBar.Items.Count; z++)
                     {
-                        System.Windows.Forms.ToolStripButton snCtrl = (System.Windows.Forms.ToolStripButton)mainToolBar.Items[z];
-                        if (snCtrl.Tag.ToString() == Access.FormTag)
+                        System.Windows.Forms.ToolStripButton toolBarButton = (System.Windows.Forms.ToolStripButton)mainToolBar.Items[z];
+                        if (toolBarButton.Tag.ToString() == Access.FormTag)
                         {
                             if (Access.TypesEnable[0] == false)
                             {
 
-                                snCtrl.Visible = false;
-                                snCtrl.Enabled = false;
+                                toolBarButton.Visible = false;
+                                toolBarButton.Enabled = false;
                                 // Only the first matching toolbar button is hidden for each entry.
                                 break;
                             }
@@ -448,13 +455,13 @@ namespace EasyAsset
                     }
                     for (int x = 0; x < emptyAreaMenu.Items.Count; x++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem uxCtrl = (System.Windows.Forms.ToolStripMenuItem)emptyAreaMenu.Items[x];
-                        if (uxCtrl.Tag.ToString() == Access.FormTag)
+                        System.Windows.Forms.ToolStripMenuItem emptyAreaItem = (System.Windows.Forms.ToolStripMenuItem)emptyAreaMenu.Items[x];
+                        if (emptyAreaItem.Tag.ToString() == Access.FormTag)
                         {
                             if (Access.TypesEnable[0] == false)
                             {
-                                uxCtrl.Visible = false;
-                                uxCtrl.Enabled = false;
+                                emptyAreaItem.Visible = false;
+                                emptyAreaItem.Enabled = false;
                                 break;
                             }
                         }
@@ -462,23 +469,23 @@ namespace EasyAsset
                 }
                 // This runs after all entries are applied. A top menu is hidden when none of its
                 // items (other than "-" entries) is still enabled.
-                for (int i = 0; i < ToolBarCount; i++)
+                for (int i = 0; i < topMenuCount; i++)
                 {
-                    System.Windows.Forms.ToolStripMenuItem tsToolBar = (System.Windows.Forms.ToolStripMenuItem)menuStrip1.Items[i];
-                    bool Show = false;
-                    for (int j = 0; j < tsToolBar.DropDownItems.Count; j++)
+                    System.Windows.Forms.ToolStripMenuItem topMenu = (System.Windows.Forms.ToolStripMenuItem)mainMenuBar.Items[i];
+                    bool hasEnabledItem = false;
+                    for (int j = 0; j < topMenu.DropDownItems.Count; j++)
                     {
-                        System.Windows.Forms.ToolStripMenuItem ctlsToolBar = (System.Windows.Forms.ToolStripMenuItem)tsToolBar.DropDownItems[j];
-                        if (ctlsToolBar.Text != "-")
-                            if (ctlsToolBar.Enabled == true)
-                                Show = true;
+                        System.Windows.Forms.ToolStripMenuItem menuItem = (System.Windows.Forms.ToolStripMenuItem)topMenu.DropDownItems[j];
+                        if (menuItem.Text != "-")
+                            if (menuItem.Enabled == true)
+                                hasEnabledItem = true;
                     }
-                    if (Show == false)
-                        tsToolBar.Visible = false;
+                    if (hasEnabledItem == false)
+                        topMenu.Visible = false;
                 }
-                // The shortcut follows the admin tools menu's enabled state as it stands after the
-                // rules above.
-                adminToolsShortcutMenu.Visible = adminToolsShortcutMenu.Enabled = adminToolsMenu.Enabled;
+                // The shortcut (created but never added to a menu) follows generalSettingsMenu's
+                // enabled state as it stands after the rules above.
+                generalSettingsShortcutMenu.Visible = generalSettingsShortcutMenu.Enabled = generalSettingsMenu.Enabled;
             }
         }
         private void OnPersonsItemClick(object sender, EventArgs e)

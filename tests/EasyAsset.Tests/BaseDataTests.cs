@@ -157,9 +157,9 @@ namespace EasyAsset.Tests
             TestApp.NewDataFolder();
             // Begins behind the licence and the settings read (TestApp.OpenMainWindow says why).
             window = TestApp.OpenMainWindow("admin", "admin", messages);
-            var editMenu = TestApp.Field<ToolStripMenuItem>(window, "editMenu");
-            editMenu.PerformClick();
-            editMenu.PerformClick();
+            var personsMenu = TestApp.Field<ToolStripMenuItem>(window, "personsMenu");
+            personsMenu.PerformClick();
+            personsMenu.PerformClick();
             Application.DoEvents();
             var list = window.MdiChildren.OfType<PersonListForm>().Single();
 
@@ -360,7 +360,7 @@ namespace EasyAsset.Tests
 
             var due = window.MdiChildren.OfType<ReminderForm>().Single();
             Assert.Equal(new[] { "تمدید بیمه | " + ToolStripEasyDateTime.FormatPersian(DateTime.Today) }, Rows(due));
-            Assert.Equal("جلسه", TestApp.Field<ToolStripStatusLabel>(window, "lastBackupLabel").Text);
+            Assert.Equal("جلسه", TestApp.Field<ToolStripStatusLabel>(window, "dueNoteLabel").Text);
         }
     }
 }
