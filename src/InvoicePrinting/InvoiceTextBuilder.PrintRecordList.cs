@@ -8,35 +8,35 @@ namespace InvoicePrinting {
     internal partial class InvoiceTextBuilder : ReceiptPrinter
     {
         /// <summary>
-        /// Builds the listing for print record c; e picks the source table: 1 pending, 2 done, 3
-        /// upgrade, 0x13 installed parts. Any other e leaves the query text empty.
+        /// Builds the listing for print record printId; source picks the table: 1 pending, 2 done,
+        /// 3 upgrade, 19 installed parts. Any other source leaves the query text empty.
         /// </summary>
-        public static string BuildReportText(int c, int e)
+        public static string BuildPrintRecordList(int printId, int source)
         {
             string str2 = "";
             string cmdText = "";
-            if (e == 1)
+            if (source == 1)
             {
-                cmdText = "select * from tb_Print where PrintID = " + c;
+                cmdText = "select * from tb_Print where PrintID = " + printId;
             }
-            else if (e == 2)
+            else if (source == 2)
             {
-                cmdText = "select * from tb_PrintDone where PrintID = " + c;
+                cmdText = "select * from tb_PrintDone where PrintID = " + printId;
             }
-            else if (e == 3)
+            else if (source == 3)
             {
-                cmdText = "select * from tb_PrintUp where PrintID = " + c;
+                cmdText = "select * from tb_PrintUp where PrintID = " + printId;
             }
-            else if (e == 0x13)
+            else if (source == 19)
             {
-                cmdText = "select * from tb_contpart where printidinstall = " + c;
+                cmdText = "select * from tb_contpart where printidinstall = " + printId;
             }
             OleDbDataReader reader = new OleDbCommand(cmdText, DatabaseHelper.Connection).ExecuteReader();
             while (reader.Read())
             {
                 // Installed-part rows carry the item name in sName; the other three tables use
                 // AssetName.
-                if (e == 0x13)
+                if (source == 19)
                 {
                     // Each line is name, quantity and branch, tab-separated, ending in CRLF. A
                     // quantity that does not parse as a double throws.

@@ -15,7 +15,7 @@ namespace InvoicePrinting
 {
     partial class InvoiceTextBuilder : ReceiptPrinter
     {
-        public static string BuildReportText2(int ID, int ReportType)
+        public static string BuildPrintRecordReport(int ID, int ReportType)
         {
             List<string> colTitle = new List<string>();
             List<string[]> data = new List<string[]>();

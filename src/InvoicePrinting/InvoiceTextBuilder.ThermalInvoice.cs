@@ -11,12 +11,12 @@ namespace InvoicePrinting
 	internal partial class InvoiceTextBuilder : ReceiptPrinting.ReceiptPrinter
 	{
 		/// <summary>
-		/// Returns the invoice as one markup string. c is the title text and is also tested to
-		/// choose the signature layout. e holds the column headers. f holds the item rows, one cell
-		/// per header. h holds the labels and m the matching values, read by fixed index up to 17.
-		/// n is appended unchanged after the totals.
+		/// Returns the invoice as one markup string. title is also tested to choose the signature
+		/// layout. columns holds the column headers and rows the item rows, one cell per header.
+		/// labels holds the labels and values the matching values, read by fixed index up to 17.
+		/// footer is appended unchanged after the totals.
 		/// </summary>
-		public static string BuildInvoiceText(string c, List<string> e, List<string[]> f, List<string> h, List<string> m, string n)
+		public static string BuildInvoiceText(string title, List<string> columns, List<string[]> rows, List<string> labels, List<string> values, string footer)
 		{
 			ValdaLor.Code.DisplayInfo displayData = ValdaLor.Code.Utils.DisplayData;
 			// int.Parse throws if FishWidth is empty or not an integer, so the width setting must
@@ -32,7 +32,7 @@ namespace InvoicePrinting
 			stringBuilder.Append(ReceiptPrinter.BuildFishHeader(out fonts, out s));
 			stringBuilder.Append(StringTable.DecodeString(-2005005037 << 6 ^ 528738380) + num.ToString() + StringTable.DecodeString(1933115974 << 2 ^ -857430604) + ReceiptPrinter.DescribeFontWithIndex(fonts[4], num) + StringTable.DecodeString(unchecked(-(-1972509237)) ^ 1972551379));
 			stringBuilder.Append(StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731259736));
-			stringBuilder.Append(StringTable.DecodeString(-777286612 ^ -777391506) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(c)) + StringTable.DecodeString(-549369530 ^ -549327552));
+			stringBuilder.Append(StringTable.DecodeString(-777286612 ^ -777391506) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(title)) + StringTable.DecodeString(-549369530 ^ -549327552));
 			stringBuilder.Append(StringTable.DecodeString(-1016157032 ^ -1016198702));
 			stringBuilder.Append(StringTable.DecodeString(-398828429 ^ -398788287));
 			// A Factor* setting equal to 2 means show the part; any other value hides it. The same
@@ -40,20 +40,20 @@ namespace InvoicePrinting
 			if (displayData.FactorNumber == 2)
 			{
 				stringBuilder.Append(StringTable.DecodeString(289490046 ^ 289530188));
-				// h[0] and m[0] are the label and value of the invoice number. Indices 1 and 2
+				// labels[0] and values[0] are the label and value of the invoice number. Indices 1 and 2
 				// below follow the same label/value pairing.
-				stringBuilder.Append(StringTable.DecodeString(-1866401310 ^ -1866299492) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[0])) + PersianDateConverter.ConvertDisplayNumber(m[0]) + StringTable.DecodeString(132748262 ^ 132724704));
+				stringBuilder.Append(StringTable.DecodeString(-1866401310 ^ -1866299492) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[0])) + PersianDateConverter.ConvertDisplayNumber(values[0]) + StringTable.DecodeString(132748262 ^ 132724704));
 				stringBuilder.Append(StringTable.DecodeString(1889313092 ^ 1889272846));
 			}
 			if (displayData.FactorDate == 2)
 			{
 				stringBuilder.Append(StringTable.DecodeString(-1213667299 ^ -1213706961));
-				stringBuilder.Append(StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942901137) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[1])) + PersianDateConverter.ConvertDisplayNumber(m[1]) + StringTable.DecodeString(352834307 ^ 352810757));
+				stringBuilder.Append(StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942901137) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[1])) + PersianDateConverter.ConvertDisplayNumber(values[1]) + StringTable.DecodeString(352834307 ^ 352810757));
 				stringBuilder.Append(StringTable.DecodeString(581421361 ^ 1910435273 ^ 1400471986));
 			}
 			stringBuilder.Append(StringTable.DecodeString(-1286694778 ^ -1286718004));
 			stringBuilder.Append(StringTable.DecodeString(-777286612 ^ -777311970));
-			stringBuilder.Append(StringTable.DecodeString(-261006555 ^ -260889253) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[2])) + PersianDateConverter.ConvertDisplayNumber(m[2]) + StringTable.DecodeString(-2005005037 << 6 ^ 528736454));
+			stringBuilder.Append(StringTable.DecodeString(-261006555 ^ -260889253) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[2])) + PersianDateConverter.ConvertDisplayNumber(values[2]) + StringTable.DecodeString(-2005005037 << 6 ^ 528736454));
 			stringBuilder.Append(StringTable.DecodeString(-549369530 ^ -549327860));
 			// num2 is the span of the wide description column. It starts at 1 and grows by one for
 			// each optional column that is hidden, so the row keeps its full width. Example: with
@@ -80,16 +80,16 @@ namespace InvoicePrinting
 				num2++;
 			}
 			// The start-time column is hidden when its setting is off, or when IsSpecialDayCode is
-			// true for both m[11] and m[14]. This test must stay the exact inverse of the show
+			// true for both values[11] and values[14]. This test must stay the exact inverse of the show
 			// test in the header and row loops, or the span stops matching the number of printed
 			// cells.
-			if (displayData.FactorStartTime != 2 || (PersianDateConverter.IsSpecialDayCode(m[11]) && PersianDateConverter.IsSpecialDayCode(m[14])))
+			if (displayData.FactorStartTime != 2 || (PersianDateConverter.IsSpecialDayCode(values[11]) && PersianDateConverter.IsSpecialDayCode(values[14])))
 			{
 				num2++;
 			}
-			// The column labelled by TaxText depends on m[14] as well as FactorServiceFi. It
+			// The column labelled by TaxText depends on values[14] as well as FactorServiceFi. It
 			// counts as hidden under the same condition that suppresses it in the loops.
-			if (displayData.FactorServiceFi != 2 || PersianDateConverter.IsSpecialDayCode(m[14]))
+			if (displayData.FactorServiceFi != 2 || PersianDateConverter.IsSpecialDayCode(values[14]))
 			{
 				num2++;
 			}
@@ -98,27 +98,27 @@ namespace InvoicePrinting
 			// further down. Hiding the set therefore widens num2 by 2.
 			if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 			{
-				if (displayData.FactorEndTime != 2 || PersianDateConverter.IsSpecialDayCode(m[11]))
+				if (displayData.FactorEndTime != 2 || PersianDateConverter.IsSpecialDayCode(values[11]))
 				{
 					num2 += 2;
 				}
 			}
 			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 			{
-				if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(m[11]))
+				if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(values[11]))
 				{
 					num2 += 2;
 				}
 			}
-			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(m[11])))
+			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(values[11])))
 			{
 				num2 += 2;
 			}
 			stringBuilder.Append(StringTable.DecodeString(-551701637 ^ -789569175 ^ 267204384));
-			// Header cells are emitted in the order of e, and only headers matching a known title
+			// Header cells are emitted in the order of columns, and only headers matching a known title
 			// produce a cell. The three-way match is the wide column, which always prints with
 			// colspan num2.
-			foreach (string cs in e)
+			foreach (string cs in columns)
 			{
 				if (cs == StringTable.DecodeString(491680501 >> 1 ^ 245832318))
 				{
@@ -161,28 +161,28 @@ namespace InvoicePrinting
 				}
 				else if (cs == StringTable.DecodeString(1009080496 >> 6 ^ 15773092))
 				{
-					if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(m[11]) || !PersianDateConverter.IsSpecialDayCode(m[14])))
+					if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(values[11]) || !PersianDateConverter.IsSpecialDayCode(values[14])))
 					{
 						stringBuilder.Append(StringTable.DecodeString(unchecked(-51370709 + 551176686) ^ 499649589) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(878511540 ^ 878551474));
 					}
 				}
 				else if (cs == StringTable.DecodeString(1106517094 ^ 1106519230) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 				{
-					if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						stringBuilder.Append(StringTable.DecodeString(-261006555 ^ -260884471) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(-1134397713 ^ -1134374167));
 					}
 				}
 				else if (cs == StringTable.DecodeString(518325835 ^ -1933334378 ^ -1842965447) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 				{
-					if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						stringBuilder.Append(StringTable.DecodeString(-261006555 ^ -260884471) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(262291357 ^ 262314907));
 					}
 				}
 				else if (cs == StringTable.DecodeString(unchecked(317989594 + -1406599977) ^ -1088608951) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 7)
 				{
-					if (displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						stringBuilder.Append(StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496792268) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(541631300 ^ 541591362));
 					}
@@ -191,26 +191,26 @@ namespace InvoicePrinting
 				{
 					if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 					{
-						if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
 							stringBuilder.Append(StringTable.DecodeString(1686002491 << 5 ^ -1882651572) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496940514));
 						}
 					}
 					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 					{
-						if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
 							stringBuilder.Append(StringTable.DecodeString(unchecked(2062025080 - -809349347) ^ -1423453833) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(1124414456 ^ 1124440062));
 						}
 					}
-					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						stringBuilder.Append(StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942899907) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(1579497810 ^ 1579523412));
 					}
 				}
 				else if (cs == ValdaLor.Code.Utils.DisplayData.TaxText)
 				{
-					if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(m[14]))
+					if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(values[14]))
 					{
 						stringBuilder.Append(StringTable.DecodeString(-192258647 ^ -192397691) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(cs)) + StringTable.DecodeString(132748262 ^ 132724704));
 					}
@@ -221,156 +221,156 @@ namespace InvoicePrinting
 				}
 			}
 			stringBuilder.Append(StringTable.DecodeString(579874084 ^ 579897454));
-			// Each row of f becomes one table row. An empty f prints the header with no item rows;
-			// f[0] is only read inside this loop.
-			for (int i = 0; i < f.Count; i++)
+			// Each item row becomes one table row. An empty rows list prints the header with no item rows;
+			// rows[0] is only read inside this loop.
+			for (int i = 0; i < rows.Count; i++)
 			{
 				stringBuilder.Append(StringTable.DecodeString(466087154 << 5 ^ 2029861746));
-				// The cell count comes from the first row and indexes e directly. Every row needs
-				// at least f[0].Length cells, and e needs at least that many headers.
-				for (int j = 0; j < f[0].Length; j++)
+				// The cell count comes from the first row and indexes columns directly. Every row needs
+				// at least rows[0].Length cells, and columns needs at least that many headers.
+				for (int j = 0; j < rows[0].Length; j++)
 				{
 					// These branches must mirror the header loop one-for-one. Any show condition
 					// changed there must change here too, or cells shift under the wrong headers.
-					if (e[j] == StringTable.DecodeString(1085373796 << 3 ^ 93046820))
+					if (columns[j] == StringTable.DecodeString(1085373796 << 3 ^ 93046820))
 					{
 						if (displayData.FactorRow == 2)
 						{
 							// Item cells use fonts[4], while headers and summary labels use
 							// fonts[3].
-							stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160929771) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(593800358 ^ 593758368));
+							stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160929771) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(593800358 ^ 593758368));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(unchecked(-(1149491805)) ^ -1149493385))
+					else if (columns[j] == StringTable.DecodeString(unchecked(-(1149491805)) ^ -1149493385))
 					{
 						if (displayData.FactorProductCode == 2)
 						{
-							stringBuilder.Append(StringTable.DecodeString(1889313092 ^ 1889452648) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-398828429 ^ -398788491));
+							stringBuilder.Append(StringTable.DecodeString(1889313092 ^ 1889452648) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-398828429 ^ -398788491));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(unchecked(58573088 + 1872746633) ^ 1931321745) || e[j] == StringTable.DecodeString(-356551283 ^ -356709743) || e[j] == StringTable.DecodeString(unchecked(891197300 - -508908641) ^ 1399972729))
+					else if (columns[j] == StringTable.DecodeString(unchecked(58573088 + 1872746633) ^ 1931321745) || columns[j] == StringTable.DecodeString(-356551283 ^ -356709743) || columns[j] == StringTable.DecodeString(unchecked(891197300 - -508908641) ^ 1399972729))
 					{
-						stringBuilder.Append(StringTable.DecodeString(1792294601 >> 1 ^ 896040450) + num2.ToString() + StringTable.DecodeString(491680501 >> 1 ^ 245865818) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(1229722085 ^ 1229764067));
+						stringBuilder.Append(StringTable.DecodeString(1792294601 >> 1 ^ 896040450) + num2.ToString() + StringTable.DecodeString(491680501 >> 1 ^ 245865818) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(1229722085 ^ 1229764067));
 					}
-					else if (e[j] == StringTable.DecodeString(unchecked(317989594 + -1406599977) ^ -1088608301))
+					else if (columns[j] == StringTable.DecodeString(unchecked(317989594 + -1406599977) ^ -1088608301))
 					{
 						if (displayData.FactorCount == 2)
 						{
-							stringBuilder.Append(StringTable.DecodeString(-1158572094 ^ -1158417170) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(~-637625197 ^ 637650794));
+							stringBuilder.Append(StringTable.DecodeString(-1158572094 ^ -1158417170) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(~-637625197 ^ 637650794));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(unchecked(2062025080 - -809349347) ^ -1423603157))
+					else if (columns[j] == StringTable.DecodeString(unchecked(2062025080 - -809349347) ^ -1423603157))
 					{
 						if (displayData.FactorUnit == 2)
 						{
-							stringBuilder.Append(StringTable.DecodeString(1157187321 ^ 1157309909) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(unchecked(1358607290 + 1891933152) ^ -1044386916));
+							stringBuilder.Append(StringTable.DecodeString(1157187321 ^ 1157309909) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(unchecked(1358607290 + 1891933152) ^ -1044386916));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(1686002491 << 5 ^ -1882497604))
+					else if (columns[j] == StringTable.DecodeString(1686002491 << 5 ^ -1882497604))
 					{
 						if (displayData.FactorAmountFi == 2)
 						{
-							stringBuilder.Append(StringTable.DecodeString(unchecked(-2014044926 - -1100866322) ^ -913284296) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(491680501 >> 1 ^ 245865852));
+							stringBuilder.Append(StringTable.DecodeString(unchecked(-2014044926 - -1100866322) ^ -913284296) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(491680501 >> 1 ^ 245865852));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496904482))
+					else if (columns[j] == StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496904482))
 					{
-						if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(m[11]) || !PersianDateConverter.IsSpecialDayCode(m[14])))
+						if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(values[11]) || !PersianDateConverter.IsSpecialDayCode(values[14])))
 						{
-							stringBuilder.Append(StringTable.DecodeString(137152807 ^ 137275915) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-539979906 >> 1 ^ -269950023));
+							stringBuilder.Append(StringTable.DecodeString(137152807 ^ 137275915) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-539979906 >> 1 ^ -269950023));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(-1016157032 ^ -1016163264) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
+					else if (columns[j] == StringTable.DecodeString(-1016157032 ^ -1016163264) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 					{
-						if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
-							stringBuilder.Append(StringTable.DecodeString(~-384261936 ^ 384121859) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-423195050 ^ -423220656));
+							stringBuilder.Append(StringTable.DecodeString(~-384261936 ^ 384121859) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-423195050 ^ -423220656));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(1434207715 ^ 1434222343) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
+					else if (columns[j] == StringTable.DecodeString(1434207715 ^ 1434222343) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 					{
-						if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
-							stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160929771) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-962317642 ^ -962292048));
+							stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160929771) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-962317642 ^ -962292048));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499305417) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 7)
+					else if (columns[j] == StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499305417) && ValdaLor.Code.Utils.DisplayData.FactorRoll == 7)
 					{
-						if (displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
-							stringBuilder.Append(StringTable.DecodeString(-1286694778 ^ -1286800470) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-192258647 ^ -192218705));
+							stringBuilder.Append(StringTable.DecodeString(-1286694778 ^ -1286800470) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-192258647 ^ -192218705));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(173215339 ^ 173225339))
+					else if (columns[j] == StringTable.DecodeString(173215339 ^ 173225339))
 					{
 						if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 						{
-							if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+							if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 							{
-								stringBuilder.Append(StringTable.DecodeString(518325835 ^ -1933334378 ^ -1843081743) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053796632));
+								stringBuilder.Append(StringTable.DecodeString(518325835 ^ -1933334378 ^ -1843081743) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-921886733 ^ 138276125 ^ -1053796632));
 							}
 						}
 						else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 						{
-							if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+							if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 							{
-								stringBuilder.Append(StringTable.DecodeString(-614054626 ^ -614193614) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-261006555 ^ -260964573));
+								stringBuilder.Append(StringTable.DecodeString(-614054626 ^ -614193614) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-261006555 ^ -260964573));
 							}
 						}
-						else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
-							stringBuilder.Append(StringTable.DecodeString(466087154 << 5 ^ 2030042476) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(-1286694778 ^ -1286718336));
+							stringBuilder.Append(StringTable.DecodeString(466087154 << 5 ^ 2030042476) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(-1286694778 ^ -1286718336));
 						}
 					}
-					else if (e[j] == ValdaLor.Code.Utils.DisplayData.TaxText)
+					else if (columns[j] == ValdaLor.Code.Utils.DisplayData.TaxText)
 					{
-						if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(m[14]))
+						if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(values[14]))
 						{
-							stringBuilder.Append(StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942899907) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(581421361 ^ 1910435273 ^ 1400471806));
+							stringBuilder.Append(StringTable.DecodeString(unchecked(-(-1942761455)) ^ 1942899907) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(581421361 ^ 1910435273 ^ 1400471806));
 						}
 					}
-					else if (e[j] == StringTable.DecodeString(1604813102 ^ 1604827648))
+					else if (columns[j] == StringTable.DecodeString(1604813102 ^ 1604827648))
 					{
-						stringBuilder.Append(StringTable.DecodeString(-626830689 ^ -626970189) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(f[i][j])) + StringTable.DecodeString(473641298 << 5 ^ -2023322042));
+						stringBuilder.Append(StringTable.DecodeString(-626830689 ^ -626970189) + ReceiptPrinter.FormatWithFont(fonts[4], PersianDateConverter.ConvertDisplayNumber(rows[i][j])) + StringTable.DecodeString(473641298 << 5 ^ -2023322042));
 					}
 				}
 				stringBuilder.Append(StringTable.DecodeString(unchecked(2136631616 + -969479547) ^ 1167193743));
 			}
 			// flag decides whether the summary table is printed at all. It turns true when any
-			// value in it would be shown: m[4], m[5], the count/duration total in m[9], the tax
-			// total in m[14], or the active roll's total in m[11].
+			// value in it would be shown: values[4], values[5], the count/duration total in values[9], the tax
+			// total in values[14], or the active roll's total in values[11].
 			bool flag = false;
-			if (!PersianDateConverter.IsSpecialDayCode(m[4]))
+			if (!PersianDateConverter.IsSpecialDayCode(values[4]))
 			{
 				flag = true;
 			}
-			if (!PersianDateConverter.IsSpecialDayCode(m[5]))
+			if (!PersianDateConverter.IsSpecialDayCode(values[5]))
 			{
 				flag = true;
 			}
-			if (displayData.FactorCount == 2 && displayData.FactorDuration == 2 && !PersianDateConverter.IsSpecialDayCode(m[9]))
+			if (displayData.FactorCount == 2 && displayData.FactorDuration == 2 && !PersianDateConverter.IsSpecialDayCode(values[9]))
 			{
 				flag = true;
 			}
-			if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(m[14]))
+			if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(values[14]))
 			{
 				flag = true;
 			}
 			if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 			{
-				if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+				if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 				{
 					flag = true;
 				}
 			}
 			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 			{
-				if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+				if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 				{
 					flag = true;
 				}
 			}
-			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+			else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 			{
 				flag = true;
 			}
@@ -382,7 +382,7 @@ namespace InvoicePrinting
 				// Without a duration total, the label spans a fixed extra width for the roll: 3
 				// for roll 5, 4 for rolls 6 and 7. With a duration total, each hidden unit or
 				// unit-price column widens the label instead.
-				if (displayData.FactorCount != 2 || displayData.FactorDuration != 2 || PersianDateConverter.IsSpecialDayCode(m[9]))
+				if (displayData.FactorCount != 2 || displayData.FactorDuration != 2 || PersianDateConverter.IsSpecialDayCode(values[9]))
 				{
 					if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 					{
@@ -409,23 +409,23 @@ namespace InvoicePrinting
 					}
 					if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 					{
-						if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
 							num3++;
 						}
 					}
-					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(m[11])))
+					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(values[11])))
 					{
 						num3++;
 					}
 				}
 				// These additions mirror the hidden-column tests used for num2, so the label
 				// absorbs columns that have no value in the summary row.
-				if (displayData.FactorStartTime != 2 || (PersianDateConverter.IsSpecialDayCode(m[11]) && PersianDateConverter.IsSpecialDayCode(m[14])))
+				if (displayData.FactorStartTime != 2 || (PersianDateConverter.IsSpecialDayCode(values[11]) && PersianDateConverter.IsSpecialDayCode(values[14])))
 				{
 					num3++;
 				}
-				if (displayData.FactorServiceFi != 2 || PersianDateConverter.IsSpecialDayCode(m[14]))
+				if (displayData.FactorServiceFi != 2 || PersianDateConverter.IsSpecialDayCode(values[14]))
 				{
 					num3++;
 				}
@@ -435,30 +435,30 @@ namespace InvoicePrinting
 				// tax checks.
 				if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 				{
-					if (displayData.FactorEndTime != 2 || PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.FactorEndTime != 2 || PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						num3 += 2;
 					}
 				}
 				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 				{
-					if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.DiscountUnit != 2 || PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
 						num3++;
 					}
 				}
-				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(m[11])))
+				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && (displayData.ShopPrice != 2 || PersianDateConverter.IsSpecialDayCode(values[11])))
 				{
 					num3++;
 				}
 				stringBuilder.Append(StringTable.DecodeString(169608767 ^ 169648909));
-				stringBuilder.Append(StringTable.DecodeString(~943498640 ^ -943637751) + num3.ToString() + StringTable.DecodeString(-1406327102 ^ -1781117245 ^ 972625719) + ReceiptPrinter.FormatWithFont(fonts[3], h[3]) + StringTable.DecodeString(unchecked(-180155458 - -1839194641) ^ 1658997193));
+				stringBuilder.Append(StringTable.DecodeString(~943498640 ^ -943637751) + num3.ToString() + StringTable.DecodeString(-1406327102 ^ -1781117245 ^ 972625719) + ReceiptPrinter.FormatWithFont(fonts[3], labels[3]) + StringTable.DecodeString(unchecked(-180155458 - -1839194641) ^ 1658997193));
 				// The duration total appears only when the count column, the duration setting and
-				// the m[9] value all allow it. The same three-part test decides which num3 branch
+				// the values[9] value all allow it. The same three-part test decides which num3 branch
 				// was taken above.
-				if (displayData.FactorCount == 2 && displayData.FactorDuration == 2 && !PersianDateConverter.IsSpecialDayCode(m[9]))
+				if (displayData.FactorCount == 2 && displayData.FactorDuration == 2 && !PersianDateConverter.IsSpecialDayCode(values[9]))
 				{
-					stringBuilder.Append(StringTable.DecodeString(1604813102 ^ 1604706818) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[9])) + StringTable.DecodeString(1434207715 ^ 1434247653));
+					stringBuilder.Append(StringTable.DecodeString(1604813102 ^ 1604706818) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[9])) + StringTable.DecodeString(1434207715 ^ 1434247653));
 					// After the duration cell, a filler is chosen by how many of the unit,
 					// unit-price and roll columns are visible. This keeps the following cells
 					// under their headers; when none is visible, no filler is added.
@@ -475,11 +475,11 @@ namespace InvoicePrinting
 					}
 					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 					{
-						if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
 							stringBuilder.Append(StringTable.DecodeString(-398828429 ^ -398974025));
 						}
-						else if ((displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2) || (displayData.FactorUnit == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11])) || (displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11])))
+						else if ((displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2) || (displayData.FactorUnit == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11])) || (displayData.FactorAmountFi == 2 && displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11])))
 						{
 							stringBuilder.Append(StringTable.DecodeString(-489308932 ^ -489176152));
 						}
@@ -490,11 +490,11 @@ namespace InvoicePrinting
 					}
 					else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7)
 					{
-						if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+						if (displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 						{
 							stringBuilder.Append(StringTable.DecodeString(1938386198 ^ 1938494162));
 						}
-						else if ((displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2) || (displayData.FactorUnit == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11])) || (displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11])))
+						else if ((displayData.FactorUnit == 2 && displayData.FactorAmountFi == 2) || (displayData.FactorUnit == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11])) || (displayData.FactorAmountFi == 2 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11])))
 						{
 							stringBuilder.Append(StringTable.DecodeString(473641298 << 5 ^ -2023467756));
 						}
@@ -504,109 +504,109 @@ namespace InvoicePrinting
 						}
 					}
 				}
-				if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(m[11]) || !PersianDateConverter.IsSpecialDayCode(m[14])))
+				if (displayData.FactorStartTime == 2 && (!PersianDateConverter.IsSpecialDayCode(values[11]) || !PersianDateConverter.IsSpecialDayCode(values[14])))
 				{
-					// m[10] is printed under the start-time column with the same condition that
+					// values[10] is printed under the start-time column with the same condition that
 					// shows that header.
-					stringBuilder.Append(StringTable.DecodeString(1106517094 ^ 1106673482) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[10])) + StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547370354));
+					stringBuilder.Append(StringTable.DecodeString(1106517094 ^ 1106673482) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[10])) + StringTable.DecodeString(unchecked(-(-1547328372)) ^ 1547370354));
 				}
 				if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 5)
 				{
-					if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.FactorEndTime == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
-						// Roll 5 prints two values, m[11] and m[13], because its set occupies two
-						// columns. Rolls 6 and 7 print only m[13].
-						stringBuilder.Append(StringTable.DecodeString(-399512616 ^ -399669004) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[11])) + StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496940514));
-						stringBuilder.Append(StringTable.DecodeString(1609719594 ^ 1609579526) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[13])) + StringTable.DecodeString(1145250158 ^ 1145275752));
+						// Roll 5 prints two values, values[11] and values[13], because its set occupies two
+						// columns. Rolls 6 and 7 print only values[13].
+						stringBuilder.Append(StringTable.DecodeString(-399512616 ^ -399669004) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[11])) + StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496940514));
+						stringBuilder.Append(StringTable.DecodeString(1609719594 ^ 1609579526) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[13])) + StringTable.DecodeString(1145250158 ^ 1145275752));
 					}
 				}
 				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 6)
 				{
-					if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+					if (displayData.DiscountUnit == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 					{
-						stringBuilder.Append(StringTable.DecodeString(-1134397713 ^ -1134553661) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[13])) + StringTable.DecodeString(1792294601 >> 1 ^ 896187234));
+						stringBuilder.Append(StringTable.DecodeString(-1134397713 ^ -1134553661) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[13])) + StringTable.DecodeString(1792294601 >> 1 ^ 896187234));
 					}
 				}
-				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(m[11]))
+				else if (ValdaLor.Code.Utils.DisplayData.FactorRoll == 7 && displayData.ShopPrice == 2 && !PersianDateConverter.IsSpecialDayCode(values[11]))
 				{
-					stringBuilder.Append(StringTable.DecodeString(~-637625197 ^ 637730880) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[13])) + StringTable.DecodeString(-1690723218 ^ -1690748824));
+					stringBuilder.Append(StringTable.DecodeString(~-637625197 ^ 637730880) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[13])) + StringTable.DecodeString(-1690723218 ^ -1690748824));
 				}
-				if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(m[14]))
+				if (displayData.FactorServiceFi == 2 && !PersianDateConverter.IsSpecialDayCode(values[14]))
 				{
-					stringBuilder.Append(StringTable.DecodeString(1229722085 ^ 1229877961) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[14])) + StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731259492));
+					stringBuilder.Append(StringTable.DecodeString(1229722085 ^ 1229877961) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[14])) + StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731259492));
 				}
-				// m[3] is always the last summary cell whenever the summary table is printed.
-				stringBuilder.Append(StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499159581) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(m[3])) + StringTable.DecodeString(1359509604 ^ 1359535202));
+				// values[3] is always the last summary cell whenever the summary table is printed.
+				stringBuilder.Append(StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499159581) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(values[3])) + StringTable.DecodeString(1359509604 ^ 1359535202));
 				stringBuilder.Append(StringTable.DecodeString(unchecked(58573088 + 1872746633) ^ 1931295971));
 			}
-			// m[4] and m[5] print as separate label/value lines, each skipped on its own when
+			// values[4] and values[5] print as separate label/value lines, each skipped on its own when
 			// IsSpecialDayCode is true for its value.
-			if (!PersianDateConverter.IsSpecialDayCode(m[4]))
+			if (!PersianDateConverter.IsSpecialDayCode(values[4]))
 			{
-				stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160920783) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(h[4])) + StringTable.DecodeString(1938386198 ^ 1938550108) + PersianDateConverter.ConvertDisplayDateSeparator(m[4]) + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973801117));
+				stringBuilder.Append(StringTable.DecodeString(-160822471 ^ -160920783) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(labels[4])) + StringTable.DecodeString(1938386198 ^ 1938550108) + PersianDateConverter.ConvertDisplayDateSeparator(values[4]) + StringTable.DecodeString(732496814 ^ 1577874985 ^ 1973801117));
 			}
-			if (!PersianDateConverter.IsSpecialDayCode(m[5]))
+			if (!PersianDateConverter.IsSpecialDayCode(values[5]))
 			{
-				stringBuilder.Append(StringTable.DecodeString(1897361388 ^ 1897263076) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(h[5])) + StringTable.DecodeString(1111396599 ^ 1111232701) + PersianDateConverter.ConvertDisplayDateSeparator(m[5]) + StringTable.DecodeString(560960591 << 4 ^ 385475050));
+				stringBuilder.Append(StringTable.DecodeString(1897361388 ^ 1897263076) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(labels[5])) + StringTable.DecodeString(1111396599 ^ 1111232701) + PersianDateConverter.ConvertDisplayDateSeparator(values[5]) + StringTable.DecodeString(560960591 << 4 ^ 385475050));
 			}
-			// The line for index 6 is unconditional, so h[6] and m[6] must always be present.
-			stringBuilder.Append(StringTable.DecodeString(-2040180474 >> 6 ^ -31779382) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[6])) + StringTable.DecodeString(unchecked(-994267515 + -1483941098) ^ 1816857041) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(m[6])) + StringTable.DecodeString(-1570727199 ^ -1570750469));
+			// The line for index 6 is unconditional, so labels[6] and values[6] must always be present.
+			stringBuilder.Append(StringTable.DecodeString(-2040180474 >> 6 ^ -31779382) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[6])) + StringTable.DecodeString(unchecked(-994267515 + -1483941098) ^ 1816857041) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(values[6])) + StringTable.DecodeString(-1570727199 ^ -1570750469));
 			if (displayData.FactorAmountLetter == 2)
 			{
-				stringBuilder.Append(StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499160159) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[7])) + StringTable.DecodeString(1359509604 ^ 1359499310) + PersianDateConverter.ConvertDisplayNumber(m[7]) + StringTable.DecodeString(-1016157032 ^ -1016198782));
+				stringBuilder.Append(StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499160159) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[7])) + StringTable.DecodeString(1359509604 ^ 1359499310) + PersianDateConverter.ConvertDisplayNumber(values[7]) + StringTable.DecodeString(-1016157032 ^ -1016198782));
 			}
 			// The line for index 12 needs both the ShowYourProfit setting and a value that
 			// IsSpecialDayCode does not flag.
-			if (displayData.ShowYourProfit == 2 && !PersianDateConverter.IsSpecialDayCode(m[12]))
+			if (displayData.ShowYourProfit == 2 && !PersianDateConverter.IsSpecialDayCode(values[12]))
 			{
-				stringBuilder.Append(StringTable.DecodeString(-1016612450 ^ -1016776298) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(h[12])) + StringTable.DecodeString(30674122 ^ 758958238 ^ 753550366) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(m[12])) + StringTable.DecodeString(169608767 ^ 169648933));
+				stringBuilder.Append(StringTable.DecodeString(-1016612450 ^ -1016776298) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayDateSeparator(labels[12])) + StringTable.DecodeString(30674122 ^ 758958238 ^ 753550366) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(values[12])) + StringTable.DecodeString(169608767 ^ 169648933));
 			}
-			// n is inserted as is, with no font or number conversion, between the totals and the
+			// footer is inserted as is, with no font or number conversion, between the totals and the
 			// debt lines.
-			stringBuilder.Append(n);
-			// Debt lines are read only when h has more than 16 entries, so shorter lists skip the
-			// whole section without an index error. m must then be at least as long as the indices
-			// read from h.
-			if (h.Count > 16)
+			stringBuilder.Append(footer);
+			// Debt lines are read only when labels has more than 16 entries, so shorter lists skip the
+			// whole section without an index error. values must then be at least as long as the indices
+			// read from labels.
+			if (labels.Count > 16)
 			{
 				if (displayData.FactorDebtor == 2)
 				{
-					stringBuilder.Append(StringTable.DecodeString(1359509604 ^ 1359673524) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[16])) + StringTable.DecodeString(579874084 ^ 580037686) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(m[16])) + StringTable.DecodeString(335220256 >> 3 ^ 41927902));
+					stringBuilder.Append(StringTable.DecodeString(1359509604 ^ 1359673524) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[16])) + StringTable.DecodeString(579874084 ^ 580037686) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(values[16])) + StringTable.DecodeString(335220256 >> 3 ^ 41927902));
 				}
 				// The amount-in-words line for index 17 prints only together with the debt line.
 				// If the letter setting is on but the debt line is off, the index 16 value is
 				// printed in this style instead.
 				if (displayData.FactorDebtor == 2 && displayData.FactorDebtorLetter == 2)
 				{
-					stringBuilder.Append(StringTable.DecodeString(-579774131 ^ -579650525) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[17])) + StringTable.DecodeString(-539979906 >> 1 ^ -269979659) + PersianDateConverter.ConvertDisplayNumber(m[17]) + StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496940286));
+					stringBuilder.Append(StringTable.DecodeString(-579774131 ^ -579650525) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[17])) + StringTable.DecodeString(-539979906 >> 1 ^ -269979659) + PersianDateConverter.ConvertDisplayNumber(values[17]) + StringTable.DecodeString(unchecked(1387273218 + -1884171754) ^ -496940286));
 				}
 				else if (displayData.FactorDebtorLetter == 2)
 				{
 					stringBuilder.Append(string.Concat(new string[]
 					{
 						StringTable.DecodeString(unchecked(727012082 + 441164427) ^ 1168281619),
-						ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[16])),
+						ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[16])),
 						StringTable.DecodeString(-515668498 ^ -515658332),
-						PersianDateConverter.ConvertDisplayNumber(m[16]),
+						PersianDateConverter.ConvertDisplayNumber(values[16]),
 						StringTable.DecodeString(unchecked(682772262 - -1880977524) ^ -1731259776)
 					}));
 				}
 			}
-			// The note at index 8 is skipped when m[8] is the empty string. A null m[8] passes
+			// The note at index 8 is skipped when values[8] is the empty string. A null values[8] passes
 			// this test and then fails on Replace.
-			if (displayData.FactorDesc == 2 && m[8] != "")
+			if (displayData.FactorDesc == 2 && values[8] != "")
 			{
-				stringBuilder.Append(StringTable.DecodeString(1229722085 ^ 1229885619) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[8])) + StringTable.DecodeString(1609719594 ^ 1609725792) + PersianDateConverter.ConvertDisplayNumber(m[8].Replace(StringTable.DecodeString(-1351549043 ^ -1351575673), StringTable.DecodeString(1528483028 << 6 ^ -961310388))) + StringTable.DecodeString(unchecked(1492175623 + -1634997742) ^ -142864381));
+				stringBuilder.Append(StringTable.DecodeString(1229722085 ^ 1229885619) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[8])) + StringTable.DecodeString(1609719594 ^ 1609725792) + PersianDateConverter.ConvertDisplayNumber(values[8].Replace(StringTable.DecodeString(-1351549043 ^ -1351575673), StringTable.DecodeString(1528483028 << 6 ^ -961310388))) + StringTable.DecodeString(unchecked(1492175623 + -1634997742) ^ -142864381));
 			}
 			// Only entry 1 of SignDescList is used here, so the list needs at least two entries.
 			if (displayData.SignDescList[1].DescEnable && displayData.SignDescList[1].Desc != "")
 			{
 				stringBuilder.Append(StringTable.DecodeString(1686002491 << 5 ^ -1882593738) + PersianDateConverter.ConvertDisplayNumber(displayData.SignDescList[1].Desc.Replace(StringTable.DecodeString(unchecked(-994267515 + -1483941098) ^ 1816781201), StringTable.DecodeString(-1866401310 ^ -1866441298))) + StringTable.DecodeString(1604813102 ^ 1604789300));
 			}
-			// The line for index 15 needs TpUID equal to 2 and a non-empty m[15].
-			if (displayData.TpUID == 2 && m[15] != "")
+			// The line for index 15 needs TpUID equal to 2 and a non-empty values[15].
+			if (displayData.TpUID == 2 && values[15] != "")
 			{
-				stringBuilder.Append(StringTable.DecodeString(-171134637 >> 4 ^ -10597821) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(h[15])) + StringTable.DecodeString(1933115974 << 2 ^ -857464494) + PersianDateConverter.ConvertDisplayNumber(m[15]) + StringTable.DecodeString(-160561836 ^ -160522162));
+				stringBuilder.Append(StringTable.DecodeString(-171134637 >> 4 ^ -10597821) + ReceiptPrinter.FormatWithFont(fonts[3], PersianDateConverter.ConvertDisplayNumber(labels[15])) + StringTable.DecodeString(1933115974 << 2 ^ -857464494) + PersianDateConverter.ConvertDisplayNumber(values[15]) + StringTable.DecodeString(-160561836 ^ -160522162));
 			}
 			if (displayData.SignDescList[1].SignEnable)
 			{
@@ -622,7 +622,7 @@ namespace InvoicePrinting
 				}
 				// The title text selects one of two orderings of the signature cells. SignCount
 				// values outside 1–4 print no signature lines in either ordering.
-				if (c.Contains(StringTable.DecodeString(1157187321 ^ 1157308423)))
+				if (title.Contains(StringTable.DecodeString(1157187321 ^ 1157308423)))
 				{
 					// In this ordering str sits right after Sign1. In the other ordering it
 					// follows the last label on the first line.
