@@ -108,7 +108,7 @@ namespace PersianCalendarUtils
         /// Uses the same bucket scheme as GetSeasonCode, but on Gregorian year and month. An
         /// unmatched month leaves only the year in the key.
         /// </summary>
-        public static int GetMonthBucketKey(DateTime date)
+        public static int GetGregorianSeasonCode(DateTime date)
         {
             string year = date.Year.ToString();
             string month = date.Month.ToString(Strings.StringTable.DecodeString(-2063578126 ^ -1732068669 ^ 499316995));

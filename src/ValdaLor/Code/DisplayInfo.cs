@@ -69,10 +69,10 @@ namespace ValdaLor.Code
         public Font[] ExtraFonts = new Font[3];
         public string RoundText = "";
         /// <summary>
-        /// 0x3e8 is 1000, the default for both format values until Read parses RoundText.
+        /// 1000 is the default for both format values until Read parses RoundText.
         /// </summary>
-        public int FormatMoney = 0x3e8;
-        public int FormatValue = 0x3e8;
+        public int FormatMoney = 1000;
+        public int FormatValue = 1000;
         public string Currency = "";
         public string ProductCode = "";
         public string Line = "";
@@ -88,9 +88,9 @@ namespace ValdaLor.Code
         public string BackupWebFtpPass = "";
         public string BackupWebMailServer = "";
         /// <summary>
-        /// 0x24b is 587, the default port until Read parses the web-backup row.
+        /// 587 is the default port until Read parses the web-backup row.
         /// </summary>
-        public int BackupWebPort = 0x24b;
+        public int BackupWebPort = 587;
         public string BackupWebMailUser = "";
         public string BackupWebMailPass = "";
         public string BackupWebMailSender = "";
