@@ -1214,9 +1214,13 @@ namespace ValdaLor.Classes
                         }
                     };
                     int rese = myMessage.SendMessage(1);
-                    // A zero return reports nothing, and no timer runs on this path, so
-                    // subscribers get no callback.
-                    if (rese == 0) return;
+                    // A zero return is an approved sale. No timer runs on this path, so it is
+                    // reported here like every other return.
+                    if (rese == 0)
+                    {
+                        Owner._sendData("Approval");
+                        return;
+                    }
                     string res = "";
                     switch (rese)
                     {

@@ -220,16 +220,16 @@ namespace ValdaLor.Classes
         public static void InsertGroup(List<UserAccess> items, int userId)
         {
             bool l = ConnectionGuard.IsLocked();
-            // The new IDs continue from the table's current maximum. If the scalar can't be read
-            // as an int, for example on an empty table, the exception is swallowed and numbering
-            // starts after 1.
+            // The new IDs continue from the table's current maximum. On an empty table MAX(ID)
+            // gives DBNull, the cast throws, and numbering starts after 1; a failed query is not
+            // swallowed.
             OleDbCommand cmd = new OleDbCommand("Select Max(ID) From " + QueryManager.Tables.AccessControl, DatabaseHelper.Connection);
             int id = 1;
             try
             {
                 id = (int)cmd.ExecuteScalar();
             }
-            catch
+            catch (InvalidCastException)
             {
 
             }
